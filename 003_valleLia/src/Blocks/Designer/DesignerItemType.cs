@@ -1,0 +1,73 @@
+namespace valleLia.Blocks.Designer
+{
+    /// <summary>
+    /// Hilfsklasse, um die unterschiedlichen Typen im Block Designer zu identifizieren
+    /// </summary>
+    public enum DesignerItemType
+    {
+        /// <summary>
+        /// Dummy Nicht verwendet
+        /// </summary>
+        UnUsed = 0,
+        /// <summary>
+        /// Taster
+        /// </summary>
+        Pushbutton = 1,
+        /// <summary>
+        /// Schalter
+        /// </summary>
+        Switch = 2,
+        /// <summary>
+        /// Datensignale
+        /// </summary>
+        Signal = 3,
+        /// <summary>
+        /// Eingabe Integeranzeige
+        /// </summary>
+        InIntValue = 4,
+        /// <summary>
+        /// Eingabe Float Value Anzeige
+        /// </summary>
+        InNumValue = 5,
+        /// <summary>
+        /// Ausgabe Int Value Anzeige
+        /// </summary>
+        OutIntValue = 6,
+        /// <summary>
+        /// Ausgabe Float Value Anzeige
+        /// </summary>
+        OutNumValue = 7,
+        /// <summary>
+        /// Eingabe Zeit/Datum
+        /// </summary>
+        InDTValue = 8,
+        /// <summary>
+        /// Eingang für Parameterisierung
+        /// </summary>
+        InConst = 9,
+        /// <summary>
+        /// Eingang Bit Zahlenwert
+        /// </summary>
+        InBitIntValue = 10,
+        /// <summary>
+        /// Ausgang Bit Zahlenwert
+        /// </summary>
+        OutBitIntValue = 11,
+        /// <summary>
+        /// Ausgang Prozentwert
+        /// </summary>
+        OutPercentValue = 12,
+        /// <summary>
+        /// Eingabe mittels horizontalen Schieber
+        /// </summary>
+        InNumSliderValue = 13,
+        /// <summary>
+        /// Ausgabe mittels Farbwechsel und Soller Indikator
+        /// </summary>
+        OutBarIndicator = 14,
+        /// <summary>
+        /// Grafische Darstellung der Werte einer Liste von Kurven
+        /// </summary>
+        OutDiagram = 15,
+    }
+}

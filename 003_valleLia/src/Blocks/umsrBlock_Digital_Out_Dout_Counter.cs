@@ -1,0 +1,386 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using valleLia.umsrSystem;
+using System.Threading;
+
+
+// *************
+// 
+// Digital Out Blöcke
+//
+// *************
+
+/* Digital_Out_Dout_Counter.cs
+ * Digitaler Out als Counter
+ * ****************
+ */
+
+namespace valleLia.Blocks
+{
+    /// <summary>
+    /// Counter variant of the digital output. It has a single input in bit 0 of DigiStateIn and no
+    /// outputs, so every output query fails or returns No.
+    /// </summary>
+    public class umsrBlock_Digital_Out_Dout_Counter : umsrBlock
+    {
+
+        #region public properties
+        public umsrBlockConnection In_Connection { get; set; } = new umsrBlockConnection()
+        {
+            DataType = BlockConnectionDataTyp.dig_type,
+            DefaultValue = "0",
+            Desc = "Eingangswert",
+            BindingVar = "DigiStateIn_Bit0",
+            BindingConnectionVar = "In_Connection",
+            InIndex = 0,
+            IsIn = true,
+            Label = "in",
+        };
+        #endregion
+
+        #region constructor
+        /// <summary>
+        /// Constructor - Klasse.
+        /// Setze alle Defaultwerte die als Parameter gespeichert werden.
+        /// </summary>
+        /// <param name="dev"></param>
+        public umsrBlock_Digital_Out_Dout_Counter(umsrDevice dev) : base(dev)
+        {
+            SetDefaults();
+        }
+        /// <summary>
+        /// Constructor - Klasse mit Parametern zum setzen von Id uns ExtCode.
+        /// Setzt alle Defaultwerte wie im Konstruktor ohne Parameter.
+        /// </summary>
+        public umsrBlock_Digital_Out_Dout_Counter(umsrDevice dev, byte id, int ExtCode = 0) : base(dev)
+        {
+            this.Id = id;
+            SetDefaults();
+            MetaInfo.ExtCode = ExtCode;
+            // Repeated because SetDefaults ran InitByExtCode before ExtCode was set.
+            InitByExtCode();
+        }
+        /// <summary>
+        /// Konstruktor - Klasse mit Übergabe von Id und Byte-Array zur Erzeugung einer vollwertigen Block-Instanz.
+        /// ID ist notwendig, da das empfangene Byte-Array kein eigenes Id enthät ID ist der Bytewert im größeren Packet.
+        /// </summary>
+        public umsrBlock_Digital_Out_Dout_Counter(umsrDevice dev, byte id, byte[] ba) : base(dev)
+        {
+            this.Id = id;
+            // Defaults come first so that BlockInit only overwrites the fields read from the
+            // array.
+            SetDefaults();  // Setze als erstes die Defaultwerte !!
+
+            BlockInit(id, ba);      // Init: wertet nur Id, Funktionscode, Extcode und Position aus.
+            // Runs again because the ExtCode read by BlockInit may switch the plugin format.
+            InitByExtCode();
+        }
+
+
+        /// <summary>
+        /// Setze die Defaultwerte dieses Block
+        /// </summary>
+        public void SetDefaults()
+        {
+            // Must stay within the 200-byte block stride that WriteInValaue uses for addressing.
+            DataLength = 20;        // gesamt Datenlänge dieses Block
+
+            BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITAL_OUT;
+            BlockName = "Digitale Ausgänge";
+            BlockLabel = "dO";
+            BlockDesc = "Funktionsgruppe der realen digitalen Ausgänge. Über die Blockfunktionen können reelle digitale Ausgänge zugewiesen werden.";
+
+            FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITAL_OUT_DOUT_COUNTER;
+
+            Name = "DOut Counter";
+            Desc = "Digitaler Ausgang als Zähler.";
+            Label = "dOCnt";
+
+            SymbolFile = @"block_image/remote_dout.png";
+
+            this.ValueVataTyp = 0;
+
+            IsRealIO = true;                // Echt anliegende Eingänge. Bedeutet für den Editor: Einrasten der Block-Position in den möglichen IOs.
+            MetaInfo.Format = 3;            // Block wird als Plugin behandelt. Standartmäßig als SmallPlugin. Berücksichtige: Wert wird bei InitByExtCode() möglicherweise auf Bigplugin gesetzt !
+            MetaInfo.Name = "";
+            MetaInfo.PosX = 0;
+            MetaInfo.PosY = 0;
+            MetaInfo.ImgAlt = 0;
+            MetaInfo.SizeY = 100;
+            MetaInfo.Category = "";
+            MetaInfo.Unit = "";
+            MetaInfo.Setting = 0xffff;
+
+            //  Da Block-Parameter sich geändert haben können, hat die Wert und das Datenarray keine Werte. Warte bis zum ersten Refresh.
+            Param = 0;
+            DigiStateIn = 0;
+
+            // Erzeuge die Listen der Connections.
+            InitConnektionLists();
+
+            // Behandle den Extcode, falls er im Plugin zum Bigblock werden ließ. Kann in InitByExtCode() geändert werden.
+            InitByExtCode();
+        }
+
+        #endregion
+
+        #region BlockDataInit // Platform specific implementation
+
+        /// <summary>
+        /// Bestimmen die BlockDatenfelder. Wird auch für Update verwendet.
+        /// Setze vorher Id und Funktionscode !
+        /// </summary>
+        /// <param name="id">Id des Blocks. muss im Array nicht vorliegen</param>
+        /// <param name="ba">Array des Blocks. startet nach Id und Funktionscode</param>
+        public override void InitBlockDetails(byte id, byte[] ba, ref int pos)
+        {
+            In_Connection.BlockId = ba[pos++];
+                In_Connection.ValSel = ba[pos++];
+        }
+
+        /// <summary>
+        /// Bestimmen die BlockDatenfelder. Wird auch für Update verwendet.
+        /// Mit updated Werten der Felder. NICHT DIE SETTINGS !
+        /// Keine Settings, da sich diese unmittelbar auf Working Werte etc auswirken.
+        /// </summary>
+        /// <param name="ba">Array des Blocks. startet nach Id und Funktionscode</param>
+        public override void BlockDataDetailsUpdate(byte[] ba, ref int pos)
+        {
+        }
+
+        /// <summary>
+        /// Gibt den Block in ein übergebenes Array aus
+        /// 
+        /// Entspricht dem remote-Block Format.
+        /// </summary>
+        /// <param name="id">Parameter wird nicht verwendet</param>
+        /// <param name="ba">Byte-Array in das die Daten geschrieben werden. Muss initialisiert sein. Wird nicht gelöscht.</param>
+        /// <param name="pos">Start-Position in den das Array geschrieben wird.</param>
+        public override void GetBlockDetails(byte id, byte[] ba, ref int pos)
+        {
+            // Writes 2 bytes at pos, mirroring InitBlockDetails.
+            ba[pos++] = In_Connection.BlockId;
+                ba[pos++] = In_Connection.ValSel;
+        }
+        #endregion
+
+        /// <summary>
+        /// Erzeuge die In- und OutConnectionLists. Notwendig weil sie nicht to
+        /// inialized werden können.
+        /// </summary>
+        public void InitConnektionLists()
+        {
+            List<umsrBlockConnection> mlinl = new List<umsrBlockConnection>();
+            List<umsrBlockConnection> mloutl = new List<umsrBlockConnection>();
+            List<umsrInternVarDesc> mlivl = new List<umsrInternVarDesc>();
+
+            // Only the input is registered, so the output list stays empty and both output counts
+            // are 0.
+            mlinl.Add(In_Connection);
+
+            NumericOutConnectionCount = mloutl.Where(b => b.DataType != BlockConnectionDataTyp.dig_type).Count();
+            NumericInConnectionCout = mlinl.Where(b => b.DataType != BlockConnectionDataTyp.dig_type).Count();
+            DigitalOutConnectionCount = mloutl.Where(b => b.DataType == BlockConnectionDataTyp.dig_type).Count();
+            DigitalInConnectionCount = mlinl.Where(b => b.DataType == BlockConnectionDataTyp.dig_type).Count();
+
+            foreach (var inv in mlinl) inv.parentblock = this;
+            foreach (var outv in mloutl) outv.parentblock = this;
+
+            InConnectionList = mlinl.ToArray();
+            OutConnectionList = mloutl.ToArray();
+            InternVariableList = mlivl.ToArray();
+        }
+
+        public override bool GetInConValue(int valsel, ref bool val)
+        {
+            switch (valsel)
+            {
+                case 0:
+
+                    val = (DigiStateIn & (1 << (0))) != 0;
+                    return true;
+
+                
+            }
+            return false;
+        }
+        public override bool GetInConValue(int valsel, ref int val)
+        {
+            switch (valsel)
+            {
+                case 0:
+                    val = (DigiStateIn & (1 << (0))) == 0 ? 0 : 1;
+                    return true;
+
+
+            }
+            return false;
+        }
+        public override bool GetInConValue(int valsel, ref float val)
+        {
+            switch (valsel)
+            {
+                case 0:
+                    val = (DigiStateIn & (1 << (0))) != 0 ? 1 : 0;
+                    return true;
+
+
+            }
+            return false;
+        }
+        public override double GetInConValue(int valsel)
+        {
+            switch (valsel)
+            {
+                case 0:
+                    return (DigiStateIn & (1 << (0))) == 0 ? 0 : 1;
+
+
+            }
+            return 0;
+        }
+        public override string GetOutLabel(int valsel)
+        {
+            switch (valsel)
+            {
+                default:
+                    return "";
+            }
+        }
+        public override string GetInLabel(int valsel)
+        {
+            switch (valsel)
+            {
+                case 0:
+                    return "in";
+
+            }
+            return "";
+        }
+        public override void SetInConValue(int valsel, bool val)
+        {
+            switch (valsel)
+            {
+                case 0:
+                    if (val == true)
+                    {
+                        DigiStateIn |= (ushort)(1 << (0));
+                    }
+                    else
+                    {
+                        // unchecked turns ~1 into the mask 0xFFFE, which clears only bit 0.
+                        DigiStateIn &= unchecked((ushort)(~(1 << (0))));
+                    }
+                    break;
+
+
+
+            }
+        }
+        public override void SetInConValue(int valsel, int val)
+        {
+            switch (valsel)
+            {
+                case 0:
+                    if (val != 0)
+                    {
+                        DigiStateIn |= (ushort)(1 << (0));
+                    }
+                    else
+                    {
+                        DigiStateIn &= unchecked((ushort)(~(1 << (0))));
+                    }
+                    break;
+
+
+
+            }
+        }
+        public override void SetInConValue(int valsel, float val)
+        {
+            switch (valsel)
+            {
+                case 0:
+                    if (val != 0)
+                    {
+                        DigiStateIn |= (ushort)(1 << (0));
+                    }
+                    else
+                    { 
+                        DigiStateIn &= unchecked((ushort)(~(1 << (0))));
+                    }
+                    break;
+            }
+        }
+        /// <summary>
+        /// Writes DigiStateIn as 2 bytes to Id * 200 + DigiStateInAddrOffset. If the lock is not
+        /// obtained within 1000 ms, the method returns without sending.
+        /// </summary>
+        public override void WriteInValaue(int valsel)
+        {
+            if (!Monitor.TryEnter(umsrBlock.DataUpdateLock, 1000)) return;
+            try
+            {
+                byte[] res = null;
+                int offsetAddr = 0;
+                switch (valsel)
+                {
+                    case 0:
+                        res = BitConverter.GetBytes(DigiStateIn);
+                        offsetAddr = (int)DigiStateInAddrOffset;
+                        break;
+
+                }
+
+                // Selectors other than 0 send nothing; the lock is released in finally.
+                if (res == null)
+                {
+                    return;
+                }
+                Device.commands.umsr_BlockSetBlockConfig(Id * 200u + (uint)offsetAddr, (uint)res.Length, res);
+            }
+            finally
+            {
+                Monitor.Exit(umsrBlock.DataUpdateLock);
+            }
+        }
+
+        /// <summary>
+        /// The block has no outputs, so every output read reports failure and leaves val unchanged.
+        /// </summary>
+        public override bool GetConValue(int valsel, ref bool val)
+        {
+            return false;
+        }
+        public override bool GetConValue(int valsel, ref int val)
+        {
+            return false;
+        }
+        public override bool GetConValue(int valsel, ref float val)
+        {
+            return false;
+        }
+
+        public override BlockConnectionDataTyp GetOutConnectionDataTyp(int valsel)
+        {
+            return BlockConnectionDataTyp.No;
+        }
+        public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
+        {
+            switch (valsel)
+            {
+                case 0:
+                    return BlockConnectionDataTyp.dig_type;
+                // Selector 16 + 0 still reports a digital type, although only selector 0 is
+                // readable or writable.
+                case (16 + 0):
+                    return BlockConnectionDataTyp.dig_type;
+
+            }
+            return BlockConnectionDataTyp.No;
+        }
+    }
+
+}
