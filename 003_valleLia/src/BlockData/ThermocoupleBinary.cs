@@ -1,13 +1,12 @@
 namespace valleLia.BlockData
 {
+    using System;
     using System.Buffers.Binary;
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
     using System.Runtime.InteropServices;
     using System.Text;
-    using valleLia.Blocks.Objects.LogicalBlocks;
-    using valleLia.Library;
 
     public readonly struct ThermocouplePoint
     {

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Text;
 using System.Threading;
-using valleLia.Blocks.Blocks;
 using valleLia.Config;
 using valleLia.umsrSystem;
 
@@ -68,7 +67,11 @@ namespace valleLia.Blocks
             Init(ba);
         }
 
-        public void UpdateBlockData()
+        /// <summary>
+        /// Liest die Werte aller benutzten Blöcke. False, wenn das Lesen scheiterte oder die Werte
+        /// gerade anderweitig gesperrt sind.
+        /// </summary>
+        public bool UpdateBlockData()
         {
             if (Device.commands == null)
             {
@@ -87,13 +90,13 @@ namespace valleLia.Blocks
 
             if (readlen == 0)
             {
-                return;
+                return true;
             }
 
             //Lese BlockDaten
             if (!Monitor.TryEnter(umsrBlock.DataUpdateLock, 1000))
             {
-                return;
+                return false;
             }
 
             try
@@ -122,10 +125,11 @@ namespace valleLia.Blocks
                 {
                     UpdateData(ba);
                 }
-
+                return true;
             }
             catch (Exception)
             {
+                return false;
             }
             finally
             {

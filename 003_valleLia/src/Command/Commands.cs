@@ -178,6 +178,14 @@ namespace valleLia.Command
         /// SYSTEM_GET_NAME is 3 and so on up to WRITE_TO_FLASH at 6. In the same way, 201-204, 9-13
         /// and 205-211 follow their first entries. The methods below write these numbers as
         /// literals rather than reading this enum, so both have to be kept in step.
+        /// Later codes (payload after the 4 header bytes, numbers little-endian):
+        /// 15 flash the event log to its files (no payload, ack); 16 get GSM config (u32 addr,
+        /// u32 len, reply len bytes of the 1024-byte area); 17 set GSM config (u32 addr, u32 cnt,
+        /// data, ack); 18 set GSM state (u8 state, u8 requester, ack); 19 read SPI registers
+        /// (u8 cs pin, u16 first register, u16 count, u8 parameter, reply count*4 bytes); 20 write
+        /// SPI registers (as 19, then count*4 data bytes, ack); 212 file size (name + 0, reply u32,
+        /// 0 for a missing file); 213 file range (name + 0, u32 addr, u32 len, reply at most len
+        /// bytes, "error2" for a missing file).
         /// </summary>
         public enum UMSRCOMMANDS
         {
@@ -209,8 +217,16 @@ namespace valleLia.Command
             UMSRCOMMAND_FILE_BACKUP_TO_FILE,
             UMSRCOMMAND_FILE_DELETE_CONFIG_FILE,
             UMSRCOMMAND_FILE_RE_NAME_CONFIG_FILE_,
+            UMSRCOMMAND_FILE_GET_FILE_SIZE,
+            UMSRCOMMAND_FILE_GET_FILE_DATA_RANGE,
 
             UMSRCOMMAND_SYSTEM_GET_VERSION_INFO = 14,
+            UMSRCOMMAND_SYSTEM_FLASH_EVENT_LOG_FILE,
+            UMSRCOMMAND_SYSTEM_GET_GSM_CONFIG,
+            UMSRCOMMAND_SYSTEM_SET_GSM_CONFIG,
+            UMSRCOMMAND_SYSTEM_SET_GSM_STATE,
+            UMSRCOMMAND_SYSTEM_SPI_READ_REGISTERS,
+            UMSRCOMMAND_SYSTEM_SPI_WRITE_REGISTERS,
 
             //Flags
             UMSRCOMMAND_N = 0x00,
@@ -661,6 +677,14 @@ namespace valleLia.Command
         }
 
         /// <summary>
+        /// For the setters that compute an int or long address, e.g. Id * 200 + 68.
+        /// </summary>
+        public void umsr_BlockSetBlockConfig(long addr, long cnt, byte[] data)
+        {
+            umsr_BlockSetBlockConfig((uint)addr, (uint)cnt, data);
+        }
+
+        /// <summary>
         /// 9-byte frame: the header, a 1-byte block number, then len as 4 bytes. len is also passed
         /// to ExecCommand.
         /// </summary>
@@ -1096,6 +1120,217 @@ namespace valleLia.Command
 
 
             var res = connection.ExecCommand(SendBuf, 0);
+
+            CheckResult(res);
+
+            return res;
+        }
+
+        /// <summary>
+        /// Header-only request with command 15: the device writes its event log to its files.
+        /// </summary>
+        public void umsr_SystemFlashEventLogFile()
+        {
+            if (DoLog)
+                valleLia.Log.Logging.Log("umsr_SystemFlashEventLogFile");
+
+            var SendBuf = new byte[4];
+            SendBuf[0] = (byte)'@';
+            var cadrb = BitConverter.GetBytes(connection.AccessCode);
+            Buffer.BlockCopy(cadrb, 0, SendBuf, 1, cadrb.Length);
+
+            SendBuf[3] = (byte)15;
+
+            var res = connection.ExecCommand(SendBuf, 0);
+
+            CheckResult(res);
+        }
+
+        /// <summary>
+        /// Same frame layout as umsr_SystemGetConfig, with command 16, on the GSM config area.
+        /// </summary>
+        public byte[] umsr_SystemGetGsmConfig(uint addr, uint len)
+        {
+            if (DoLog)
+                valleLia.Log.Logging.Log("umsr_SystemGetGsmConfig");
+
+            var addrbytes = BitConverter.GetBytes(addr);
+            var lenbytes = BitConverter.GetBytes(len);
+
+            var SendBuf = new byte[4 + addrbytes.Length + lenbytes.Length];
+            SendBuf[0] = (byte)'@';
+            var cadrb = BitConverter.GetBytes(connection.AccessCode);
+            Buffer.BlockCopy(cadrb, 0, SendBuf, 1, cadrb.Length);
+
+            SendBuf[3] = (byte)16;
+            int pos = 4;
+            Buffer.BlockCopy(addrbytes, 0, SendBuf, pos, addrbytes.Length);
+            pos += addrbytes.Length;
+            Buffer.BlockCopy(lenbytes, 0, SendBuf, pos, lenbytes.Length);
+
+            var res = connection.ExecCommand(SendBuf, len);
+
+            CheckResult(res);
+
+            return res;
+        }
+
+        /// <summary>
+        /// Same layout as umsr_SystemSetConfig, with command 17, on the GSM config area.
+        /// </summary>
+        public void umsr_SystemSetGsmConfig(uint addr, uint cnt, byte[] data)
+        {
+            if (DoLog)
+                valleLia.Log.Logging.Log("umsr_SystemSetGsmConfig");
+
+            var addrbytes = BitConverter.GetBytes(addr);
+            var lenbytes = BitConverter.GetBytes(cnt);
+
+            var SendBuf = new byte[4 + addrbytes.Length + lenbytes.Length + data.Length];
+            SendBuf[0] = (byte)'@';
+            var cadrb = BitConverter.GetBytes(connection.AccessCode);
+            Buffer.BlockCopy(cadrb, 0, SendBuf, 1, cadrb.Length);
+
+            SendBuf[3] = (byte)17;
+            int pos = 4;
+            Buffer.BlockCopy(addrbytes, 0, SendBuf, pos, addrbytes.Length);
+            pos += addrbytes.Length;
+            Buffer.BlockCopy(lenbytes, 0, SendBuf, pos, lenbytes.Length);
+            pos += lenbytes.Length;
+            Buffer.BlockCopy(data, 0, SendBuf, pos, data.Length);
+
+            var res = connection.ExecCommand(SendBuf, 0);
+
+            CheckResult(res);
+        }
+
+        /// <summary>
+        /// 6-byte frame with command 18: the header, the new state and the requester.
+        /// </summary>
+        public void umsr_SystemSetGsmState(byte state, byte requester)
+        {
+            if (DoLog)
+                valleLia.Log.Logging.Log("umsr_SystemSetGsmState");
+
+            var SendBuf = new byte[6];
+            SendBuf[0] = (byte)'@';
+            var cadrb = BitConverter.GetBytes(connection.AccessCode);
+            Buffer.BlockCopy(cadrb, 0, SendBuf, 1, cadrb.Length);
+
+            SendBuf[3] = (byte)18;
+            SendBuf[4] = state;
+            SendBuf[5] = requester;
+
+            var res = connection.ExecCommand(SendBuf, 0);
+
+            CheckResult(res);
+        }
+
+        /// <summary>
+        /// 10-byte frame with command 19: cs pin, first register and count (2 bytes each) and the
+        /// parameter byte. The reply holds 4 bytes per register.
+        /// </summary>
+        public byte[] umsr_SystemSpi_Read_Registers(byte cs_pin, UInt16 addr, UInt16 count, byte param)
+        {
+            if (DoLog)
+                valleLia.Log.Logging.Log("umsr_SystemSpi_Read_Registers");
+
+            var SendBuf = SpiFrame(19, cs_pin, addr, count, param, Array.Empty<byte>());
+
+            var res = connection.ExecCommand(SendBuf, (uint)(count * 4));
+
+            CheckResult(res);
+
+            return res;
+        }
+
+        /// <summary>
+        /// Frame of umsr_SystemSpi_Read_Registers with command 20, followed by the data (4 bytes
+        /// per register).
+        /// </summary>
+        public void umsr_SystemSpi_Write_Registers(byte cs_pin, UInt16 addr, UInt16 count, byte param, byte[] data)
+        {
+            if (DoLog)
+                valleLia.Log.Logging.Log("umsr_SystemSpi_Write_Registers");
+
+            var SendBuf = SpiFrame(20, cs_pin, addr, count, param, data);
+
+            var res = connection.ExecCommand(SendBuf, 0);
+
+            CheckResult(res);
+        }
+
+        private byte[] SpiFrame(byte cmd, byte cs_pin, UInt16 addr, UInt16 count, byte param, byte[] data)
+        {
+            var SendBuf = new byte[4 + 6 + data.Length];
+            SendBuf[0] = (byte)'@';
+            var cadrb = BitConverter.GetBytes(connection.AccessCode);
+            Buffer.BlockCopy(cadrb, 0, SendBuf, 1, cadrb.Length);
+
+            SendBuf[3] = cmd;
+            SendBuf[4] = cs_pin;
+            Buffer.BlockCopy(BitConverter.GetBytes(addr), 0, SendBuf, 5, 2);
+            Buffer.BlockCopy(BitConverter.GetBytes(count), 0, SendBuf, 7, 2);
+            SendBuf[9] = param;
+            Buffer.BlockCopy(data, 0, SendBuf, 10, data.Length);
+            return SendBuf;
+        }
+
+        /// <summary>
+        /// Name-only frame with command 212. The reply is the size as 4 bytes, 0 when the file is
+        /// missing.
+        /// </summary>
+        public uint umsr_FileGetfilesize(string filename)
+        {
+            if (DoLog)
+                valleLia.Log.Logging.Log("umsr_FileGetfilesize");
+
+            var bytefilename = System.Text.ASCIIEncoding.ASCII.GetBytes(filename);
+
+            var SendBuf = new byte[4 + bytefilename.Length + 1];
+            SendBuf[0] = (byte)'@';
+            var cadrb = BitConverter.GetBytes(connection.AccessCode);
+            Buffer.BlockCopy(cadrb, 0, SendBuf, 1, cadrb.Length);
+
+            SendBuf[3] = (byte)212;
+            Buffer.BlockCopy(bytefilename, 0, SendBuf, 4, bytefilename.Length);
+            SendBuf[4 + bytefilename.Length] = (byte)'\0';
+
+            var res = connection.ExecCommand(SendBuf, 0);
+
+            CheckResult(res);
+
+            return BitConverter.ToUInt32(res, 0);
+        }
+
+        /// <summary>
+        /// Command 213 reads len bytes from addr of a file: the name and a zero byte, then addr and
+        /// len. The reply is shorter at the end of the file.
+        /// </summary>
+        public byte[] umsr_FileGetConfigFileData(string configfilename, uint addr, uint len)
+        {
+            if (DoLog)
+                valleLia.Log.Logging.Log("umsr_FileGetConfigFileData");
+
+            var byteconfigfilename = System.Text.ASCIIEncoding.ASCII.GetBytes(configfilename);
+            var addrbytes = BitConverter.GetBytes(addr);
+            var lenbytes = BitConverter.GetBytes(len);
+
+            var SendBuf = new byte[4 + byteconfigfilename.Length + 1 + addrbytes.Length + lenbytes.Length];
+            SendBuf[0] = (byte)'@';
+            var cadrb = BitConverter.GetBytes(connection.AccessCode);
+            Buffer.BlockCopy(cadrb, 0, SendBuf, 1, cadrb.Length);
+
+            SendBuf[3] = (byte)213;
+            int pos = 4;
+            Buffer.BlockCopy(byteconfigfilename, 0, SendBuf, pos, byteconfigfilename.Length);
+            pos += byteconfigfilename.Length;
+            SendBuf[pos++] = (byte)'\0';
+            Buffer.BlockCopy(addrbytes, 0, SendBuf, pos, addrbytes.Length);
+            pos += addrbytes.Length;
+            Buffer.BlockCopy(lenbytes, 0, SendBuf, pos, lenbytes.Length);
+
+            var res = connection.ExecCommand(SendBuf, len);
 
             CheckResult(res);
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using valleLia.umsrSystem;
-using valleLia.Com;
 using valleLia.ConstData;
 using System.Xml.Serialization;
 

@@ -124,7 +124,7 @@ namespace valleLia.Interface
 
                 // IPAddress.Parse throws on text that is not an address. That is caught below and
                 // logged like a transfer failure.
-                System.Net.IPEndPoint udpEndPoint = new System.Net.IPEndPoint(IPAddress.Parse(IPAdresse), 216);
+                System.Net.IPEndPoint udpEndPoint = new System.Net.IPEndPoint(IPAddress.Parse(IPAdresse), tcpport);
                 udpClientB.Send(send, send.Length, udpEndPoint);
                 // Receive overwrites udpEndPoint with the address of the sender, and the whole
                 // datagram is returned as the reply.
