@@ -111,6 +111,11 @@ namespace valleLia
 
             #endregion
 
+            /// <summary>
+            /// GPIO of the frequency output; this block keeps it in its pin word (GPIO_Config).
+            /// </summary>
+            public int gpio_num_var { get { return (int)GPIO_Config.Pinnr; } }
+
             #region BlockDataInit // Platform specific implementation
 
             /// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using valleLia.umsrSystem;
-using static valleLia.umsrBlock;
 
 namespace valleLia.Blocks
 {

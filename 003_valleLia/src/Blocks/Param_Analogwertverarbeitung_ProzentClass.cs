@@ -1,7 +1,6 @@
 using valleLia.Blocks;
 using valleLia.Config;
 using System.ComponentModel;
-using static valleLia.umsrSystem.GlobalStaticHelpers;
 
 namespace valleLia.Blocks
 {

@@ -1,10 +1,6 @@
 using System.ComponentModel;
 using System.Windows;
-using System.Windows.Controls;
-using NLog;
-using valleLia.CommandSet;
 using valleLia.Config;
-using static valleLia.umsrSystem;
 
 namespace valleLia.Blocks
 {

@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading;
 using System.ComponentModel;
 using System.Windows;
-using valleLia.Views;
 using valleLia.Config;
 
 /// <summary>

@@ -4,12 +4,14 @@ namespace valleLia.Blocks
 	using System.Collections.Generic;
 	using System.ComponentModel;
 	using System.Linq;
+	using System.Runtime.CompilerServices;
 	using System.Text;
 	using System.Xml.Serialization;
 
 	using valleLia.Config;
 	using valleLia.Converter;
 	using valleLia.hardwaredesc;
+	using valleLia.Resources;
 	using valleLia.umsrSystem;
 
 	using norvavan;
@@ -125,6 +127,11 @@ namespace valleLia.Blocks
 		public virtual void OnPropertyChanged(PropertyChangedEventArgs e)
 		{
 			PropertyChanged?.Invoke(this, e);
+		}
+
+		public void OnPropertyChanged([CallerMemberName] string propertyName = null)
+		{
+			OnPropertyChanged(new PropertyChangedEventArgs(propertyName));
 		}
 
 		/// <summary>
@@ -454,6 +461,33 @@ namespace valleLia.Blocks
 		public int DigiStateIn_Bit14 { get => (DigiStateIn & 0x4000) == 0 ? 0 : 1; }
 		public int DigiStateIn_Bit15 { get => (DigiStateIn & 0x8000) == 0 ? 0 : 1; }
 
+		/// <summary>
+		/// Ganzes Ausgangswort; die Ausgänge, die daran binden, wählen ihr Bit über InIndex.
+		/// </summary>
+		public int DigiStateIOut { get => DigiStateOut; }
+		public int DigiStateOut_Bit0 { get => (DigiStateOut & 0x1) == 0 ? 0 : 1; }
+		public int DigiStateOut_Bit1 { get => (DigiStateOut & 0x2) == 0 ? 0 : 1; }
+		public int DigiStateOut_Bit2 { get => (DigiStateOut & 0x4) == 0 ? 0 : 1; }
+		public int DigiStateOut_Bit3 { get => (DigiStateOut & 0x8) == 0 ? 0 : 1; }
+		public int DigiStateOut_Bit4 { get => (DigiStateOut & 0x10) == 0 ? 0 : 1; }
+		public int DigiStateOut_Bit5 { get => (DigiStateOut & 0x20) == 0 ? 0 : 1; }
+		public int DigiStateOut_Bit6 { get => (DigiStateOut & 0x40) == 0 ? 0 : 1; }
+		public int DigiStateOut_Bit7 { get => (DigiStateOut & 0x80) == 0 ? 0 : 1; }
+		public int DigiStateOut_Bit8 { get => (DigiStateOut & 0x100) == 0 ? 0 : 1; }
+		public int DigiStateOut_Bit9 { get => (DigiStateOut & 0x200) == 0 ? 0 : 1; }
+		public int DigiStateOut_Bit10 { get => (DigiStateOut & 0x400) == 0 ? 0 : 1; }
+		public int DigiStateOut_Bit11 { get => (DigiStateOut & 0x800) == 0 ? 0 : 1; }
+		public int DigiStateOut_Bit12 { get => (DigiStateOut & 0x1000) == 0 ? 0 : 1; }
+		public int DigiStateOut_Bit13 { get => (DigiStateOut & 0x2000) == 0 ? 0 : 1; }
+		public int DigiStateOut_Bit14 { get => (DigiStateOut & 0x4000) == 0 ? 0 : 1; }
+		public int DigiStateOut_Bit15 { get => (DigiStateOut & 0x8000) == 0 ? 0 : 1; }
+
+		/// <summary>
+		/// Blocks with an enable input (bit 0) report it here; the setter is ignored.
+		/// </summary>
+		public virtual bool IsEnableInSet { get => DigiStateIn_Bit0 != 0; set { } }
+		public virtual bool HasEnableFunctionIn { get; set; }
+
 		private ushort _digistate_out;
 		[Category("Block")]
 		public ushort DigiStateOut
@@ -557,6 +591,7 @@ namespace valleLia.Blocks
 					value_data_typ = value;
 					IsConfEdit = true;
 					OnPropertyChanged(new PropertyChangedEventArgs("ValueVataTyp"));
+					OnValueDataTypeChanged();
 				}
 			}
 		}
@@ -738,6 +773,13 @@ namespace valleLia.Blocks
 		}
 
 		public string SymbolFile { get; set; } = "";
+		public string SymbolFileOrg { get; set; } = "";
+		public bool HasDoc { get; set; }
+		public string DocFileName { get; set; } = "";
+		public bool UseGPIOPin { get; set; }
+		public string GPIOPinDesc { get; set; } = "";
+		public bool HasExtendedSettings { get; set; }
+		public virtual string ToolTipHardwareDesc { get { return GPIOPinDesc; } }
 
 		public void UpdateSymbolFile()
 		{
@@ -810,8 +852,57 @@ namespace valleLia.Blocks
 		public virtual void InitExtParameter(byte[] ba)
 		{ }
 
-		public virtual void SetDefault()
+		public virtual void SetDefaults()
 		{ }
+
+		/// <summary>
+		/// Raised when ValueVataTyp changes.
+		/// </summary>
+		protected virtual void OnValueDataTypeChanged()
+		{ }
+
+		/// <summary>
+		/// Status of the block on the device: the low byte is the init code, the high byte the
+		/// runtime code (shown as code * 256).
+		/// </summary>
+		public int Status { get; set; }
+
+		public virtual bool ShowStatusOutput { get { return false; } }
+
+		public umsrBlockConnection Status_OutConnection { get; set; } = new umsrBlockConnection()
+		{
+			DataType = BlockConnectionDataTyp.int_type,
+			DefaultValue = "0",
+			BindingVar = "Status",
+			BindingConnectionVar = "Status_OutConnection",
+			InIndex = 200,
+			ConID = 200,
+			IsIn = false,
+			Label = "status"
+		};
+
+		protected virtual string StatusOutputDescription { get { return "0: " + GetInitStatusDescription(0); } }
+
+		/// <summary>
+		/// The texts shared by all blocks; a block handles its own codes and passes the rest here.
+		/// </summary>
+		protected virtual string GetInitStatusDescription(byte code)
+		{
+			switch (code)
+			{
+				case 0: return Strings.Status_Ok;
+				case 0x10: return Strings.Status_FunctionUnavailable;
+				case 0xFD: return Strings.Status_InvalidFunction;
+				case 0xFE: return Strings.Status_InvalidBlock;
+				case 0xFF: return Strings.Status_Init;
+			}
+			return Strings.Status_UnknownInit;
+		}
+
+		protected virtual string GetRuntimeStatusDescription(byte code)
+		{
+			return code == 0 ? Strings.Status_Ok : Strings.Status_UnknownRuntime;
+		}
 
 		public virtual void ReadParameter()
 		{ }

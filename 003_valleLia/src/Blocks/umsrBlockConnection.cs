@@ -59,6 +59,20 @@ namespace valleLia.Blocks
         public bool RisingEdgeIn { get; set; }
         public bool FallingEdgeIn { get; set; }
         public bool ShowDiagramLine { get; set; } = true;
+        public bool HideWhenUnconnected { get; set; }
+
+        /// <summary>
+        /// Number of the pin on the device (the valsel), and the offsets of its value and of its
+        /// connection bytes inside the block's 200-byte record.
+        /// </summary>
+        public int ConID { get; set; }
+        public int var_mem_offset_addr { get; set; }
+        public int conection_mem_offset_addr { get; set; }
+
+        public bool IsFloatValue
+        {
+            get { return DataType == BlockConnectionDataTyp.float_type; }
+        }
 
         private bool _canInSet = true;
         [ReadOnly(true)]

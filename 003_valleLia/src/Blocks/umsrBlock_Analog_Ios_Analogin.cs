@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static valleLia.UMSR_HARDWARE_DESC;
 
 namespace valleLia.Blocks
 {

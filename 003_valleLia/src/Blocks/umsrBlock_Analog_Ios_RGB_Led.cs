@@ -4,15 +4,7 @@ using System.ComponentModel;
 using System.IO.Ports;
 using System.Linq;
 using System.Text;
-using valleLia.API_Communication;
-using valleLia.Exceptions;
-using valleLia.Experiments;
-using valleLia.sens;
-using valleLia.Simulator;
-using valleLia.umsrDeviceOptions;
 using valleLia.umsrSystem;
-using static valleLia.umsrExceptions;
-using valleLia.umsrBlocks;
 
 namespace valleLia.Blocks
 {

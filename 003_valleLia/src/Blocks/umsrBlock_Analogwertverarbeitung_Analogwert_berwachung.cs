@@ -5,9 +5,6 @@ using System.Text;
 
 using valleLia;
 using valleLia.umsrSystem;
-using valleLia.memAccess;
-using valleLia.umsr_commandLists;
-using norvaVan;
 
 namespace valleLia.Blocks
 {
@@ -16,6 +13,7 @@ namespace valleLia.Blocks
     //Liegt der anliegende Wert außerhalb dieses Intervalls wird der Ausgang  auf 1 gesetzt.
     public class umsrBlock_Analogwertverarbeitung_Analogwertüberwachung : umsrBlock
     {
+		const int Bit0 = 0x0001;
 		//Eingänge
 		public umsrBlockConnection Set_Connection { get; set; } = new umsrBlockConnection()
         {

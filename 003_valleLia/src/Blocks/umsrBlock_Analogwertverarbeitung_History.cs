@@ -14,6 +14,7 @@ namespace valleLia.Blocks
     /// </summary>
 public class umsrBlock_Analogwertverarbeitung_History : umsrBlock
 {
+        const int BLOCKOFFSET = 200;
         /// <summary>
         /// Initialize the block structure by a call to the parent class constuctor.  
         /// </summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using norvavan.UMSR_System;
 using valleLia.umsrSystem;
 
 

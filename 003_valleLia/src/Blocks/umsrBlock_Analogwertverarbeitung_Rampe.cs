@@ -491,11 +491,11 @@ namespace valleLia.Blocks
                 case 0:
                     if (val)
                     {
-                        this.DigiStateIn |= 1u;
+                        this.DigiStateIn |= 1;
                         return;
                     }
                     // Clears bit 0, the enable input.
-                    this.DigiStateIn &= 65534u;
+                    this.DigiStateIn &= 65534;
                     break;
                 case 1:
                     this.x_var = (val ? 1f : 0f);
@@ -513,10 +513,10 @@ namespace valleLia.Blocks
                 case 0:
                     if (val != 0)
                     {
-                        this.DigiStateIn |= 1u;
+                        this.DigiStateIn |= 1;
                         return;
                     }
-                    this.DigiStateIn &= 65534u;
+                    this.DigiStateIn &= 65534;
                     break;
                 case 1:
                     this.x_var = (float)val;
@@ -534,10 +534,10 @@ namespace valleLia.Blocks
                 case 0:
                     if (val != 0f)
                     {
-                        this.DigiStateIn |= 1u;
+                        this.DigiStateIn |= 1;
                         return;
                     }
-                    this.DigiStateIn &= 65534u;
+                    this.DigiStateIn &= 65534;
                     break;
                 case 1:
                     this.x_var = val;

@@ -3,9 +3,7 @@ using System.Linq;
 using System.Threading;
 using System.ComponentModel;
 using System.Collections.Generic;
-using NLog;
 using valleLia.umsrSystem;
-using static valleLia.umsrLogger;
 
 namespace valleLia.Blocks
 {

@@ -6,8 +6,6 @@ using System.Runtime.CompilerServices;
 
 using valleLia;
 using valleLia.umsrSystem;
-using valleLia.xyConvert;
-using NLog;
 using norvavan;
 using System.Linq;
 using System.Threading;
@@ -91,12 +89,12 @@ namespace valleLia.Blocks
     {
       DataLength = 12;
       // Übernimmt den Wert für BlockName und BlockLabel
-      BlockCode = (UInt32)UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
+      BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
       BlockName = "Digitale Grundfunktionen";
       BlockLabel = "d";
       BlockDesc = "Funktionsgruppe digitaler Grundfunktionen\n Die Elemente der digitalen Grundfunktionen beruhen auf den Grundlagen der mathematischen Logik. Die Gruppe umfasst unteranderem die Logiken AND, OR, XOR, NAND, ...";
       // Übernimmt den Wert für Name und Label
-      FunctionCode = (UInt32)UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_OR;
+      FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_OR;
       Name = "OR";
       Desc = "ODER-Verknüpfung \nDisjunktion: Der Ausgang 'out' ist dann 1, wenn MINDESTENS ein Eingang 'IN' 1 ist.";
       Label = "OR";
@@ -400,25 +398,25 @@ namespace valleLia.Blocks
           if (val)
             DigiStateIn |= 0x0001;
           else
-            DigiStateIn &= ~(0x0001);
+            DigiStateIn &= (0xFFFF - 0x0001);
           break;         
         case 1:
           if (val)
             DigiStateIn |= 0x0002;
           else
-            DigiStateIn &= ~(0x0002);
+            DigiStateIn &= (0xFFFF - 0x0002);
           break;
         case 2:
           if (val)
             DigiStateIn |= 0x0004;
           else
-            DigiStateIn &= ~(0x0004);
+            DigiStateIn &= (0xFFFF - 0x0004);
           break;
         case 3:
           if (val)
             DigiStateIn |= 0x0008;
           else
-            DigiStateIn &= ~(0x0008);
+            DigiStateIn &= (0xFFFF - 0x0008);
           break;
         case 4:  
           // Routed through the bin_var property, so the device is written immediately and gets 1
@@ -437,25 +435,25 @@ namespace valleLia.Blocks
           if (val != 0)
             DigiStateIn |= 0x0001;
           else
-            DigiStateIn &= ~(0x0001);
+            DigiStateIn &= (0xFFFF - 0x0001);
           break;
         case 1:
           if (val != 0)
             DigiStateIn |= 0x0002;
           else
-            DigiStateIn &= ~(0x0002);
+            DigiStateIn &= (0xFFFF - 0x0002);
           break;
         case 2:
           if (val != 0)
             DigiStateIn |= 0x0004;
           else
-            DigiStateIn &= ~(0x0004);
+            DigiStateIn &= (0xFFFF - 0x0004);
           break;
         case 3:
           if (val != 0)
             DigiStateIn |= 0x0008;
           else
-            DigiStateIn &= ~(0x0008);
+            DigiStateIn &= (0xFFFF - 0x0008);
           break;
         case 4:
           // Uses the bin_var property, so a changed value is sent to the device at once.
@@ -474,25 +472,25 @@ namespace valleLia.Blocks
           if (val != 0)
             DigiStateIn |= 0x0001;
           else
-            DigiStateIn &= ~(0x0001);
+            DigiStateIn &= (0xFFFF - 0x0001);
           break;
         case 1:
           if (val != 0)
             DigiStateIn |= 0x0002;
           else
-            DigiStateIn &= ~(0x0002);
+            DigiStateIn &= (0xFFFF - 0x0002);
           break;
         case 2:
           if (val != 0)
             DigiStateIn |= 0x0004;
           else
-            DigiStateIn &= ~(0x0004);
+            DigiStateIn &= (0xFFFF - 0x0004);
           break;
         case 3:
           if (val != 0)
             DigiStateIn |= 0x0008;
           else
-            DigiStateIn &= ~(0x0008);
+            DigiStateIn &= (0xFFFF - 0x0008);
           break;
         case 4:
           // The cast truncates toward zero, for example 2.9 becomes 2 and -1.5 becomes -1.
@@ -723,11 +721,11 @@ namespace valleLia.Blocks
       // RS detail layout is four bytes: BlockId and ValSel for set, then for reset.
       DataLength = 8;
       // Übernimmt den Wert für BlockName und BlockLabel
-      BlockCode = (UInt32)UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
+      BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
       BlockName = "Digitale Grundfunktionen";
       BlockLabel = "d";
       BlockDesc = "Funktionsgruppe digitaler Grundfunktionen\n Die Elemente der digitalen Grundfunktionen beruhen auf den Grundlagen der mathematischen Logik. Die Gruppe umfasst unteranderem die Logiken AND, OR, XOR, NAND, ...";
-      FunctionCode = (UInt32)UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_RS;
+      FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_RS;
       Name = "RS";
       Desc = "Selbsthalterelais \nDer Wert am Ausgang richtet sich nach den Zuständen an den Eingängen und dem bisherigen Zustand am Ausgang."; 
       Label = "RS";
@@ -914,13 +912,13 @@ namespace valleLia.Blocks
           if (val)
             DigiStateIn |= 0x0001;
           else
-            DigiStateIn &= ~(0x0001);
+            DigiStateIn &= (0xFFFF - 0x0001);
           break;
         case 1:
           if (val)
             DigiStateIn |= 0x0002;
           else
-            DigiStateIn &= ~(0x0002);
+            DigiStateIn &= (0xFFFF - 0x0002);
           break;
        }
     }
@@ -933,13 +931,13 @@ namespace valleLia.Blocks
           if (val != 0)
             DigiStateIn |= 0x0001;
           else
-            DigiStateIn &= ~(0x0001);
+            DigiStateIn &= (0xFFFF - 0x0001);
           break;
         case 1:
           if (val != 0)
             DigiStateIn |= 0x0002;
           else
-            DigiStateIn &= ~(0x0002);
+            DigiStateIn &= (0xFFFF - 0x0002);
           break;
       }
     }
@@ -952,13 +950,13 @@ namespace valleLia.Blocks
           if (val != 0)
             DigiStateIn |= 0x0001;
           else
-            DigiStateIn &= ~(0x0001);
+            DigiStateIn &= (0xFFFF - 0x0001);
           break;
         case 1:
           if (val != 0)
             DigiStateIn |= 0x0002;
           else
-            DigiStateIn &= ~(0x0002);
+            DigiStateIn &= (0xFFFF - 0x0002);
           break;
       }
     }

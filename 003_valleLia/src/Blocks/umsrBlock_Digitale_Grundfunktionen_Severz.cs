@@ -3,8 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Windows.Documents;
-using norvavan.umsrProtocol;
 using valleLia.umsrSystem;
 
 namespace valleLia.Blocks {

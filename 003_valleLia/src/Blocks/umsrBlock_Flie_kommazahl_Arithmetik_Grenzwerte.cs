@@ -5,7 +5,6 @@ using System.Text;
 
 namespace valleLia.Blocks
 {
-    using Helper;
     using System.ComponentModel;
 
     /// <summary>

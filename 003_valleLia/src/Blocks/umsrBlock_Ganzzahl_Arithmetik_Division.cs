@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
-using umsrhardware;
 
 
 namespace valleLia.Blocks
@@ -87,8 +86,8 @@ namespace valleLia.Blocks
 
             SymbolFile = @"block_image2/function_int_div.png";
 
-            ValueVataTyp = (byte)umsrBlock.BlockValueDatatype.long_type;
-            MetaInfo.Format = (uint)BlockMetaInfo.MetaFormatCode.Symbol;
+            ValueVataTyp = 0;
+            MetaInfo.Format = 3;
             MetaInfo.Name = "";
             MetaInfo.PosX = 0;
             MetaInfo.PosY = 0;
@@ -311,7 +310,7 @@ namespace valleLia.Blocks
 
         public umsrBlockConnection X1_Connection { get; set; } = new umsrBlockConnection()
         {
-            DataType = umsrBlock.BlockConnectionDataTyp.int_type,
+            DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "0",
             Desc = "Dividend",
             BindingVar = "x1_var",
@@ -322,7 +321,7 @@ namespace valleLia.Blocks
         };
         public umsrBlockConnection X2_Connection { get; set; } = new umsrBlockConnection()
         {
-            DataType = umsrBlock.BlockConnectionDataTyp.int_type,
+            DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "1",
             Desc = "Divisor",
             BindingVar = "x2_var",
@@ -338,7 +337,7 @@ namespace valleLia.Blocks
         /// </summary>
         public umsrBlockConnection Y_OutConnection { get; set; } = new umsrBlockConnection()
         {
-            DataType = umsrBlock.BlockConnectionDataTyp.int_type,
+            DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "0",
             BindingConnectionVar = "Y_OutConnection",
             Desc = "Quotient",
@@ -360,7 +359,7 @@ namespace valleLia.Blocks
         {
             List<umsrBlockConnection> ConList = new List<umsrBlockConnection>();  // for initialisation
             List<umsrBlockConnection> OutConList = new List<umsrBlockConnection>();  // for initialisation
-            List<umsrBlock.umsrInternVarDesc> InternVarList = new List<umsrBlock.umsrInternVarDesc>();  // for initialisation
+            List<umsrInternVarDesc> InternVarList = new List<umsrInternVarDesc>();  // for initialisation
 
 
             ConList.Add(X1_Connection);
@@ -373,10 +372,10 @@ namespace valleLia.Blocks
 
             // Counts split connections into numeric and digital kinds; here two numeric inputs,
             // one numeric output and no digital ones.
-            NumericOutConnectionCount = OutConList.Where(b => b.DataType != umsrBlock.BlockConnectionDataTyp.dig_type).Count();
-            NumericInConnectionCout = ConList.Where(b => b.DataType != umsrBlock.BlockConnectionDataTyp.dig_type).Count();
-            DigitalOutConnectionCount = OutConList.Where(b => b.DataType == umsrBlock.BlockConnectionDataTyp.dig_type).Count();
-            DigitalInConnectionCount = ConList.Where(b => b.DataType == umsrBlock.BlockConnectionDataTyp.dig_type).Count();
+            NumericOutConnectionCount = OutConList.Where(b => b.DataType != BlockConnectionDataTyp.dig_type).Count();
+            NumericInConnectionCout = ConList.Where(b => b.DataType != BlockConnectionDataTyp.dig_type).Count();
+            DigitalOutConnectionCount = OutConList.Where(b => b.DataType == BlockConnectionDataTyp.dig_type).Count();
+            DigitalInConnectionCount = ConList.Where(b => b.DataType == BlockConnectionDataTyp.dig_type).Count();
             // Each connection needs its owning block so wiring code can resolve values back
             // through this instance.
             foreach (umsrBlockConnection con in ConList)
@@ -620,14 +619,14 @@ namespace valleLia.Blocks
             return false;
         }
 
-        public override umsrBlock.BlockConnectionDataTyp GetOutConnectionDataTyp(int valsel)
+        public override BlockConnectionDataTyp GetOutConnectionDataTyp(int valsel)
         {
             switch (valsel)
             {
                 case 34:
-                    return umsrBlock.BlockConnectionDataTyp.int_type;
+                    return BlockConnectionDataTyp.int_type;
 				default:
-					return umsrBlock.BlockConnectionDataTyp.No;
+					return BlockConnectionDataTyp.No;
             }
 		}
 
@@ -635,9 +634,9 @@ namespace valleLia.Blocks
 		/// Returns No for every selector, so input types are taken from the connection objects
 		/// instead.
 		/// </summary>
-		public override umsrBlock.BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
+		public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
 		{
-			return umsrBlock.BlockConnectionDataTyp.No;
+			return BlockConnectionDataTyp.No;
 		}
 
 

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
-using umsrhardware;
 
 
 namespace valleLia.Blocks
@@ -72,9 +71,9 @@ namespace valleLia.Blocks
 
             SymbolFile = @"block_image2/function_int_limit.png";
 
-            ValueVataTyp = (byte)umsrBlock.BlockValueDatatype.long_type;
+            ValueVataTyp = 0;
 
-            MetaInfo.Format = (uint)BlockMetaInfo.MetaFormatCode.Symbol;
+            MetaInfo.Format = 3;
             MetaInfo.Name = "";
             MetaInfo.PosX = 0;
             MetaInfo.PosY = 0;
@@ -328,7 +327,7 @@ namespace valleLia.Blocks
 
         public umsrBlockConnection X1_Connection { get; set; } = new umsrBlockConnection()
         {
-            DataType = umsrBlock.BlockConnectionDataTyp.int_type,
+            DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "0",
             Desc = "Eingangswert",
             BindingVar = "x1_var",
@@ -339,7 +338,7 @@ namespace valleLia.Blocks
         };
         public umsrBlockConnection Min_Connection { get; set; } = new umsrBlockConnection()
         {
-            DataType = umsrBlock.BlockConnectionDataTyp.int_type,
+            DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "0",
             Desc = "Minimum",
             BindingVar = "min_var",
@@ -350,7 +349,7 @@ namespace valleLia.Blocks
         };
         public umsrBlockConnection Max_Connection { get; set; } = new umsrBlockConnection()
         {
-            DataType = umsrBlock.BlockConnectionDataTyp.int_type,
+            DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "0",
             Desc = "Maximum",
             BindingVar = "max_var",
@@ -365,7 +364,7 @@ namespace valleLia.Blocks
         /// </summary>
         public umsrBlockConnection Is_Min_OutConnection { get; set; } = new umsrBlockConnection()
         {
-            DataType = umsrBlock.BlockConnectionDataTyp.dig_type,
+            DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
             Desc = "Ist der Minimumwert erreicht.",
             BindingVar = "DigiStateIOut",
@@ -380,7 +379,7 @@ namespace valleLia.Blocks
         /// </summary>
         public umsrBlockConnection NotIs_Min_Connection { get; set; } = new umsrBlockConnection()
         {
-            DataType = umsrBlock.BlockConnectionDataTyp.dig_type,
+            DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
             Desc = "NICHT  Ist der Minimumwert erreicht.",
             IsNot = true,
@@ -393,7 +392,7 @@ namespace valleLia.Blocks
         };
         public umsrBlockConnection Is_Max_OutConnection { get; set; } = new umsrBlockConnection()
         {
-            DataType = umsrBlock.BlockConnectionDataTyp.dig_type,
+            DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
             Desc = "Ist der Maximumwert erreicht.",
             BindingVar = "DigiStateIOut",
@@ -405,7 +404,7 @@ namespace valleLia.Blocks
 
 		public umsrBlockConnection NotIs_Max_Connection { get; set; } = new umsrBlockConnection()
 		{
-			DataType = umsrBlock.BlockConnectionDataTyp.dig_type,
+			DataType = BlockConnectionDataTyp.dig_type,
 			DefaultValue = "0",
 			Desc = "NICHT  Ist der Maximumwert erreicht.",
 			IsNot = true,
@@ -421,7 +420,7 @@ namespace valleLia.Blocks
 		/// </summary>
 		public umsrBlockConnection Y_OutConnection { get; set; } = new umsrBlockConnection()
         {
-            DataType = umsrBlock.BlockConnectionDataTyp.int_type,
+            DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "0",
             BindingConnectionVar = "Y_OutConnection",
             Desc = "Ausgabewert innerhalb der Grenzen von Minimum- und Maximumwert.",
@@ -443,7 +442,7 @@ namespace valleLia.Blocks
         {
             List<umsrBlockConnection> ConList = new List<umsrBlockConnection>();  // for initialisation
             List<umsrBlockConnection> OutConList = new List<umsrBlockConnection>();  // for initialisation
-            List<umsrBlock.umsrInternVarDesc> InternVarList = new List<umsrBlock.umsrInternVarDesc>();  // for initialisation
+            List<umsrInternVarDesc> InternVarList = new List<umsrInternVarDesc>();  // for initialisation
 
 
             ConList.Add(X1_Connection);
@@ -461,10 +460,10 @@ namespace valleLia.Blocks
 			OutConList.Add(Y_OutConnection); 
             #endregion
 
-            NumericOutConnectionCount = OutConList.Where(b => b.DataType != umsrBlock.BlockConnectionDataTyp.dig_type).Count();
-            NumericInConnectionCout = ConList.Where(b => b.DataType != umsrBlock.BlockConnectionDataTyp.dig_type).Count();
-            DigitalOutConnectionCount = OutConList.Where(b => b.DataType == umsrBlock.BlockConnectionDataTyp.dig_type).Count();
-            DigitalInConnectionCount = ConList.Where(b => b.DataType == umsrBlock.BlockConnectionDataTyp.dig_type).Count();
+            NumericOutConnectionCount = OutConList.Where(b => b.DataType != BlockConnectionDataTyp.dig_type).Count();
+            NumericInConnectionCout = ConList.Where(b => b.DataType != BlockConnectionDataTyp.dig_type).Count();
+            DigitalOutConnectionCount = OutConList.Where(b => b.DataType == BlockConnectionDataTyp.dig_type).Count();
+            DigitalInConnectionCount = ConList.Where(b => b.DataType == BlockConnectionDataTyp.dig_type).Count();
             foreach (umsrBlockConnection con in ConList)
             {
                 con.parentblock = this;
@@ -778,28 +777,28 @@ namespace valleLia.Blocks
         /// Type for each output selector; must stay in line with the DataType of the corresponding
         /// connection objects.
         /// </summary>
-        public override umsrBlock.BlockConnectionDataTyp GetOutConnectionDataTyp(int valsel)
+        public override BlockConnectionDataTyp GetOutConnectionDataTyp(int valsel)
 		{
 			switch (valsel)
 			{
 				case 0:
-					return umsrBlock.BlockConnectionDataTyp.dig_type;
+					return BlockConnectionDataTyp.dig_type;
 				case 16:
-					return umsrBlock.BlockConnectionDataTyp.dig_type;
+					return BlockConnectionDataTyp.dig_type;
 				case 1:
-					return umsrBlock.BlockConnectionDataTyp.dig_type;
+					return BlockConnectionDataTyp.dig_type;
 				case 17:
-					return umsrBlock.BlockConnectionDataTyp.dig_type;
+					return BlockConnectionDataTyp.dig_type;
 				case 35:
-					return umsrBlock.BlockConnectionDataTyp.int_type;
+					return BlockConnectionDataTyp.int_type;
 				default:
-					return umsrBlock.BlockConnectionDataTyp.No;
+					return BlockConnectionDataTyp.No;
 			}
 		}
 
-		public override umsrBlock.BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
+		public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
 		{
-			return umsrBlock.BlockConnectionDataTyp.No;
+			return BlockConnectionDataTyp.No;
 		}
 
 

@@ -10,6 +10,8 @@ namespace valleLia.Blocks
 {
 public class umsrBlock_Ganzzahl_Arithmetik_Min_Max : umsrBlock 
 	{
+		enum BlockIn_Ganzzahl_Arithmetik_Min_Max { Reset = 0, X1 = 1 }
+		enum BlockOut_Ganzzahl_Arithmetik_Min_Max { MinSet = 0, MaxSet = 1, Not_MinSet = 16, Not_MaxSet = 17, Min = 33, Max = 34, Delta = 35, Mean = 36 }
 		private int _x1_var;
 		private int _min_var;
 		private int _max_var;

@@ -1407,4 +1407,17 @@ namespace valleLia.Blocks
         }
         #endregion
     }
+
+    /// <summary>
+    /// Describes a block variable: its name, its text and the field that holds its offset in the
+    /// block record.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Property)]
+    public class BlockVariableDescAttribute : Attribute
+    {
+        public string Name { get; set; }
+        public bool isRealIO { get; set; }
+        public string Desc { get; set; }
+        public string MemAddrOffsetVar { get; set; }
+    }
 }

@@ -38,7 +38,7 @@ namespace valleLia.Blocks
         /// </summary>
         public umsrBlockConnection X_Connection { get; set; } = new umsrBlockConnection
         {
-            DataType = umsrBlock.BlockConnectionDataTyp.int_type,
+            DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "0",
             Desc = "Eingangswert",
             BindingVar = "x_var",
@@ -54,7 +54,7 @@ namespace valleLia.Blocks
         /// </summary>
         public umsrBlockConnection Y_OutConnection { get; set; } = new umsrBlockConnection
         {
-            DataType = umsrBlock.BlockConnectionDataTyp.int_type,
+            DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "0",
             BindingConnectionVar = "Y_OutConnection",
             Desc = "Komplement ",
@@ -247,11 +247,11 @@ namespace valleLia.Blocks
 
             // Every connection that is not dig_type counts as numeric, so int_type adds to the
             // numeric counts. Here that gives one numeric input and one numeric output.
-            NumericOutConnectionCount = outlist.Where(b => (b.DataType != umsrBlock.BlockConnectionDataTyp.dig_type)).Count();
-            NumericInConnectionCout = inlist.Where(b => (b.DataType != umsrBlock.BlockConnectionDataTyp.dig_type)).Count();
+            NumericOutConnectionCount = outlist.Where(b => (b.DataType != BlockConnectionDataTyp.dig_type)).Count();
+            NumericInConnectionCout = inlist.Where(b => (b.DataType != BlockConnectionDataTyp.dig_type)).Count();
 
-            DigitalOutConnectionCount = outlist.Where(b => (b.DataType == umsrBlock.BlockConnectionDataTyp.dig_type)).Count();
-            DigitalInConnectionCount = inlist.Where(b => (b.DataType == umsrBlock.BlockConnectionDataTyp.dig_type)).Count();
+            DigitalOutConnectionCount = outlist.Where(b => (b.DataType == BlockConnectionDataTyp.dig_type)).Count();
+            DigitalInConnectionCount = inlist.Where(b => (b.DataType == BlockConnectionDataTyp.dig_type)).Count();
 
             // Setting parentblock lets each connection reach back to this block.
             foreach (var vd in inlist)
@@ -483,7 +483,7 @@ namespace valleLia.Blocks
 
         public umsrBlockConnection X1_Connection { get; set; } = new umsrBlockConnection
         {
-            DataType = umsrBlock.BlockConnectionDataTyp.int_type,
+            DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "0",
             Desc = "Summand",
             BindingVar = "x1_var",
@@ -495,7 +495,7 @@ namespace valleLia.Blocks
 
         public umsrBlockConnection X2_Connection { get; set; } = new umsrBlockConnection
         {
-            DataType = umsrBlock.BlockConnectionDataTyp.int_type,
+            DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "0",
             Desc = "Summand",
             BindingVar = "x2_var",
@@ -510,7 +510,7 @@ namespace valleLia.Blocks
         /// </summary>
         public umsrBlockConnection Y_OutConnection { get; set; } = new umsrBlockConnection
         {
-            DataType = umsrBlock.BlockConnectionDataTyp.int_type,
+            DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "0",
             BindingConnectionVar = "Y_OutConnection",
             Desc = "Summe",
@@ -726,11 +726,11 @@ namespace valleLia.Blocks
 
             // With two int inputs and one int output, the numeric counts are 2 and 1 and the
             // digital counts are 0.
-            NumericOutConnectionCount = outlist.Where(b => (b.DataType != umsrBlock.BlockConnectionDataTyp.dig_type)).Count();
-            NumericInConnectionCout = inlist.Where(b => (b.DataType != umsrBlock.BlockConnectionDataTyp.dig_type)).Count();
+            NumericOutConnectionCount = outlist.Where(b => (b.DataType != BlockConnectionDataTyp.dig_type)).Count();
+            NumericInConnectionCout = inlist.Where(b => (b.DataType != BlockConnectionDataTyp.dig_type)).Count();
 
-            DigitalOutConnectionCount = outlist.Where(b => (b.DataType == umsrBlock.BlockConnectionDataTyp.dig_type)).Count();
-            DigitalInConnectionCount = inlist.Where(b => (b.DataType == umsrBlock.BlockConnectionDataTyp.dig_type)).Count();
+            DigitalOutConnectionCount = outlist.Where(b => (b.DataType == BlockConnectionDataTyp.dig_type)).Count();
+            DigitalInConnectionCount = inlist.Where(b => (b.DataType == BlockConnectionDataTyp.dig_type)).Count();
 
             foreach (var vd in inlist)
             {

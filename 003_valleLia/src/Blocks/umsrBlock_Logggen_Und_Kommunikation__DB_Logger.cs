@@ -4,12 +4,8 @@ using System.Linq;
 using System.Text;
 using System.ComponentModel;
 using System.Windows;
-using System.Windows.Controls;
-using NLog;
-using valleLia.CommandSet;
 using System.Threading;
 using valleLia.Config;
-using static valleLia.umsrSystem;
 
 namespace valleLia.Blocks
 {

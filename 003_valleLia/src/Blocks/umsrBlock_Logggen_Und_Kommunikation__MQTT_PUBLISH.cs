@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using valleLia.Blocks;
-using valleLia.membm;
 using valleLia.umsrSystem;
-using System.Windows.Media.Animation;
-using NLog;
 using System.Threading;
 using valleLia.Converter;
 

@@ -6,18 +6,13 @@ using System.Text;
 
 
 using valleLia.umsrSystem;
-using valleLia.umsrModels;
 using valleLia.Converter;
 using System.Runtime.InteropServices;
 using System.Threading;
-using valleLia.Helper;
-using NLog;
 
-using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 
 using System.Reflection.Emit;
 
-using valleLia.Parser;
 
 
 

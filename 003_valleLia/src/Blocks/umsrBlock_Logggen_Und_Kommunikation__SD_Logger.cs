@@ -5,11 +5,8 @@ namespace valleLia.Blocks
     using System.Linq;
     using System.Text;
     using System.Runtime.InteropServices;
-    using NLog;
     using System.ComponentModel;
     using System.Windows;
-    using valleLia.umsrSystem.umsrHardware;
-    using valleLia.umsrUtil;
     using valleLia;
     using System.Threading;
 
@@ -21,6 +18,7 @@ namespace valleLia.Blocks
     /// </summary>
     public class umsrBlock_Logggen_Und_Kommunikation__SD_Logger : umsrBlock
     {
+        static class ValTypeSize { public const int SizeInt32 = 4, SizeSingle = 4; }
         /// <summary>
         /// Konstruktor.
         /// </summary>
@@ -98,7 +96,7 @@ namespace valleLia.Blocks
 			// Setting starts with all bits set.
 			this.MetaInfo.Setting = 0xFFFF;
 
-			this.Param = (float)0; // Parameterwert Initialisieren
+			this.Param = 0; // Parameterwert Initialisieren
 			// The digital input word starts at 0, so save reads false until it is set.
 			this.DigiStateIn = 0; // Marker ob die Eingänge des Funktionsbausteins Digitale- oder Analoge Datenanbindungen sind	
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using valleLia;
 using valleLia.Converter;
-using valleLia.umsrData;
-using valleLia.umsrManager;
 using valleLia.umsrSystem;
 using System.Linq;
 using System.Threading;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using valleLia.umsrSystem;
 using System.Windows;
-using valleLia.Commands;
 using System.Threading;
 
 

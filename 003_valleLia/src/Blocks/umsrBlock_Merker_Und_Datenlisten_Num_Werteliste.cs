@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
-using valleLia.Helpers;
 using valleLia.umsrSystem;
 
 namespace valleLia.Blocks

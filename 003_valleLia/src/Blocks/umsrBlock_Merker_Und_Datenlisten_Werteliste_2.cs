@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using valleLia.umsrSystem;
-using umsr_hardware;
 
 namespace valleLia.Blocks
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Controls;
 using valleLia.Converter;
 using valleLia.umsrSystem;
 using System.Collections.Generic;

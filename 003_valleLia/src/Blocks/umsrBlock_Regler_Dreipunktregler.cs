@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using static valleLia.umsrBlocks.UMSR_BLOCKCODE;
-using static valleLia.umsrBlocks.UMSR_BLOCKFUNCTION_CODE;
+using static valleLia.Blocks.UMSR_BLOCKCODE;
+using static valleLia.Blocks.UMSR_BLOCKFUNCTION_CODE;
 
 namespace valleLia.Blocks
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using static System.Net.Mime.MediaTypeNames;
-using static valleLia.Blocks.BlockIn_GPIO_read_Desc;
 using static valleLia.Blocks.umsrBlock;
 
 namespace valleLia.Blocks
@@ -226,7 +225,7 @@ namespace valleLia.Blocks
             MetaInfo.SizeY = 100;
             MetaInfo.Category = "";
             MetaInfo.Unit = "";
-            MetaInfo.Setting = (uint)65535;
+            MetaInfo.Setting = 65535;
 
             // Param = 1 and the parameter bit field are set before the connection lists are built.
             ParamBitField = new Param_Regler_Ext_PID_ReglerClass(this);

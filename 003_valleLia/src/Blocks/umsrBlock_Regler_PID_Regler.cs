@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using valleLia.Hardware;
 using valleLia.umsrSystem;
 
 using System.Runtime.CompilerServices;
@@ -15,6 +14,8 @@ namespace valleLia.Blocks
 {
     public class umsrBlock_Regler_PID_Regler : umsrBlock
     {
+        enum _In_Cons { Enable, I_Reset, Ist, Soll, Intervall, P, I, D, Y_Min, Y_Max }
+        enum _Out_Cons { Is_Limit = 0, NotIs_Limit = 0x10, Y = 0x20, E, Esum, Pa, Ia, Da }
         #region Connections
         /// <summary>
         /// Enable is bit 0 and I_Reset is bit 1 of DigiStateIn. The masks and shifts in the

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Reflection.Emit;
 using System.Threading;
-using static valleLia.umsrSystem;
 using valleLia.Converter;
 
 namespace valleLia.Blocks

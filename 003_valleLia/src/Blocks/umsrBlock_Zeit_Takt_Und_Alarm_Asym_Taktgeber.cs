@@ -222,12 +222,12 @@ namespace valleLia.Blocks
             // InitBlockDetails.
             this.DataLength = 20;
             //umsrBlockDefBase
-            this.BlockCode = valleLia.umsrSystem.UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
+            this.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
             this.BlockName = "Zeit-, Takt- und Alarmfunktionen";
             this.BlockLabel = "t";
             this.BlockDesc = "Funktionsgruppe von Zeit-, Takt- und Alarmfunktionen.";
 			//function code
-			this.FunctionCode = valleLia.umsrSystem.UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_ASYM_TAKTGEBER;
+			this.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_ASYM_TAKTGEBER;
             this.Name = "asym Taktgeber";
             this.Desc = "Erzeugt einen asymetrischen Takt mit ms. Taktrate wird per 'timeset' eingestellt.";
             this.Label = "asymTact";

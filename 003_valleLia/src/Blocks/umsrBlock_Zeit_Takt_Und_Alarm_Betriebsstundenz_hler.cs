@@ -207,18 +207,18 @@ namespace valleLia.Blocks
 
         //Properties
 
-        public umsrBlockConnection In_Connection { get; set; } = new umsrBlockConnection() { DataType = norvavan.BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Eingangssignal", BindingVar = "DigiStateIn_Bit0", BindingConnectionVar = "In_Connection", InIndex = 0, IsIn = true, Label = "in" };
+        public umsrBlockConnection In_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Eingangssignal", BindingVar = "DigiStateIn_Bit0", BindingConnectionVar = "In_Connection", InIndex = 0, IsIn = true, Label = "in" };
         /// <summary>
         /// InIndex 1 pairs with bit 1 (0x0002) of DigiStateIn, as BindingVar DigiStateIn_Bit1
         /// states.
         /// </summary>
-        public umsrBlockConnection Reset_Connection { get; set; } = new umsrBlockConnection() { DataType = norvavan.BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Auf 0 zurücksetzen.", BindingVar = "DigiStateIn_Bit1", BindingConnectionVar = "Reset_Connection", InIndex = 1, IsIn = true, Label = "reset" };
+        public umsrBlockConnection Reset_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Auf 0 zurücksetzen.", BindingVar = "DigiStateIn_Bit1", BindingConnectionVar = "Reset_Connection", InIndex = 1, IsIn = true, Label = "reset" };
         /// <summary>
         /// Output selectors start at 32, which keeps them apart from input selectors 0 and 1 in the
         /// valsel switches.
         /// </summary>
-        public umsrBlockConnection Akt_OutConnection { get; set; } = new umsrBlockConnection() { DataType = norvavan.BlockConnectionDataTyp.int_type, DefaultValue = "0", BindingConnectionVar = "Akt_OutConnection", Desc = "Zeit seit dem letzten Einschalten in s", BindingVar = "akt_var", InIndex = 32, IsIn = true, Label = "akt" };
-        public umsrBlockConnection Time_OutConnection { get; set; } = new umsrBlockConnection() { DataType = norvavan.BlockConnectionDataTyp.int_type, DefaultValue = "0", BindingConnectionVar = "Time_OutConnection", Desc = "Gesamtzeit in s", BindingVar = "time_var", InIndex = 33, IsIn = true, Label = "time" };
+        public umsrBlockConnection Akt_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", BindingConnectionVar = "Akt_OutConnection", Desc = "Zeit seit dem letzten Einschalten in s", BindingVar = "akt_var", InIndex = 32, IsIn = true, Label = "akt" };
+        public umsrBlockConnection Time_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", BindingConnectionVar = "Time_OutConnection", Desc = "Gesamtzeit in s", BindingVar = "time_var", InIndex = 33, IsIn = true, Label = "time" };
 
         /// <summary>
         /// Offset inside the block's 200-byte device window; the setter below uses the same 68

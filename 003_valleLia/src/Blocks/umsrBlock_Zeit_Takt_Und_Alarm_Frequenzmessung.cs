@@ -122,8 +122,8 @@ namespace valleLia.Blocks
 
         //Properties
 
-        public umsrBlockConnection Signal_Connection { get; set; } = new umsrBlockConnection() { DataType = norvavan.BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Eingangssignalwert", RisingEdgeIn = true, BindingVar = "DigiStateIn_Bit0", BindingConnectionVar = "Signal_Connection", InIndex = 0, IsIn = true, Label = "signal" };
-        public umsrBlockConnection Freq_OutConnection { get; set; } = new umsrBlockConnection() { DataType = norvavan.BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Freq_OutConnection", Desc = "Frequenz", BindingVar = "freq_var", InIndex = 32, IsIn = true, Label="freq" };
+        public umsrBlockConnection Signal_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Eingangssignalwert", RisingEdgeIn = true, BindingVar = "DigiStateIn_Bit0", BindingConnectionVar = "Signal_Connection", InIndex = 0, IsIn = true, Label = "signal" };
+        public umsrBlockConnection Freq_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Freq_OutConnection", Desc = "Frequenz", BindingVar = "freq_var", InIndex = 32, IsIn = true, Label="freq" };
 
         public int freq_var_memaddr = 68;
         private float _freq_var;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 using System.Windows;
-using valleLia.userinterface;
 using valleLia.umsrSystem;
 using valleLia.Converter;
 

@@ -19,23 +19,23 @@ namespace valleLia.Blocks
         // Verbindungen des Blocks
         //-----------------------------------------------------------------
 
-        public umsrBlockConnection Statenr_Connection { get; set; } = new umsrBlockConnection() { DataType = umsrBlockConnection.BlockConnectionDataTyp.int_type, DefaultValue = "0",
+        public umsrBlockConnection Statenr_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0",
             Desc = "Hier muss eine Zustandsnummer einer Zustandsvariablen angeschlossen werde. ",
             BindingVar = nameof(statenr_var), BindingConnectionVar = nameof(Statenr_Connection),
             InIndex = 0, IsIn = true, Label = "stateNr" };
 
-        public umsrBlockConnection Is_State_Nr_Connection { get; set; } = new umsrBlockConnection() { DataType = umsrBlockConnection.BlockConnectionDataTyp.int_type, DefaultValue = "0",
+        public umsrBlockConnection Is_State_Nr_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0",
             Desc = "Die zu vergleichende Zustandsnummer.",
             BindingVar = nameof(is_state_nr_var), BindingConnectionVar = nameof(Is_State_Nr_Connection),
             InIndex = 1, IsIn = true, Label = "is state nr" };
 
 
-        public umsrBlockConnection Isstate_OutConnection { get; set; } = new umsrBlockConnection() { DataType = umsrBlockConnection.BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "", BindingVar = nameof(DigiStateIOut), BindingConnectionVar = nameof(Isstate_OutConnection), InIndex = 0, IsIn = false, Label = "isState" };
+        public umsrBlockConnection Isstate_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "", BindingVar = nameof(DigiStateIOut), BindingConnectionVar = nameof(Isstate_OutConnection), InIndex = 0, IsIn = false, Label = "isState" };
         /// <summary>
         /// Shares DigiStateIOut with the positive output but reads it inverted; InIndex 16 is the
         /// value selector that GetConValue and GetOutLabel map to the negated value.
         /// </summary>
-        public umsrBlockConnection NotIsstate_Connection { get; set; } = new umsrBlockConnection() { DataType = umsrBlockConnection.BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  ", IsNot = true, BindingVar = nameof(DigiStateIOut), BindingConnectionVar = "NotIsstate_OutConnection", CanInSet = true, InIndex = 16, IsIn = false, Label = "! isState" };
+        public umsrBlockConnection NotIsstate_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  ", IsNot = true, BindingVar = nameof(DigiStateIOut), BindingConnectionVar = "NotIsstate_OutConnection", CanInSet = true, InIndex = 16, IsIn = false, Label = "! isState" };
 
         //-----------------------------------------------------------------
         // Speicheradressen
@@ -89,13 +89,13 @@ namespace valleLia.Blocks
             //---------------------------------------------
             // Blockinformationen. Default 0
             DataLength = 16;
-            BlockCode = umsrInit.UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZUSTANDSAUTOMAT;
+            BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZUSTANDSAUTOMAT;
             BlockName = "Zustandsautomaten";
             BlockLabel = "St";
             BlockDesc = "Funktionsgruppe zum Aufbauen von Zustandsautomaten ( finite state machine, FSM, endlicher Automat )";
 
 
-            FunctionCode = umsrInit.UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZUSTANDSAUTOMAT_IS_STATE;
+            FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZUSTANDSAUTOMAT_IS_STATE;
             Name = "Is State";    /// Name des Blocks , None leer
             Desc = "Ist der Zustand gleich ..."; /// Langer Beschreibungstext
             Label = "IsS";     /// Kurzform. Max 5 Zeichen
@@ -297,25 +297,25 @@ namespace valleLia.Blocks
             // Numerische Ausgänge
             NumericOutConnectionCount = (
                 from b in outList
-                where b.DataType != umsrBlockConnection.BlockConnectionDataTyp.dig_type
+                where b.DataType != BlockConnectionDataTyp.dig_type
                 select b).Count();
 
             // Numerische Eingänge
             NumericInConnectionCout = (
                 from b in inList
-                where b.DataType != umsrBlockConnection.BlockConnectionDataTyp.dig_type
+                where b.DataType != BlockConnectionDataTyp.dig_type
                 select b).Count();
 
             // Digitale Ausgänge
             DigitalOutConnectionCount = (
                 from b in outList
-                where b.DataType == umsrBlockConnection.BlockConnectionDataTyp.dig_type
+                where b.DataType == BlockConnectionDataTyp.dig_type
                 select b).Count();
 
             // Digitale Eingänge
             DigitalInConnectionCount = (
                 from b in inList
-                where b.DataType == umsrBlockConnection.BlockConnectionDataTyp.dig_type
+                where b.DataType == BlockConnectionDataTyp.dig_type
                 select b).Count();
 
             //-----------------------------------------------------------------------------------
@@ -545,24 +545,24 @@ namespace valleLia.Blocks
         /// </summary>
         /// <param name="valsel"></param>
         /// <returns></returns>
-        public override umsrBlockConnection.BlockConnectionDataTyp GetOutConnectionDataTyp(int valsel)
+        public override BlockConnectionDataTyp GetOutConnectionDataTyp(int valsel)
         {
             switch (valsel)
             {
                 case 0:
-                    return umsrBlockConnection.BlockConnectionDataTyp.dig_type;
+                    return BlockConnectionDataTyp.dig_type;
                 case 16:
-                    return umsrBlockConnection.BlockConnectionDataTyp.dig_type;
+                    return BlockConnectionDataTyp.dig_type;
             }
 
-            return umsrBlockConnection.BlockConnectionDataTyp.No;
+            return BlockConnectionDataTyp.No;
         }
 
-        public override umsrBlockConnection.BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
+        public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
 
             // Returns No for every input selector.
-            return umsrBlockConnection.BlockConnectionDataTyp.No;
+            return BlockConnectionDataTyp.No;
         }
 
         #endregion

@@ -19,16 +19,16 @@ namespace valleLia.Blocks
         // Verbindungen des Blocks
         //-----------------------------------------------------------------
 
-        public umsrBlockConnection Statenr_Connection { get; set; } = new umsrBlockConnection() { DataType = umsrBlockConnection.BlockConnectionDataTyp.int_type, DefaultValue = "0", Desc = "", BindingVar = nameof(statenr_var), BindingConnectionVar = nameof(Statenr_Connection), InIndex = 0, IsIn = true, Label = "stateNr" };
+        public umsrBlockConnection Statenr_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", Desc = "", BindingVar = nameof(statenr_var), BindingConnectionVar = nameof(Statenr_Connection), InIndex = 0, IsIn = true, Label = "stateNr" };
         /// <summary>
         /// The intBin_type input holds a set of states as bits in one Int32, so it can cover at
         /// most 32 bit positions.
         /// </summary>
-        public umsrBlockConnection Statesbin_Connection { get; set; } = new umsrBlockConnection() { DataType = umsrBlockConnection.BlockConnectionDataTyp.intBin_type, DefaultValue = "0", Desc = "", BindingVar = nameof(statesbin_var), BindingConnectionVar = nameof(Statesbin_Connection), InIndex = 1, IsIn = true, Label = "statesBin" };
+        public umsrBlockConnection Statesbin_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.intBin_type, DefaultValue = "0", Desc = "", BindingVar = nameof(statesbin_var), BindingConnectionVar = nameof(Statesbin_Connection), InIndex = 1, IsIn = true, Label = "statesBin" };
 
 
-        public umsrBlockConnection Isstate_OutConnection { get; set; } = new umsrBlockConnection() { DataType = umsrBlockConnection.BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "", BindingVar = nameof(DigiStateIOut), BindingConnectionVar = nameof(Isstate_OutConnection), InIndex = 0, IsIn = false, Label = "isState" };
-        public umsrBlockConnection NotIsstate_Connection { get; set; } = new umsrBlockConnection() { DataType = umsrBlockConnection.BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  ", IsNot = true, BindingVar = nameof(DigiStateIOut), BindingConnectionVar = "NotIsstate_OutConnection", CanInSet = true, InIndex = 16, IsIn = false, Label = "! isState" };
+        public umsrBlockConnection Isstate_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "", BindingVar = nameof(DigiStateIOut), BindingConnectionVar = nameof(Isstate_OutConnection), InIndex = 0, IsIn = false, Label = "isState" };
+        public umsrBlockConnection NotIsstate_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  ", IsNot = true, BindingVar = nameof(DigiStateIOut), BindingConnectionVar = "NotIsstate_OutConnection", CanInSet = true, InIndex = 16, IsIn = false, Label = "! isState" };
 
         //-----------------------------------------------------------------
         // Speicheradressen
@@ -73,13 +73,13 @@ namespace valleLia.Blocks
             //---------------------------------------------
             // Blockinformationen. Default 0
             DataLength = 16;
-            BlockCode = umsrInit.UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZUSTANDSAUTOMAT;
+            BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZUSTANDSAUTOMAT;
             BlockName = "Zustandsautomaten";
             BlockLabel = "St";
             BlockDesc = "Funktionsgruppe zum Aufbauen von Zustandsautomaten ( finite state machine, FSM, endlicher Automat )";
 
 
-            FunctionCode = umsrInit.UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZUSTANDSAUTOMAT_IS_STATES;
+            FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZUSTANDSAUTOMAT_IS_STATES;
             Name = "Is States";    /// Name des Blocks , None leer
             Desc = "Ist der Zustand einer von ..."; /// Langer Beschreibungstext
             Label = "IsSs";     /// Kurzform. Max 5 Zeichen
@@ -273,25 +273,25 @@ namespace valleLia.Blocks
             // Numerische Ausgänge
             NumericOutConnectionCount = (
                 from b in outList
-                where b.DataType != umsrBlockConnection.BlockConnectionDataTyp.dig_type
+                where b.DataType != BlockConnectionDataTyp.dig_type
                 select b).Count();
 
             // Numerische Eingänge
             NumericInConnectionCout = (
                 from b in inList
-                where b.DataType != umsrBlockConnection.BlockConnectionDataTyp.dig_type
+                where b.DataType != BlockConnectionDataTyp.dig_type
                 select b).Count();
 
             // Digitale Ausgänge
             DigitalOutConnectionCount = (
                 from b in outList
-                where b.DataType == umsrBlockConnection.BlockConnectionDataTyp.dig_type
+                where b.DataType == BlockConnectionDataTyp.dig_type
                 select b).Count();
 
             // Digitale Eingänge
             DigitalInConnectionCount = (
                 from b in inList
-                where b.DataType == umsrBlockConnection.BlockConnectionDataTyp.dig_type
+                where b.DataType == BlockConnectionDataTyp.dig_type
                 select b).Count();
 
             //-----------------------------------------------------------------------------------
@@ -517,24 +517,24 @@ namespace valleLia.Blocks
         /// </summary>
         /// <param name="valsel"></param>
         /// <returns></returns>
-        public override umsrBlockConnection.BlockConnectionDataTyp GetOutConnectionDataTyp(int valsel)
+        public override BlockConnectionDataTyp GetOutConnectionDataTyp(int valsel)
         {
             switch (valsel)
             {
                 case 0:
-                    return umsrBlockConnection.BlockConnectionDataTyp.dig_type;
+                    return BlockConnectionDataTyp.dig_type;
                 case 16:
-                    return umsrBlockConnection.BlockConnectionDataTyp.dig_type;
+                    return BlockConnectionDataTyp.dig_type;
             }
 
-            return umsrBlockConnection.BlockConnectionDataTyp.No;
+            return BlockConnectionDataTyp.No;
         }
 
-        public override umsrBlockConnection.BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
+        public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
 
             // Returns No for every input selector.
-            return umsrBlockConnection.BlockConnectionDataTyp.No;
+            return BlockConnectionDataTyp.No;
         }
 
         #endregion

@@ -189,7 +189,7 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            DataLength = (uint)28;
+            DataLength = (byte)28;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZUSTANDSAUTOMAT;
             BlockName = "Zustandsautomaten";
             BlockLabel = "St";
@@ -534,7 +534,7 @@ namespace valleLia.Blocks
             // InitBlockDetails and GetBlockDetails.
             List<umsrBlockConnection> i_l = new List<umsrBlockConnection>();
             List<umsrBlockConnection> o_l = new List<umsrBlockConnection>();
-            List<valleLia.umsrInternVarDesc> v_l = new List<valleLia.umsrInternVarDesc>();
+            List<umsrInternVarDesc> v_l = new List<umsrInternVarDesc>();
 
             // Eingänge
 

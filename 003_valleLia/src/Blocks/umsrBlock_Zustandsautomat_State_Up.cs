@@ -6,8 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Xml.XPath;
 using System.Xml.Serialization;
 using valleLia.umsrSystem;
-using valleLia.umsrCommands;
-using NLog;
 using norvavan;
 
 namespace valleLia.Blocks

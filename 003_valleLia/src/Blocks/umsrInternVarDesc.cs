@@ -194,6 +194,11 @@ namespace valleLia.Blocks
             }
         }
 
+        /// <summary>
+        /// Name of the block property that holds this entry.
+        /// </summary>
+        public string BindingConnectionVar { get; set; } = "";
+
 
         
     }

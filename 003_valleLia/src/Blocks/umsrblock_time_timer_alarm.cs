@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using valleLia.Config;
 using valleLia.Converter;
-using valleLia.Util.Collection;
 
 namespace valleLia.Blocks
 {

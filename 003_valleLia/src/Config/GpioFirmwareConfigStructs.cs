@@ -23,7 +23,20 @@ namespace valleLia.Config
 		BoardEs8311 = 11,
 		BoardEthPhy = 12,
 		BoardSd = 13,
-		BoardNs4150B = 14
+		BoardNs4150B = 14,
+
+		// Namen, unter denen GpioTools die Zustände liest
+		Unavailable = NotAvailable,
+		Usable = Free,
+		BootButton = Boot,
+		DebugSerialTx = DebugTx,
+		DebugSerialRx = DebugRx,
+		BoardInternal = Board,
+		BoardClock = BoardQuarz,
+		BoardEsp32 = BoardEsp32C6,
+		BoardAudio = BoardEs8311,
+		BoardEthernet = BoardEthPhy,
+		BoardAmplifier = BoardNs4150B
 	}
 
     /// <summary>

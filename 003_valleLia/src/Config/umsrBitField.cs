@@ -1,5 +1,6 @@
 using System.Linq;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 
 namespace valleLia.Config
 {
@@ -23,10 +24,18 @@ namespace valleLia.Config
         public umsrConfig config;
 
         public event PropertyChangedEventHandler PropertyChanged;
-        protected virtual void OnPropertyChanged(string prop)
+        protected virtual void OnPropertyChanged([CallerMemberName] string prop = null)
         {
             if (PropertyChanged != null)
                 PropertyChanged(this, new PropertyChangedEventArgs(prop));
+        }
+
+        /// <summary>
+        /// Raises PropertyChanged for every property, after the bits they read have changed.
+        /// </summary>
+        public virtual void AllPropertychanged()
+        {
+            OnPropertyChanged("");
         }
     }
 }

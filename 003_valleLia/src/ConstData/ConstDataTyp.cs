@@ -9,6 +9,7 @@ namespace valleLia.ConstData
         /// Kennung unbenutzt
         /// </summary>
         unused = 0,
+        No = unused,
         /// <summary>
         /// Eingang für Ganzzahlzahlenwert
         /// </summary>

@@ -155,7 +155,7 @@ namespace valleLia.Blocks.Designer
             {
                 Buffer.BlockCopy( ba, i, config, 0, CONFIGSIZE );
                 i = i + CONFIGSIZE;
-                var itm = new SwitchBlock( Device, cnt, config );
+                var itm = DocBlock.DesignerSwitchBlockFactory.Create( Device, cnt, config );
                 if ( itm != null )
                     itm.IsConfEdit = false;
                 this.Add( itm );

@@ -69,5 +69,32 @@ namespace valleLia.Blocks.Designer
         /// Grafische Darstellung der Werte einer Liste von Kurven
         /// </summary>
         OutDiagram = 15,
+        OutLRSignal = 16,
+        OutColorSignal = 17,
+        InRGB = 18,
+        OutRGB = 19,
+        InGSMStateMask = 20,
+        InTimeSecounds = 21,
+        OutUnixTimeCode = 22,
+        OutTimeSecounds = 23,
+        InGSMStateNr = 24,
+        InIpAddr = 25,
+        OutIPAddr = 26,
+        OutPosition = 27,
+        OutRotate = 28,
+        OutAnalogGauge = 29,
+        OutGSMState = 30,
+        /// <summary>
+        /// Dokumentation: Titel, Text, Notiz, Liste und Meldung mit Zusatzdaten (DocBlock)
+        /// </summary>
+        DocTitle = 31,
+        DocText = 32,
+        DocNote = 33,
+        DocList = 34,
+        DocMessage = 35,
+        /// <summary>
+        /// Freier Platz, wie UnUsed
+        /// </summary>
+        None = UnUsed,
     }
 }

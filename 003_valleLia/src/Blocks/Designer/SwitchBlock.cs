@@ -8,6 +8,7 @@ using System.Threading;
 using valleLia.umsrSystem;
 using valleLia.Converter;
 using valleLia.ConstData;
+using valleLia.GlobalStateMachine;
 
 namespace valleLia.Blocks.Designer
 {
@@ -19,10 +20,10 @@ namespace valleLia.Blocks.Designer
     {
         private int _intVal;
         /// <summary>
-        /// Packed flags: bits 0-3 element type, bit 4 show-connection-as-label, bits 5-11 selected
-        /// value, bits 12-15 sheet number.
+        /// Packed: bits 0-11 element type, bits 12-15 sheet number.
         /// </summary>
         public ushort _designerparam = 0;
+        private ushort _designerflags = 0;
         private byte _valsel = 0;
         /// <summary>
         /// 255 means not connected; ConBlock and UpdateIOValue treat this value as "no link".
@@ -167,9 +168,10 @@ namespace valleLia.Blocks.Designer
         public override void GetBlockDetails(byte id, byte[] ba, ref int pos) { }
 
         /// <summary>
-        /// Record layout (20 bytes): param u16 at 0, name UTF-8 at 2..13, PosX u16 at 14, PosY u16
-        /// at 16, block id at 18, value index at 19. Numbers use host byte order through
-        /// BitConverter.
+        /// Record layout (20 bytes): param u16 at 0, UserData1 i32 at 2, UserData2 i32 at 6, flags
+        /// u16 at 10, ViewSettings at 12, PosX u16 at 14, PosY u16 at 16, block id at 18, value
+        /// index at 19. Numbers use host byte order through BitConverter. The name is not stored:
+        /// UpdateSelectedValue takes it from the connected pin.
         /// </summary>
         public void DesignerBlockInit(byte id, byte[] ba)
         {
@@ -180,8 +182,10 @@ namespace valleLia.Blocks.Designer
             // Takes the sheet number from bits 12-15 of the param just read, so this must come
             // after the DesignerParam assignment.
             this.MetaInfo.BlattNummer = this.DesignerBlattNr;
-            // Decodes all 12 bytes, so any zero padding is kept in the resulting string.
-            this.MetaInfo.Name = Encoding.UTF8.GetString(ba, i, 12);
+            this.UserData1 = BitConverter.ToInt32(ba, i);
+            this.UserData2 = BitConverter.ToInt32(ba, i + 4);
+            this.DesignerFlags = BitConverter.ToUInt16(ba, i + 8);
+            this.ViewSettings = ba[i + 10];
             i += 12;
             this.MetaInfo.PosX = BitConverter.ToUInt16(ba, i);
             i += sizeof(UInt16);
@@ -198,7 +202,6 @@ namespace valleLia.Blocks.Designer
         {
             byte[] ba = new byte[20];
             int tool = 0;
-            Encoding coder = Encoding.UTF8;
 
             // Sheet numbers above 15 lose their high bits here, because only 4 bits are stored in
             // the param.
@@ -207,10 +210,10 @@ namespace valleLia.Blocks.Designer
             Buffer.BlockCopy(tools, 0, ba, tool, tools.Length);
             tool += sizeof(UInt16);
 
-            tools = coder.GetBytes(this.MetaInfo.Name);
-            // Names longer than 12 UTF-8 bytes are cut at byte 12, which may split a multi-byte
-            // character. Shorter names leave the rest of the field zero.
-            Buffer.BlockCopy(tools, 0, ba, tool, tools.Length > 12 ? 12 : tools.Length);
+            Buffer.BlockCopy(BitConverter.GetBytes(this.UserData1), 0, ba, tool, 4);
+            Buffer.BlockCopy(BitConverter.GetBytes(this.UserData2), 0, ba, tool + 4, 4);
+            Buffer.BlockCopy(BitConverter.GetBytes(this.DesignerFlags), 0, ba, tool + 8, 2);
+            ba[tool + 10] = this.ViewSettings;
             tool += 12;
 
             tools = BitConverter.GetBytes(this.MetaInfo.PosX);
@@ -248,16 +251,14 @@ namespace valleLia.Blocks.Designer
 
         public DesignerItemType DesignerTyp
         {
-            // Type occupies the low 4 bits, so at most 16 element types fit.
+            // Type occupies the low 12 bits.
             get
             {
-                return (DesignerItemType)(this.DesignerParam & 0b_0000_1111);
+                return (DesignerItemType)(this.DesignerParam & 0x0FFF);
             }
             set
             {
-                byte n16 = (byte)((byte)value & 0b_0000_1111);
-                this.DesignerParam = (UInt16)(this.DesignerParam & ~0b_0000_1111);
-                this.DesignerParam = (UInt16)(this.DesignerParam | n16);
+                this.DesignerParam = (UInt16)((this.DesignerParam & 0xF000) | ((int)value & 0x0FFF));
                 // Label is overwritten with the type name on every assignment.
                 this.Label = this.DesignerTyp.ToString();
                 this.OnPropertyChanged(new PropertyChangedEventArgs("DesignerTyp"));
@@ -267,22 +268,22 @@ namespace valleLia.Blocks.Designer
         {
             get
             {
-                return ((this.DesignerParam & 0b_0_0001_0000) != 0);
+                return ((this.DesignerFlags & 0b_0_0001_0000) != 0);
             }
             set
             {
                 if (value)
-                    this.DesignerParam = (UInt16)(this.DesignerParam | 0b_0_0001_0000);
+                    this.DesignerFlags = (UInt16)(this.DesignerFlags | 0b_0_0001_0000);
                 else
-                    this.DesignerParam = (UInt16)(this.DesignerParam & ~0b_0_0001_0000);
+                    this.DesignerFlags = (UInt16)(this.DesignerFlags & ~0b_0_0001_0000);
             }
         }
         public UInt16 SelectVal
         {
             get
             {
-                // 7-bit field; for example a param of 0x0123 gives (0x0120 >> 5) = 9.
-                return (ushort)((this.DesignerParam & 0b_0000_1111_1110_0000) >> 5);
+                // 7-bit field; for example flags of 0x0123 give (0x0120 >> 5) = 9.
+                return (ushort)((this.DesignerFlags & 0b_0000_1111_1110_0000) >> 5);
             }
             set
             {
@@ -291,8 +292,8 @@ namespace valleLia.Blocks.Designer
                     UInt16 mask = 0b_0000_1111_1110_0000;
                     // Values above 127 are masked, so 130 is stored as 2.
                     UInt16 jo = (UInt16)((value << 5) & mask);
-                    this.DesignerParam = (UInt16)(this.DesignerParam & ~mask);
-                    this.DesignerParam = (UInt16)(this.DesignerParam | jo);
+                    this.DesignerFlags = (UInt16)(this.DesignerFlags & ~mask);
+                    this.DesignerFlags = (UInt16)(this.DesignerFlags | jo);
                 }
                 // Runs even when the value is unchanged, so a constant is applied to the linked
                 // block again.
@@ -343,6 +344,8 @@ namespace valleLia.Blocks.Designer
                     this.OnPropertyChanged(new PropertyChangedEventArgs("SelectValueFormat"));
                     this.OnPropertyChanged(new PropertyChangedEventArgs("SelectVal"));
                 }
+            if (this.DesignerTyp == DesignerItemType.InGSMStateNr)
+                Device.gStateMachine.SetState((byte)this.SelectVal);
             this.OnPropertyChanged(new PropertyChangedEventArgs("ConBlock"));
             if (this.ConBlock != null)
             {
@@ -570,6 +573,59 @@ namespace valleLia.Blocks.Designer
             }
 
         }
+        /// <summary>
+        /// Second param word: bit 0 hides the element in the app, bit 4 shows the connection as
+        /// label, bits 5-11 hold the selected value.
+        /// </summary>
+        public UInt16 DesignerFlags
+        {
+            get { return _designerflags; }
+            set { if (_designerflags != value) { _designerflags = value; IsConfEdit = true; } }
+        }
+        public bool ShowInApp
+        {
+            get { return (DesignerFlags & 1) == 0; }
+            set { DesignerFlags = (UInt16)(value ? DesignerFlags & ~1 : DesignerFlags | 1); }
+        }
+        /// <summary>
+        /// Settings of the element kept in its record (doc data reference, gauge range, font size).
+        /// </summary>
+        public int UserData1 { get; set; }
+        public int UserData2 { get; set; }
+        public byte ViewSettings { get; set; }
+
+        public int GSMCurrentStateNr { get { return Device.gStateMachine.CurrentStateNr; } }
+        public string GSMCurrentStateName { get { return Device.gStateMachine.CurrentState?.Name; } }
+        public string GSMCurrentStateFormat
+        {
+            get { return GSMCurrentStateNr < 0 ? "n.d." : string.Format("{0}: {1}", GSMCurrentStateNr, GSMCurrentStateName); }
+        }
+        public List<GSM_StateConfig> GSM_StateList { get { return Device.gStateMachine.States.ToList(); } }
+        /// <summary>
+        /// The value a trend view samples on each update.
+        /// </summary>
+        public float TrendSample { get { return FloatValue; } }
+
+        /// <summary>
+        /// Called on each update of the values: tells the views to read them again.
+        /// </summary>
+        public virtual void PropertyChangedMonitoring()
+        {
+            this.OnPropertyChanged(new PropertyChangedEventArgs("OutSet"));
+            this.OnPropertyChanged(new PropertyChangedEventArgs("IntValue"));
+            this.OnPropertyChanged(new PropertyChangedEventArgs("FloatValue"));
+            this.OnPropertyChanged(new PropertyChangedEventArgs("InIntValueFormat"));
+            this.OnPropertyChanged(new PropertyChangedEventArgs("InFloatValueFormat"));
+        }
+
+        /// <summary>
+        /// Extra data some elements keep outside their record (DocSwitchBlock); none here.
+        /// </summary>
+        public virtual void LoadAdditionalDataFromConfigFile(byte[] configImage) { }
+        public virtual void SaveAdditionalDataToConfigFile(byte[] configImage, ref int nextOffset) { }
+        public virtual void LoadAdditionalDataFromDevice() { }
+        public virtual void WriteAdditionalDataToDevice() { }
+
         public UInt16 DesignerParam
         {
             get { return _designerparam; }

@@ -10,8 +10,6 @@ namespace valleLia.Blocks.Designer.DocBlock
     using System.Text.RegularExpressions;
 
     using valleLia.BlockData;
-    using valleLia.Library;
-    using valleLia.Periphery;
     using valleLia.umsrSystem;
 
     /// <summary>

@@ -145,7 +145,7 @@ namespace valleLia.Blocks.Designer.DocBlock
                 int count = Math.Min(packetSize, Capacity - offset);
                 byte[] payload = new byte[count];
                 Buffer.BlockCopy(bytes, offset, payload, 0, count);
-                device.commands.umsr_FileWriteDataToFile(ConfigFileName, (uint)(StartAddress + offset), (uint)count, payload);
+                device.commands.umsr_FileWriteConfigFileData(ConfigFileName, (uint)(StartAddress + offset), (uint)count, payload);
                 offset += count;
             }
             byte[] readback = new byte[Capacity];
