@@ -2,6 +2,8 @@ using System.Buffers.Binary;
 using System.Text;
 using DeviceStandIn;
 using valleLia.BlockData;
+using valleLia.Blocks.Designer;
+using valleLia.Blocks.Designer.DocBlock;
 using valleLia.Command;
 using valleLia.Config;
 using valleLia.umsrSystem;
@@ -45,6 +47,27 @@ public class CoreTests
         Assert.Equal(SampleDevice.DesignerItems, dev.DesignerItems.Count);
         Assert.Equal("Grenzwert = 100", dev.ConstDataList[0].ToString());
         Assert.Equal("Betrieb", dev.gStateMachine.GetStateName(1));
+    }
+
+    [Fact]
+    public void LoadDeviceConfigReadsTheTextOfADocItem()
+    {
+        lock (device.State.Sync)
+        {
+            var record = new byte[20];
+            BitConverter.GetBytes((ushort)DesignerItemType.DocText).CopyTo(record, 0);
+            BitConverter.GetBytes(0 | 6 << 16).CopyTo(record, 2); // UserData1: offset 0, length 6
+            record[18] = 255;
+            record.CopyTo(device.State.Designer, 7 * 20);
+            var file = device.State.Files[DeviceState.ConfigFileName];
+            Array.Resize(ref file, DesignerExtraDataStore.EndAddress + 1);
+            new byte[] { 1, (byte)DesignerItemType.DocText, 0, 0, (byte)'H', (byte)'i' }.CopyTo(file, DesignerExtraDataStore.StartAddress);
+            device.State.Files[DeviceState.ConfigFileName] = file;
+        }
+        var dev = new umsrDevice(device.Tcp());
+        Assert.True(dev.LoadDeviceConfig());
+        Assert.Equal("Hi", Assert.IsType<TextSwitchBlock>(dev.DesignerItems[7]).Text);
+        device.Reset();
     }
 
     [Fact]
