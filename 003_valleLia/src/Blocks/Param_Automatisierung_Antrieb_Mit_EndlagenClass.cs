@@ -2,8 +2,6 @@ using System.ComponentModel;
 using System.Text.Json.Serialization;
 
 using valleLia.Config;
-using valleLia.Interfaces;
-using norvavan.Enums;
 
 namespace valleLia.Blocks
 {

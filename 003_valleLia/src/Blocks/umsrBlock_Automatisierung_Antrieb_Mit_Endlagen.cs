@@ -9,7 +9,6 @@ namespace valleLia.Blocks
     using System.Threading;
     using valleLia.Resources;
     using valleLia.umsrSystem;
-    using valleLia.runs;
 
     public class umsrBlock_Automatisierung_Antrieb_Mit_Endlagen : umsrBlock
     {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using valleLia.Blocks.Views;
-using valleLia.Misc;
 using valleLia.Resources;
 using valleLia.umsrSystem;
 

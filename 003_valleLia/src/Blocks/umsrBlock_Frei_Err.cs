@@ -8,6 +8,9 @@ namespace valleLia.Blocks
 {
     public class umsrBlock_Frei_Err : umsrBlock
     {
+        // Init status codes of the device (the base texts use the same values).
+        private static class UMSR_BLOCKINIT { public const byte UMSRBLOCK_OK = 0, UMSRBLOCK_ERR_FUNCTION_UNAVAILABLE = 0x10; }
+
         /// <summary>
         /// Returns an initialization status description.
         /// For additional initialization errors, this function is overwritten.

@@ -425,7 +425,7 @@ namespace valleLia.Blocks
     }
 
     //------------------------------------------------------------------------------
-    public bool digin_X { get { return ((Int16)(DigiStateIn & (1U << 0)) > 0); } set { var ov = ((Int16)(DigiStateIn & (1U << 0)) > 0); if (value != ov) { if (value) { DigiStateIn |= 1U << 0; } else { DigiStateIn &= 0xFFFE; } this.OnPropertyChanged(nameof(digin_X)); } } }
+    public bool digin_X { get { return ((Int16)(DigiStateIn & (1U << 0)) > 0); } set { var ov = ((Int16)(DigiStateIn & (1U << 0)) > 0); if (value != ov) { if (value) { DigiStateIn |= 1 << 0; } else { DigiStateIn &= 0xFFFE; } this.OnPropertyChanged(nameof(digin_X)); } } }
     /// <summary>
     /// The output properties are read-only and decode bits 0 to 7 of DigiStateOut in the same way
     /// as GetConValue selectors 0 to 7.
@@ -527,16 +527,16 @@ namespace valleLia.Blocks
     {
       // Clearing with 0xFFFE also clears every bit of DigiStateIn above bit 15, not just bit 0.
       // Code that uses higher bits must take this into account.
-      if (valsel == 0) { if (val) { DigiStateIn |= (1U << 0); } else { DigiStateIn &= 0xFFFE; } return; }
+      if (valsel == 0) { if (val) { DigiStateIn |= (1 << 0); } else { DigiStateIn &= 0xFFFE; } return; }
     }
     public override void SetInConValue(int valsel, int val)
     {
       // Any non-zero value, negative ones included, counts as set.
-      if (valsel == 0) { if (val != 0) { DigiStateIn |= (1U << 0); } else { DigiStateIn &= 0xFFFE; } return; }
+      if (valsel == 0) { if (val != 0) { DigiStateIn |= (1 << 0); } else { DigiStateIn &= 0xFFFE; } return; }
     }
     public override void SetInConValue(int valsel, float  val)
     {
-      if (valsel == 0) { if (val != 0) { DigiStateIn |= (1U << 0); } else { DigiStateIn &= 0xFFFE; } return; }
+      if (valsel == 0) { if (val != 0) { DigiStateIn |= (1 << 0); } else { DigiStateIn &= 0xFFFE; } return; }
     }
     //------------------------------------------------------------------------------
     public override void WriteInValaue(int valsel)

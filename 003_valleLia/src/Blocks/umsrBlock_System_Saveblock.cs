@@ -132,7 +132,7 @@ var_mem_offset_addr = 72,
 
             // All setting bits start set, and Param starts at zero.
             MetaInfo.Setting = (ushort)(0xffff);
-            Param = (ushort)(0);
+            Param = (byte)(0);
 
             if (ParamBitField != null) ParamBitField.AllPropertychanged();
 

@@ -9,7 +9,6 @@ using System.Threading;
 using valleLia.Blocks;
 using valleLia.Resources;
 using static valleLia.Resources.API_Strings;
-using static UMSR_HARDWARE_DESC.UMSR_HARDWARE_DESC_DEF;
 
 namespace valleLia.Blocks
 {

@@ -698,20 +698,20 @@ namespace valleLia.Blocks
             this.IsRealIO = true;
             this.MetaInfo.Format = (Int16)0;
             this.MetaInfo.Name = valleLia.Resources.API_Strings.BF_system__WIFI_DIAGNOSE__DefaultName;
-            this.MetaInfo.PosX = (Int16)0;
-            this.MetaInfo.PosY = (Int16)0;
+            this.MetaInfo.PosX = (UInt16)0;
+            this.MetaInfo.PosY = (UInt16)0;
             this.MetaInfo.ImgAlt = 0;
-            this.MetaInfo.SizeY = (Int16)100;
+            this.MetaInfo.SizeY = (UInt16)100;
             this.MetaInfo.Unit = "";
-            // The unchecked cast stores all sixteen bits set, which as Int16 is -1.
-            this.MetaInfo.Setting = unchecked((Int16)65535);
+            // All sixteen setting bits set.
+            this.MetaInfo.Setting = (UInt16)65535;
             // The parameter object is created only once. Later calls to SetDefaults keep the same
             // instance, so existing bindings to ParamBitField stay valid.
             if (ParamBitField == null)
             {
                 this.ParamBitField = new Param_System_Wifi_DiagnoseClass(this);
             }
-            this.Param = (UInt16)0;
+            this.Param = (byte)0;
             // Null-conditional in case a derived override of ParamBitField yields null.
             this.ParamBitField?.AllPropertychanged();
             this.DigiStateIn = (UInt16)0;

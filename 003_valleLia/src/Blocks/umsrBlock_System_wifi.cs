@@ -13,6 +13,19 @@ namespace valleLia.Blocks
     /// </summary>
     public class umsrBlock_System_Wifi : umsrBlock
     {
+        // Value selectors are the connections' InIndex (inverted outputs at +16, the status output at 200).
+        enum UMSR_BLOCKCONNECTION_SEL
+        {
+            BLOCKCONNECTION_SEL_SYSTEM_WIFI_din_CONNECT = 0, BLOCKCONNECTION_SEL_SYSTEM_WIFI_din_DISCONNECT = 1,
+            BLOCKCONNECTION_SEL_SYSTEM_WIFI_dout_ISCONNECT = 0, BLOCKCONNECTION_SEL_SYSTEM_WIFI_dout_ISCONNECTn = 16,
+            BLOCKCONNECTION_SEL_SYSTEM_WIFI_dout_STA_MODE = 1, BLOCKCONNECTION_SEL_SYSTEM_WIFI_dout_STA_MODEn = 17,
+            BLOCKCONNECTION_SEL_SYSTEM_WIFI_dout_AP_MODE = 2, BLOCKCONNECTION_SEL_SYSTEM_WIFI_dout_AP_MODEn = 18,
+            BLOCKCONNECTION_SEL_SYSTEM_WIFI_int_rssi_var = 35, BLOCKCONNECTION_SEL_SYSTEM_WIFI_int_ip_add_var = 36,
+            BLOCKCONNECTION_SEL_SYSTEM_WIFI_int_subnet_var = 37, BLOCKCONNECTION_SEL_SYSTEM_WIFI_int_getway_var = 38,
+            BLOCKCONNECTION_SEL_INTERN_CURSTATUS = 200
+        }
+        enum UMSR_USERERROR_PARAMETER_WIFI_ECU { PARAMETER_WIFI_STATUS_FUNCTION_UNAVAILABLE = 0x10 }
+
         #region "Private"
         /// <summary>
         /// These four backing fields mirror device memory offsets 80, 84, 88 and 92, four bytes

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Text;
-using static valleLia.umsrSystem;
+using valleLia.umsrSystem;
 
 namespace valleLia.Blocks
 {

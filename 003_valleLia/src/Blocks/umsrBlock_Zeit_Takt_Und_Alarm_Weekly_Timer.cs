@@ -323,7 +323,7 @@ namespace valleLia.Blocks
             SymbolFile = "block_image/weeklytimer.png"; // The Icon/Symbol Path
             SymbolFileOrg = "block_image/weeklytimer.png"; // Row Path for Update in Desighmode, low resolution for faster transferr rates
 
-            ValueVataTyp = (UInt32)BlockValueDataTyp.int_type;
+            ValueVataTyp = (UInt32)BlockConnectionDataTyp.int_type;
 
             #region Meta Info Init
             MetaInfo.Format = 3;

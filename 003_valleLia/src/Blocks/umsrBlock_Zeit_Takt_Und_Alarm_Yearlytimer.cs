@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using static valleLia.umsrDefinitions;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading;
@@ -380,12 +379,12 @@ namespace valleLia.Blocks
 			ValueVataTyp = 0;
 			MetaInfo.Format = 3;
 			MetaInfo.Name = valleLia.Resources.API_Strings.BF_zeit_takt_und_alarm__YEARLYTIMER__DefaultName;
-			MetaInfo.PosX = 0u;
-			MetaInfo.PosY = 0u;
+			MetaInfo.PosX = 0;
+			MetaInfo.PosY = 0;
 			MetaInfo.ImgAlt = 0;
-			MetaInfo.SizeY = 100u;
+			MetaInfo.SizeY = 100;
 			MetaInfo.Unit = "";
-			MetaInfo.Setting = 65535u;
+			MetaInfo.Setting = 65535;
 
 			Param										= 0;
 			ParamBitField?.AllPropertychanged();

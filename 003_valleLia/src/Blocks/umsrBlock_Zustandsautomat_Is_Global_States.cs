@@ -14,6 +14,20 @@ namespace valleLia.Blocks
     /// </summary>
     public class umsrBlock_Zustandsautomat_Is_Global_States : umsrBlock
     {
+        // Value selectors are the connections' InIndex (inverted outputs at +16, the status output at 200).
+        enum UMSR_BLOCK_VALUE
+        {
+            UMSR_BLOCK_VALUE_DATAIN_ZUSTANDSAUTOMAT_IS_GLOBAL_STATES__ENABLE = 0,
+            UMSR_BLOCK_VALUE_DATAIN_ZUSTANDSAUTOMAT_IS_GLOBAL_STATES__STATEMASK = 1,
+            UMSR_BLOCK_VALUE_DATAIN_ZUSTANDSAUTOMAT_IS_GLOBAL_STATES__TIME_DELAY = 2,
+            UMSR_BLOCK_VALUE_DATAOUT_ZUSTANDSAUTOMAT_IS_GLOBAL_STATES__CONNECTION_ISSTATESET = 0,
+            UMSR_BLOCK_VALUE_DATAOUT_ZUSTANDSAUTOMAT_IS_GLOBAL_STATES__CONNECTION_ISSTATE = 1,
+            UMSR_BLOCK_VALUE_DATAOUT_ZUSTANDSAUTOMAT_IS_GLOBAL_STATES__CONNECTION_ISSTATEDELAY = 2,
+            UMSR_BLOCK_VALUE_DATAOUT_ZUSTANDSAUTOMAT_IS_GLOBAL_STATES__COMPLETE_STATUS = 200
+        }
+        enum UMSR_DATA_FLAGS { UMSR_DATA_FLAGS_IN_ENABLE = 1, UMSR_DATA_FLAGS_OUT_ONE = 1, UMSR_DATA_FLAGS_OUT_TWO = 2, UMSR_DATA_FLAGS_OUT_THREE = 4 }
+        enum UMSR_BLOCK_ID { UMSR_BLOCK_ID_FREE = 0xFF }
+
         #region live view
         int _active_statemask_var;
         int _prestate_var;

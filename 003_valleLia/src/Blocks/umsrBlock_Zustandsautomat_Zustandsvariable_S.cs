@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading;
 using static System.Console;
 using valleLia.Tools;
-using static valleLia.Blocks.blockHelper;
 using valleLia.umsrSystem;
 namespace valleLia.Blocks
 {
