@@ -35,7 +35,7 @@ namespace valleLia.Blocks
             {
                 // Curve id is the low seven bits, so the range is 0 to 127; 0 means no curve
                 // selected.
-                return parentblock.Param & 0b01111111;
+                return (uint)(parentblock.Param & 0b01111111);
             }
             set
             {

@@ -120,8 +120,8 @@ namespace valleLia.Blocks
                 // reset every time SetDefaults runs.
                 MetaInfo.Format = (byte)0x03;
                 MetaInfo.Name = API_Strings.BF_analog_ios__RGB_ANIMATION__DefaultName;
-                MetaInfo.PosX = (Int16)0;
-                MetaInfo.PosY = (Int16)0;
+                MetaInfo.PosX = (UInt16)0;
+                MetaInfo.PosY = (UInt16)0;
                 MetaInfo.ImgAlt = 0;
                 MetaInfo.SizeY = (byte)100;
                 MetaInfo.Unit = "";

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using valleLia.Blocks.BlockParameters;
-using valleLia.IO;
 using valleLia.Resources;
 
 
@@ -673,7 +671,7 @@ namespace valleLia.Blocks
             DigiStateIn = 0;
             //  DigiStateIn
             //       Bit 0 'enable' Initial-Value:.
-    DigiStateIn = (UInt32)(DigiStateIn | 1);
+    DigiStateIn = (UInt16)(DigiStateIn | 1);
             //  pos1
             pos1_var = 0;
             //  pos2
@@ -2567,22 +2565,3 @@ else
 
     } // Class
 } // Namespace
-
-
-namespace valleLia.Blocks.BlockParameters
-{
-    /// <summary>
-    /// Parameter view for this block. ParamBitField in SetDefaults creates it once per block and
-    /// keeps a back-reference to it.
-    /// </summary>
-    public class Param_Analog_Ios_RGB_PositionClass :
-    CParamBaseClass
-    {
-        umsrBlock_Analog_Ios_RGB_Position _orgBlock;
-
-        public Param_Analog_Ios_RGB_PositionClass(umsrBlock_Analog_Ios_RGB_Position orgBlock)
-        {
-            _orgBlock = orgBlock;
-        }
-    } // class
-} // namespace

@@ -717,7 +717,7 @@ namespace valleLia.Blocks
                 bool current = (DigiStateIn & 1u) != 0;
                 if (value != current)
                 {
-                    if (value) { DigiStateIn |= (1u << 0); } else { DigiStateIn &= ~(1u << 0); }
+                    if (value) { DigiStateIn |= (1 << 0); } else { DigiStateIn &= unchecked((ushort)~(1 << 0)); }
                     OnPropertyChanged("digin_Enable");
                 }
             }
@@ -1077,7 +1077,7 @@ namespace valleLia.Blocks
         {
             switch (valsel)
             {
-                case 0: if (val) { DigiStateIn |= (1u << 0); } else { DigiStateIn &= ~(1u << 0); }; break;
+                case 0: if (val) { DigiStateIn |= (1 << 0); } else { DigiStateIn &= unchecked((ushort)~(1 << 0)); }; break;
                 case 1: x_var = (val != false ? (float)1 : (float)0); break;
                 case 2: change_max_var = (val != false ? (float)1 : (float)0); break;
                 case 3: change_min_var = (val != false ? (float)1 : (float)0); break;
@@ -1095,7 +1095,7 @@ namespace valleLia.Blocks
         {
             switch (valsel)
             {
-                case 0: if (val != 0) { DigiStateIn |= (1u << 0); } else { DigiStateIn &= ~(1u << 0); }; break;
+                case 0: if (val != 0) { DigiStateIn |= (1 << 0); } else { DigiStateIn &= unchecked((ushort)~(1 << 0)); }; break;
                 case 1: x_var = val; break;
                 case 2: change_max_var = val; break;
                 case 3: change_min_var = val; break;
@@ -1112,7 +1112,7 @@ namespace valleLia.Blocks
         {
             switch (valsel)
             {
-                case 0: if (val != 0) { DigiStateIn |= (1u << 0); } else { DigiStateIn &= ~(1u << 0); }; break;
+                case 0: if (val != 0) { DigiStateIn |= (1 << 0); } else { DigiStateIn &= unchecked((ushort)~(1 << 0)); }; break;
                 case 1: x_var = (float)val; break;
                 case 2: change_max_var = (float)val; break;
                 case 3: change_min_var = (float)val; break;

@@ -5,7 +5,6 @@ using System.Text;
 using valleLia.Resources;
 using System.Threading;
 using System.ComponentModel;
-using static valleLia.LogFunctions;
 using valleLia.umsrSystem;
 
 namespace valleLia.Blocks

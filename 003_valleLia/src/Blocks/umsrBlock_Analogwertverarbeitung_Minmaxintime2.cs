@@ -1,4 +1,3 @@
-using valleLia.umsrCommand;
 using valleLia.umsrSystem;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.ComponentModel;
 using valleLia.Resources;
-using static valleLia.umsrSystem;
+using valleLia.umsrSystem;
 
 
 namespace valleLia.Blocks
@@ -193,9 +193,9 @@ namespace valleLia.Blocks
 	    SymbolFile = "block_image2/an_rgb.png";
 	    SymbolFileOrg = "block_image2/an_rgb.png";
 
-	    ValueVataTyp = (uint)umsrBlockClass.umsrBlockValueVataTypen.UMSR_ValueVataTyp_AnalogIOGroup;// 7;
+	    ValueVataTyp = 7; // analog IO group
 
-            MetaInfo.Format = (int)umsrBlockClass.umsr_Block_Format_Postions_Codes.Extens_Analog_RGB_Code;
+            MetaInfo.Format = 3;
 
             MetaInfo.Name = API_Strings.BF_analogwertverarbeitung__RGB_CODE__DefaultName;
             MetaInfo.PosX = 0;

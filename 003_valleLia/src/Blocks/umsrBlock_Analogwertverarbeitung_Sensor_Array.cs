@@ -794,7 +794,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 68), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 68), 4U, BitConverter.GetBytes(value));
             }
             this._x1_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("x1_var"));
@@ -810,7 +810,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 72), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 72), 4U, BitConverter.GetBytes(value));
             }
             this._x2_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("x2_var"));
@@ -826,7 +826,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 76), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 76), 4U, BitConverter.GetBytes(value));
             }
             this._x3_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("x3_var"));
@@ -842,7 +842,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 80), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 80), 4U, BitConverter.GetBytes(value));
             }
             this._x4_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("x4_var"));
@@ -858,7 +858,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 84), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 84), 4U, BitConverter.GetBytes(value));
             }
             this._x5_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("x5_var"));
@@ -874,7 +874,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 88), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 88), 4U, BitConverter.GetBytes(value));
             }
             this._x6_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("x6_var"));
@@ -890,7 +890,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 92), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 92), 4U, BitConverter.GetBytes(value));
             }
             this._x7_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("x7_var"));
@@ -906,7 +906,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 96), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 96), 4U, BitConverter.GetBytes(value));
             }
             this._x8_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("x8_var"));
@@ -922,7 +922,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 100), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 100), 4U, BitConverter.GetBytes(value));
             }
             this._x9_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("x9_var"));
@@ -938,7 +938,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 104), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 104), 4U, BitConverter.GetBytes(value));
             }
             this._x10_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("x10_var"));
@@ -954,7 +954,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 108), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 108), 4U, BitConverter.GetBytes(value));
             }
             this._min_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("min_var"));
@@ -970,7 +970,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 112), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 112), 4U, BitConverter.GetBytes(value));
             }
             this._max_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("max_var"));
@@ -986,7 +986,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 116), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 116), 4U, BitConverter.GetBytes(value));
             }
             this._mean_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("mean_var"));
@@ -1002,7 +1002,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 120), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 120), 4U, BitConverter.GetBytes(value));
             }
             this._delta_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("delta_var"));
@@ -1018,7 +1018,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 124), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 124), 4U, BitConverter.GetBytes(value));
             }
             this._min_ch_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("min_ch_var"));
@@ -1034,7 +1034,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 128), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 128), 4U, BitConverter.GetBytes(value));
             }
             this._max_ch_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("max_ch_var"));
@@ -1054,7 +1054,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 132), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 132), 4U, BitConverter.GetBytes(value));
             }
             this._sen_mask_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("sen_mask_var"));
@@ -1070,7 +1070,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 136), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 136), 4U, BitConverter.GetBytes(value));
             }
             this._sen_default_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("sen_default_var"));
@@ -1086,7 +1086,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 140), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 140), 4U, BitConverter.GetBytes(value));
             }
             this._mask_delta_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("mask_delta_var"));
@@ -1102,7 +1102,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 144), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 144), 4U, BitConverter.GetBytes(value));
             }
             this._interval_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("interval_var"));
@@ -1118,7 +1118,7 @@ namespace valleLia.Blocks
               return;
             if (this.Device != null && this.Device.commands != null)
             {
-              int num = (int) this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 148), 4U, BitConverter.GetBytes(value));
+              this.Device.commands.umsr_BlockSetBlockConfig((uint) ((int) this.Id * 200 + 148), 4U, BitConverter.GetBytes(value));
             }
             this._ptr_var = value;
             this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("ptr_var"));
@@ -1865,7 +1865,7 @@ namespace valleLia.Blocks
                 // releases the lock.
                 if (bytes == null)
                     return;
-                int num = (int)this.Device.commands.umsr_BlockSetBlockConfig((uint)((int)this.Id * 200 + index), (uint)bytes.Length, bytes);
+                this.Device.commands.umsr_BlockSetBlockConfig((uint)((int)this.Id * 200 + index), (uint)bytes.Length, bytes);
             }
             finally
             {

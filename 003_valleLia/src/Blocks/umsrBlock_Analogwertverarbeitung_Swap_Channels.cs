@@ -34,33 +34,33 @@ public class umsrBlock_Analogwertverarbeitung_Swap_Channels : umsrBlock
     /// The swap input is the digital connection. Its state is bit 0 of DigiStateIn, whose memory
     /// offset is 60. Its two connection bytes (BlockId, ValSel) are at offset 132.
     /// </summary>
-    public umsrBlockConnection Swap_Connection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__din__SWAP_Desc, BindingVar = "DigiStateIn_Bit0", BindingConnectionVar = "Swap_Connection", InIndex = 0, IsIn = true, Label = "swap", conection_mem_offset_addr = 132, var_mem_offset_addr = 60, ConID = 0 };
+    public umsrBlockConnection Swap_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__din__SWAP_Desc, BindingVar = "DigiStateIn_Bit0", BindingConnectionVar = "Swap_Connection", InIndex = 0, IsIn = true, Label = "swap", conection_mem_offset_addr = 132, var_mem_offset_addr = 60, ConID = 0 };
     /// <summary>
     /// Input connections x1..x8 use ConID 32..39 and InIndex 1..8. The InIndex matches the valsel
     /// used by GetInConValue and SetInConValue. Their connection byte pairs follow the swap pair,
     /// two bytes each, from 134 to 148.
     /// </summary>
-    public umsrBlockConnection X1_Connection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X1__Desc, BindingVar = "x1_var", BindingConnectionVar = "X1_Connection", InIndex = 1, IsIn = true, Label = "x1", conection_mem_offset_addr = 134, var_mem_offset_addr = 68, ConID = 32 };
-    public umsrBlockConnection X2_Connection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X2__Desc, BindingVar = "x2_var", BindingConnectionVar = "X2_Connection", InIndex = 2, IsIn = true, Label = "x2", conection_mem_offset_addr = 136, var_mem_offset_addr = 72, ConID = 33 };
-    public umsrBlockConnection X3_Connection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X3__Desc, BindingVar = "x3_var", BindingConnectionVar = "X3_Connection", InIndex = 3, IsIn = true, Label = "x3", conection_mem_offset_addr = 138, var_mem_offset_addr = 76, ConID = 34 };
-    public umsrBlockConnection X4_Connection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X4__Desc, BindingVar = "x4_var", BindingConnectionVar = "X4_Connection", InIndex = 4, IsIn = true, Label = "x4", conection_mem_offset_addr = 140, var_mem_offset_addr = 80, ConID = 35 };
-    public umsrBlockConnection X5_Connection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X5__Desc, BindingVar = "x5_var", BindingConnectionVar = "X5_Connection", InIndex = 5, IsIn = true, Label = "x5", conection_mem_offset_addr = 142, var_mem_offset_addr = 84, ConID = 36 };
-    public umsrBlockConnection X6_Connection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X6__Desc, BindingVar = "x6_var", BindingConnectionVar = "X6_Connection", InIndex = 6, IsIn = true, Label = "x6", conection_mem_offset_addr = 144, var_mem_offset_addr = 88, ConID = 37 };
-    public umsrBlockConnection X7_Connection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X7__Desc, BindingVar = "x7_var", BindingConnectionVar = "X7_Connection", InIndex = 7, IsIn = true, Label = "x7", conection_mem_offset_addr = 146, var_mem_offset_addr = 92, ConID = 38 };
-    public umsrBlockConnection X8_Connection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X8__Desc, BindingVar = "x8_var", BindingConnectionVar = "X8_Connection", InIndex = 8, IsIn = true, Label = "x8", conection_mem_offset_addr = 148, var_mem_offset_addr = 96, ConID = 39 };
+    public umsrBlockConnection X1_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X1__Desc, BindingVar = "x1_var", BindingConnectionVar = "X1_Connection", InIndex = 1, IsIn = true, Label = "x1", conection_mem_offset_addr = 134, var_mem_offset_addr = 68, ConID = 32 };
+    public umsrBlockConnection X2_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X2__Desc, BindingVar = "x2_var", BindingConnectionVar = "X2_Connection", InIndex = 2, IsIn = true, Label = "x2", conection_mem_offset_addr = 136, var_mem_offset_addr = 72, ConID = 33 };
+    public umsrBlockConnection X3_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X3__Desc, BindingVar = "x3_var", BindingConnectionVar = "X3_Connection", InIndex = 3, IsIn = true, Label = "x3", conection_mem_offset_addr = 138, var_mem_offset_addr = 76, ConID = 34 };
+    public umsrBlockConnection X4_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X4__Desc, BindingVar = "x4_var", BindingConnectionVar = "X4_Connection", InIndex = 4, IsIn = true, Label = "x4", conection_mem_offset_addr = 140, var_mem_offset_addr = 80, ConID = 35 };
+    public umsrBlockConnection X5_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X5__Desc, BindingVar = "x5_var", BindingConnectionVar = "X5_Connection", InIndex = 5, IsIn = true, Label = "x5", conection_mem_offset_addr = 142, var_mem_offset_addr = 84, ConID = 36 };
+    public umsrBlockConnection X6_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X6__Desc, BindingVar = "x6_var", BindingConnectionVar = "X6_Connection", InIndex = 6, IsIn = true, Label = "x6", conection_mem_offset_addr = 144, var_mem_offset_addr = 88, ConID = 37 };
+    public umsrBlockConnection X7_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X7__Desc, BindingVar = "x7_var", BindingConnectionVar = "X7_Connection", InIndex = 7, IsIn = true, Label = "x7", conection_mem_offset_addr = 146, var_mem_offset_addr = 92, ConID = 38 };
+    public umsrBlockConnection X8_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", ShowDiagramLine = false, Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nin__X8__Desc, BindingVar = "x8_var", BindingConnectionVar = "X8_Connection", InIndex = 8, IsIn = true, Label = "x8", conection_mem_offset_addr = 148, var_mem_offset_addr = 96, ConID = 39 };
     /// <summary>
     /// Outputs use ConID 40..47, the same numbers GetConValue and GetOutConnectionDataTyp take as
     /// valsel. Outputs have no connection bytes, only a value offset from 100 to 128, four bytes
     /// apart.
     /// </summary>
-    public umsrBlockConnection Y1_OutConnection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y1_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y1__Desc, BindingVar = "y1_var", InIndex = 40, IsIn = true, Label = "y1", var_mem_offset_addr = 100, ConID = 40 };
-    public umsrBlockConnection Y2_OutConnection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y2_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y2__Desc, ShowDiagramLine = false, BindingVar = "y2_var", InIndex = 41, IsIn = true, Label = "y2", var_mem_offset_addr = 104, ConID = 41 };
-    public umsrBlockConnection Y3_OutConnection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y3_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y3__Desc, ShowDiagramLine = false, BindingVar = "y3_var", InIndex = 42, IsIn = true, Label = "y3", var_mem_offset_addr = 108, ConID = 42 };
-    public umsrBlockConnection Y4_OutConnection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y4_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y4__Desc, ShowDiagramLine = false, BindingVar = "y4_var", InIndex = 43, IsIn = true, Label = "y4", var_mem_offset_addr = 112, ConID = 43 };
-    public umsrBlockConnection Y5_OutConnection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y5_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y5__Desc, ShowDiagramLine = false, BindingVar = "y5_var", InIndex = 44, IsIn = true, Label = "y5", var_mem_offset_addr = 116, ConID = 44 };
-    public umsrBlockConnection Y6_OutConnection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y6_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y6__Desc, ShowDiagramLine = false, BindingVar = "y6_var", InIndex = 45, IsIn = true, Label = "y6", var_mem_offset_addr = 120, ConID = 45 };
-    public umsrBlockConnection Y7_OutConnection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y7_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y7__Desc, ShowDiagramLine = false, BindingVar = "y7_var", InIndex = 46, IsIn = true, Label = "y7", var_mem_offset_addr = 124, ConID = 46 };
-    public umsrBlockConnection Y8_OutConnection { get; set; } = new umsrBlockConnection { DataType = umsrBlockConnection.BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y8_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y8__Desc, ShowDiagramLine = false, BindingVar = "y8_var", InIndex = 47, IsIn = true, Label = "y8", var_mem_offset_addr = 128, ConID = 47 };
+    public umsrBlockConnection Y1_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y1_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y1__Desc, BindingVar = "y1_var", InIndex = 40, IsIn = true, Label = "y1", var_mem_offset_addr = 100, ConID = 40 };
+    public umsrBlockConnection Y2_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y2_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y2__Desc, ShowDiagramLine = false, BindingVar = "y2_var", InIndex = 41, IsIn = true, Label = "y2", var_mem_offset_addr = 104, ConID = 41 };
+    public umsrBlockConnection Y3_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y3_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y3__Desc, ShowDiagramLine = false, BindingVar = "y3_var", InIndex = 42, IsIn = true, Label = "y3", var_mem_offset_addr = 108, ConID = 42 };
+    public umsrBlockConnection Y4_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y4_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y4__Desc, ShowDiagramLine = false, BindingVar = "y4_var", InIndex = 43, IsIn = true, Label = "y4", var_mem_offset_addr = 112, ConID = 43 };
+    public umsrBlockConnection Y5_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y5_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y5__Desc, ShowDiagramLine = false, BindingVar = "y5_var", InIndex = 44, IsIn = true, Label = "y5", var_mem_offset_addr = 116, ConID = 44 };
+    public umsrBlockConnection Y6_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y6_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y6__Desc, ShowDiagramLine = false, BindingVar = "y6_var", InIndex = 45, IsIn = true, Label = "y6", var_mem_offset_addr = 120, ConID = 45 };
+    public umsrBlockConnection Y7_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y7_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y7__Desc, ShowDiagramLine = false, BindingVar = "y7_var", InIndex = 46, IsIn = true, Label = "y7", var_mem_offset_addr = 124, ConID = 46 };
+    public umsrBlockConnection Y8_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y8_OutConnection", Desc = Resources.API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__nout__Y8__Desc, ShowDiagramLine = false, BindingVar = "y8_var", InIndex = 47, IsIn = true, Label = "y8", var_mem_offset_addr = 128, ConID = 47 };
     /// <summary>
     /// Value offsets inside the block's memory, four bytes per float, x1..x8 from 68 to 96 and
     /// y1..y8 from 100 to 128. They must agree with var_mem_offset_addr on the connections and with
@@ -751,10 +751,10 @@ public class umsrBlock_Analogwertverarbeitung_Swap_Channels : umsrBlock
         outconlist.Add(Y8_OutConnection);
         // The counts are taken from the DataType of each connection. Changing a connection's
         // DataType changes these numbers.
-        NumericOutConnectionCount = outconlist.Where(b => b.DataType != umsrBlockConnection.BlockConnectionDataTyp.dig_type).Count();
-        NumericInConnectionCout = inconlist.Where(b => b.DataType != umsrBlockConnection.BlockConnectionDataTyp.dig_type).Count();
-        DigitalOutConnectionCount = outconlist.Where(b => b.DataType == umsrBlockConnection.BlockConnectionDataTyp.dig_type).Count();
-        DigitalInConnectionCount = inconlist.Where(b => b.DataType == umsrBlockConnection.BlockConnectionDataTyp.dig_type).Count();
+        NumericOutConnectionCount = outconlist.Where(b => b.DataType != BlockConnectionDataTyp.dig_type).Count();
+        NumericInConnectionCout = inconlist.Where(b => b.DataType != BlockConnectionDataTyp.dig_type).Count();
+        DigitalOutConnectionCount = outconlist.Where(b => b.DataType == BlockConnectionDataTyp.dig_type).Count();
+        DigitalInConnectionCount = inconlist.Where(b => b.DataType == BlockConnectionDataTyp.dig_type).Count();
         // parentblock links every connection object back to this block instance.
         foreach (var item in inconlist)
         {
@@ -1261,14 +1261,14 @@ public class umsrBlock_Analogwertverarbeitung_Swap_Channels : umsrBlock
     /// The status output (valsel 200) is int_type and y1..y8 are float_type. Every other valsel
     /// reports No.
     /// </summary>
-    public override umsrBlockConnection.BlockConnectionDataTyp GetOutConnectionDataTyp(int valsel)
+    public override BlockConnectionDataTyp GetOutConnectionDataTyp(int valsel)
     {
         if (valsel >= 200)
         {
             switch (valsel - 200)
             {
                 case 0:
-                    return umsrBlockConnection.BlockConnectionDataTyp.int_type;
+                    return BlockConnectionDataTyp.int_type;
 
                 default:
                     break;
@@ -1277,56 +1277,56 @@ public class umsrBlock_Analogwertverarbeitung_Swap_Channels : umsrBlock
         switch (valsel)
         {
             case 40:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
             case 41:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
             case 42:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
             case 43:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
             case 44:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
             case 45:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
             case 46:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
             case 47:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
 
             default:
-                return umsrBlockConnection.BlockConnectionDataTyp.No;
+                return BlockConnectionDataTyp.No;
         }
     }
     /// <summary>
     /// Only valsel 0 is digital; valsel 1..8 are float and everything else reports No. This must
     /// stay consistent with the DataType set on each input connection.
     /// </summary>
-    public override umsrBlockConnection.BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
+    public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
     {
         switch (valsel)
         {
             case 0:
-                return umsrBlockConnection.BlockConnectionDataTyp.dig_type;
+                return BlockConnectionDataTyp.dig_type;
             case 1:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
             case 2:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
             case 3:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
             case 4:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
             case 5:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
             case 6:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
             case 7:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
             case 8:
-                return umsrBlockConnection.BlockConnectionDataTyp.float_type;
+                return BlockConnectionDataTyp.float_type;
 
             default:
                 break;
         }
-        return umsrBlockConnection.BlockConnectionDataTyp.No;
+        return BlockConnectionDataTyp.No;
     }
 }
