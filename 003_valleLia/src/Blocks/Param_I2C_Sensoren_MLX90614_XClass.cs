@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using valleLia.Params;
 using valleLia.Config;
 
 namespace valleLia.Blocks

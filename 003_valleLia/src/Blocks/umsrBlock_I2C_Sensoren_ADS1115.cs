@@ -1670,7 +1670,7 @@ namespace valleLia.Blocks
                     // exactly the one-byte slot at offset 160.
                     if (Device != null)
                         if (Device.commands != null)
-                            Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 160), 1, BitConverter.GetBytes(value));
+                            Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 160), 1, BitConverter.GetBytes((short)value));
                     _i2c_addr_var = value;
                     OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("i2c_addr_var"));
                 }
@@ -1685,7 +1685,7 @@ namespace valleLia.Blocks
                 {
                     if (Device != null)
                         if (Device.commands != null)
-                            Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 161), 1, BitConverter.GetBytes(value));
+                            Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 161), 1, BitConverter.GetBytes((short)value));
                     _state_var = value;
                     OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("state_var"));
                 }

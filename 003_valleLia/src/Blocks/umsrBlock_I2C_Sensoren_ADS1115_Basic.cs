@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Linq;
 using valleLia.umsrSystem;
-using umsr_hardware_desc;
 using valleLia.Blocks;
 
 
@@ -1009,7 +1008,7 @@ public override void GetBlockDetails(byte id, byte[] ba, ref int pos)
 				if (this._i2c_addr_var == value) return;
 				// Only one byte is sent, matching the single byte this field takes at offset 132
 				// in the layout.
-				if (Device != null && Device.commands != null) Device.commands.umsr_BlockSetBlockConfig((UInt32)(Id * 200) + (UInt32)i2c_addr_var_memaddr, 1, BitConverter.GetBytes(value));
+				if (Device != null && Device.commands != null) Device.commands.umsr_BlockSetBlockConfig((UInt32)(Id * 200) + (UInt32)i2c_addr_var_memaddr, 1, BitConverter.GetBytes((short)value));
 				_i2c_addr_var = value;
 				OnPropertyChanged(new PropertyChangedEventArgs("i2c_addr_var"));
 			}
@@ -1024,7 +1023,7 @@ public override void GetBlockDetails(byte id, byte[] ba, ref int pos)
 			set
 			{
 				if (this._state_var == value) return;
-				if (Device != null && Device.commands != null) Device.commands.umsr_BlockSetBlockConfig((UInt32)(Id * 200) + (UInt32)state_var_memaddr, 1, BitConverter.GetBytes(value));
+				if (Device != null && Device.commands != null) Device.commands.umsr_BlockSetBlockConfig((UInt32)(Id * 200) + (UInt32)state_var_memaddr, 1, BitConverter.GetBytes((short)value));
 				_state_var = value;
 				OnPropertyChanged(new PropertyChangedEventArgs("state_var"));
 			}

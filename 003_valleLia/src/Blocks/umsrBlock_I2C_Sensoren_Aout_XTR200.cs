@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Text.Json;
 using System.Runtime.InteropServices;
 using valleLia.Resources;
-using valleLia.Util;
 using System.Linq;
 
 namespace valleLia.Blocks
@@ -901,7 +900,7 @@ namespace valleLia.Blocks
                             // Single-byte settings send a length of 1, and
                             // BitConverter.GetBytes(byte) widens the value to a 2-byte short. Only
                             // the first, low-order byte is used on a little-endian host.
-                            Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 116u, (uint)1, BitConverter.GetBytes(value));
+                            Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 116u, (uint)1, BitConverter.GetBytes((short)value));
                             }
                         }
                     _i2c_addr_var = value;
@@ -923,7 +922,7 @@ namespace valleLia.Blocks
                         {
                         if (Device.commands != null)
                             {
-                            Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 117u, (uint)1, BitConverter.GetBytes(value));
+                            Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 117u, (uint)1, BitConverter.GetBytes((short)value));
                             }
                         }
                     _mode_gpio_var = value;
@@ -945,7 +944,7 @@ namespace valleLia.Blocks
                         {
                         if (Device.commands != null)
                             {
-                            Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 118u, (uint)1, BitConverter.GetBytes(value));
+                            Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 118u, (uint)1, BitConverter.GetBytes((short)value));
                             }
                         }
                     _status_gpio_var = value;
@@ -967,7 +966,7 @@ namespace valleLia.Blocks
                         {
                         if (Device.commands != null)
                             {
-                            Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 119u, (uint)1, BitConverter.GetBytes(value));
+                            Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 119u, (uint)1, BitConverter.GetBytes((short)value));
                             }
                         }
                     _enable_gpio_var = value;

@@ -153,7 +153,7 @@ namespace valleLia.Blocks {
 			{
 				this.ParamBitField = new Param_I2C_Sensoren_DAC_10V_GP8403Class(this);
 			}
-			this.Param = (ushort)0;
+			this.Param = (byte)0;
 			ParamBitField?.AllPropertychanged();
 			// Setting the fields through their properties means that, once a device is attached,
 			// each default is also written to device memory.

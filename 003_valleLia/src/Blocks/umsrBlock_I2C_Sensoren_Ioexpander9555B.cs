@@ -12,6 +12,8 @@ namespace valleLia.Blocks
     // GENERATED CODE. DO NOT EDIT!
     public class umsrBlock_I2C_Sensoren_Ioexpander9555b : umsrBlock
     {
+        // init status codes in list order; 16 is the FUNCTION_UNAVAILABLE code of every block
+        enum ei_i2c_sensoren__IOEXPANDER9555B__Status : byte { I2C_BUS_INIT_FAILED = 1, IO_DIRECTION_FAILED = 2, FUNCTION_UNAVAILABLE = 16 }
         private int _outcode_var;
         private int _incode_var;
         protected override string GetInitStatusDescription(byte code) => (ei_i2c_sensoren__IOEXPANDER9555B__Status)code switch

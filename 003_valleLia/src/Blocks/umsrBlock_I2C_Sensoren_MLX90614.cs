@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using valleLia.Exceptions;
 using valleLia.Resources;
-using valleLia.umsrCommands.ebbob;
 using valleLia.umsrSystem;
 
 namespace valleLia.Blocks {

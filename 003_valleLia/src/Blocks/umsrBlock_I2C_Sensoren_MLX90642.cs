@@ -2638,7 +2638,7 @@ namespace valleLia.Blocks
                 {
                     // BitConverter.GetBytes(byte) promotes the byte and returns more than one
                     // byte. The length of 1 limits the write to offset 174 only.
-                    this.Device.commands.umsr_BlockSetBlockConfig(this.Id * 200u + 174, 1, BitConverter.GetBytes(value));
+                    this.Device.commands.umsr_BlockSetBlockConfig(this.Id * 200u + 174, 1, BitConverter.GetBytes((short)value));
                 }
                 _i2c_addr_use_var = value;
                 this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("i2c_addr_use_var"));
@@ -2663,7 +2663,7 @@ namespace valleLia.Blocks
                 if (_frame_ready_var == value) return;
                 if (this.Device != null && this.Device.commands != null)
                 {
-                    this.Device.commands.umsr_BlockSetBlockConfig(this.Id * 200u + 175, 1, BitConverter.GetBytes(value));
+                    this.Device.commands.umsr_BlockSetBlockConfig(this.Id * 200u + 175, 1, BitConverter.GetBytes((short)value));
                 }
                 _frame_ready_var = value;
                 this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("frame_ready_var"));
@@ -2690,7 +2690,7 @@ namespace valleLia.Blocks
                 {
                     // The SByte is widened before GetBytes, so only the first byte of the result
                     // is used, through the length of 1. For example, -1 goes out as 0xFF.
-                    this.Device.commands.umsr_BlockSetBlockConfig(this.Id * 200u + 176, 1, BitConverter.GetBytes(value));
+                    this.Device.commands.umsr_BlockSetBlockConfig(this.Id * 200u + 176, 1, BitConverter.GetBytes((short)value));
                 }
                 _state_var = value;
                 this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("state_var"));
@@ -2715,7 +2715,7 @@ namespace valleLia.Blocks
                 if (_last_error_var == value) return;
                 if (this.Device != null && this.Device.commands != null)
                 {
-                    this.Device.commands.umsr_BlockSetBlockConfig(this.Id * 200u + 177, 1, BitConverter.GetBytes(value));
+                    this.Device.commands.umsr_BlockSetBlockConfig(this.Id * 200u + 177, 1, BitConverter.GetBytes((short)value));
                 }
                 _last_error_var = value;
                 this.OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("last_error_var"));

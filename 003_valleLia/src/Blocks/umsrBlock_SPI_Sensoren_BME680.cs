@@ -5,13 +5,9 @@ using System.Text;
 using System.ComponentModel;
 using System.Threading;
 using valleLia.umsrSystem;
-using valleLia.umsrSerialize;
 using valleLia.Resources;
-using valleLia.Properties;
 
 
-using valleLia.umsrSerialize.umsrXmlSerialize;
-using valleLia.umsrSystemDescription;
 
 namespace valleLia.Blocks
 {
@@ -720,7 +716,7 @@ namespace valleLia.Blocks
                 {
                     // stepp is the only 1-byte field in the window, at offset 112. The next field
                     // starts at 113.
-                    Device.commands.umsr_BlockSetBlockConfig((uint)((uint)(Id) * 200 + 112), 1, BitConverter.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)((uint)(Id) * 200 + 112), 1, BitConverter.GetBytes((short)value));
                 }
                 _stepp_var = value;
                 OnPropertyChanged(new PropertyChangedEventArgs(nameof(stepp_var)));

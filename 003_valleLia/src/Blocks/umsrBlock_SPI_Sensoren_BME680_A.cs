@@ -527,7 +527,7 @@ namespace valleLia.Blocks
                 {
                     // Length 1 although BitConverter.GetBytes(sbyte) widens to a 16-bit value.
                     // Only the first, low-order byte is sent on a little-endian host.
-                    Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 172, 1, BitConverter.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 172, 1, BitConverter.GetBytes((short)value));
                 };
 
                 _stepp_var = value;

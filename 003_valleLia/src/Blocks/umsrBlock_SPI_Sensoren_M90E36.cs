@@ -8,7 +8,6 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Threading;
 using valleLia.umsrSystem;
-using static valleLia.Commands.umsrCommands;
 
 
 namespace valleLia.Blocks
@@ -17,6 +16,7 @@ namespace valleLia.Blocks
     //Endnung von Eigenschaften mit 'IC' steht fuer Input Connection, 'OC' fuer OutputConnection, 'V' fuer interne Variable
     public class umsrBlock_SPI_Sensoren_M90E36 : umsrBlock
     {
+        [Flags] enum umsrBlockValueDataTyp : uint { AnalogerWert = 1, Statuswert = 2, R_Wert = 4, S_Wert = 8, T_Wert = 16 } // one bit each, in list order
 
         #region protected member
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using valleLia.umsrSystem;
-using valleLia.Helper;
-using valleLia.BMC;
 using valleLia.Resources;
 
 namespace valleLia.Blocks
