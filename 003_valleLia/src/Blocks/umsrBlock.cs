@@ -778,6 +778,7 @@ namespace valleLia.Blocks
 		public string DocFileName { get; set; } = "";
 		public bool UseGPIOPin { get; set; }
 		public string GPIOPinDesc { get; set; } = "";
+		public bool UsePullConfig { get; set; }
 		public bool HasExtendedSettings { get; set; }
 		public virtual string ToolTipHardwareDesc { get { return GPIOPinDesc; } }
 
