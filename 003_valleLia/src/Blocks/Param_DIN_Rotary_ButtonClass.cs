@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using norvavan.reg_description;
 using valleLia.Config;
 using valleLia.Converter;
 

@@ -14,6 +14,15 @@ namespace valleLia.Blocks
     /// </summary>
     public class umsrBlock_DIN_DIP_IN : umsrBlock
     {
+        /// <summary>Selector values (valsel): the inputs' InIndex 0-7; outputs in1-in4 0-3, inverted 16-19, codes 38-41 (InIndex = ConID).</summary>
+        private enum BlockBindingConstants
+        {
+            digin_Update, digin_Bit4, digin_Bit5, digin_Bit6, digin_Bit7, offset1_var, offset2_var, offset3_var,
+            digout_In1 = 0, digout_In2, digout_In3, digout_In4, notdigout_In1 = 16, notdigout_In2, notdigout_In3, notdigout_In4,
+            code_var = 38, code1_var, code2_var, code3_var
+        }
+        /// <summary>MetaInfo.Format is the number of decimals: 0 for an integer value.</summary>
+        private enum UMSR_BLOCKVALFMT { UMSR_BLOCKVALFMT_INT = 0 }
         #region DigiIn_Values
         /// <summary>
         /// The getter and setter act on bit 0 of DigiStateIn and raise a change only when the bit

@@ -9,6 +9,14 @@ namespace valleLia.Blocks
 {
     public class umsrBlock_DIN_HX711 : umsrBlock
     {
+        /// <summary>Init result codes of the driver (1-9 in the order of the cases below, 0x10 as in the other blocks).</summary>
+        private enum UMSR_BD_DIN_UDRV_INIT_RESULT_CODE : byte
+        {
+            UMSR_BD_DIN_UDRV_INIT_RESULT_DRIVER_INIT_FAILED = 1, UMSR_BD_DIN_UDRV_INIT_RESULT_I2C_HANDLE_MISSING, UMSR_BD_DIN_UDRV_INIT_RESULT_I2C_LOCK_TIMEOUT,
+            UMSR_BD_DIN_UDRV_INIT_RESULT_DRIVER_NO_MEMORY, UMSR_BD_DIN_UDRV_INIT_RESULT_DRIVER_INVALID_PARAMETER, UMSR_BD_DIN_UDRV_INIT_RESULT_DRIVER_INVALID_STATE,
+            UMSR_BD_DIN_UDRV_INIT_RESULT_DRIVER_TIMEOUT, UMSR_BD_DIN_UDRV_INIT_RESULT_DRIVER_INVALID_RESPONSE, UMSR_BD_DIN_UDRV_INIT_RESULT_DRIVER_COMMUNICATION_FAILED,
+            UMSR_BD_DIN_UDRV_INIT_RESULT_FUNCTION_UNAVAILABLE = 0x10
+        }
 
         private int _raw_var = 0;
         private float _val_var = 0;

@@ -3067,4 +3067,8 @@ namespace valleLia.Blocks
         }
 		#endregion
     }
+
+    /// <summary>Record offsets of DigiStateIn (60) and DigiStateOut (62), shown in the property-grid categories.</summary>
+    internal static class umsrBlock_InputDigatalNormal { public const string DigiStateIn_Addr = "60"; }
+    internal static class umsrBlock_OutputDigatalNormal { public const string DigiStateOut_Addr = "62"; }
 }

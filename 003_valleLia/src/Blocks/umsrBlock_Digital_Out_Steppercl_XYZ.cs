@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using valleLia.umsrSystem;
-using valleLia.UMSR.HW;
 
 
 namespace valleLia.Blocks

@@ -13,6 +13,16 @@ namespace valleLia.Blocks
 
     public class umsrBlock_Digitale_Grundfunktionen_Big_AND : umsrBlock
     {
+        /// <summary>Selector values (valsel): inputs A-P are bits 0-15 (InIndex 0-15), out 0, inverted out 16, bin 32, status 200, as in Big_OR.</summary>
+        private enum scv_Digit
+        {
+            IN_A, IN_B, IN_C, IN_D, IN_E, IN_F, IN_G, IN_H, IN_I, IN_J, IN_K, IN_L, IN_M, IN_N, IN_O, IN_P,
+            IO_1_VAL = 0, IO_2_VAL, IO_3_VAL, IO_4_VAL, IO_5_VAL, IO_6_VAL, IO_7_VAL, IO_8_VAL, IO_9_VAL, IO_10_VAL, IO_11_VAL, IO_12_VAL, IO_13_VAL, IO_14_VAL, IO_15_VAL, IO_16_VAL,
+            OUT_OUT = 0, NOT_OUT = 16, Bin_OUT = 32, STATUS = 200
+        }
+        private enum DGAND_scv_int { STATUS = 200 }
+        private enum DGAND_scv_dout { OUT_OUT = 0, NOT_OUT = 16 }
+        private enum DGAND_scv_dint { Bin_OUT = 32 }
         /// <summary>
         /// This backing field is written directly by the load and update paths, so those paths
         /// raise no device writes.

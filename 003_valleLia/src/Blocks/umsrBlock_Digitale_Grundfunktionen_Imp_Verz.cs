@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading;
-using valleLia.Meta;
 using valleLia.Resources;
-using valleLia.Shared;
 using valleLia.umsrSystem;
 
 namespace valleLia.Blocks
@@ -14,6 +12,8 @@ namespace valleLia.Blocks
     /// </summary>
     public class umsrBlock_Digitale_Grundfunktionen_Imp_Verz : umsrBlock
     {
+        /// <summary>Value type and format of a digital block: 0, as the other delay blocks (Everz, Severz).</summary>
+        private enum UMSR_BLOCKDATATYP { BOOL = 0 }
 
         /// <summary>
         /// Init Status $byte > text

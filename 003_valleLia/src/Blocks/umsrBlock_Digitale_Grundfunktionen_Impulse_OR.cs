@@ -484,7 +484,7 @@ namespace valleLia.Blocks
                 if (value != Val)
                 {
                     if (value) DigiStateIn |= (DigiStateInDataType)0x1;
-                    else DigiStateIn &= ~((DigiStateInDataType)0x1);
+                    else DigiStateIn &= unchecked((DigiStateInDataType)~0x1);
                     OnPropertyChanged(("digin_IN_A"));
                 }
             }
@@ -503,7 +503,7 @@ namespace valleLia.Blocks
                 if (value != Val)
                 {
                     if (value) DigiStateIn |= (DigiStateInDataType)0x2;
-                    else DigiStateIn &= ~((DigiStateInDataType)0x2);
+                    else DigiStateIn &= unchecked((DigiStateInDataType)~0x2);
                     OnPropertyChanged(("digin_IN_B"));
                 }
             }
@@ -522,7 +522,7 @@ namespace valleLia.Blocks
                 if (value != Val)
                 {
                     if (value) DigiStateIn |= (DigiStateInDataType)0x4;
-                    else DigiStateIn &= ~((DigiStateInDataType)0x4);
+                    else DigiStateIn &= unchecked((DigiStateInDataType)~0x4);
                     OnPropertyChanged(("digin_IN_C"));
                 }
             }
@@ -541,7 +541,7 @@ namespace valleLia.Blocks
                 if (value != Val)
                 {
                     if (value) DigiStateIn |= (DigiStateInDataType)0x8;
-                    else DigiStateIn &= ~((DigiStateInDataType)0x8);
+                    else DigiStateIn &= unchecked((DigiStateInDataType)~0x8);
                     OnPropertyChanged(("digin_IN_D"));
                 }
             }
@@ -560,7 +560,7 @@ namespace valleLia.Blocks
                 if (value != Val)
                 {
                     if (value) DigiStateIn |= (DigiStateInDataType)0x10;
-                    else DigiStateIn &= ~((DigiStateInDataType)0x10);
+                    else DigiStateIn &= unchecked((DigiStateInDataType)~0x10);
                     OnPropertyChanged(("digin_IN_E"));
                 }
             }
@@ -579,7 +579,7 @@ namespace valleLia.Blocks
                 if (value != Val)
                 {
                     if (value) DigiStateIn |= (DigiStateInDataType)0x20;
-                    else DigiStateIn &= ~((DigiStateInDataType)0x20);
+                    else DigiStateIn &= unchecked((DigiStateInDataType)~0x20);
                     OnPropertyChanged(("digin_IN_F"));
                 }
             }
@@ -598,7 +598,7 @@ namespace valleLia.Blocks
                 if (value != Val)
                 {
                     if (value) DigiStateIn |= (DigiStateInDataType)0x40;
-                    else DigiStateIn &= ~((DigiStateInDataType)0x40);
+                    else DigiStateIn &= unchecked((DigiStateInDataType)~0x40);
                     OnPropertyChanged(("digin_IN_G"));
                 }
             }
@@ -617,7 +617,7 @@ namespace valleLia.Blocks
                 if (value != Val)
                 {
                     if (value) DigiStateIn |= (DigiStateInDataType)0x80;
-                    else DigiStateIn &= ~((DigiStateInDataType)0x80);
+                    else DigiStateIn &= unchecked((DigiStateInDataType)~0x80);
                     OnPropertyChanged(("digin_IN_H"));
                 }
             }
@@ -773,35 +773,35 @@ namespace valleLia.Blocks
                     // valsel n maps to bit 1 << n of DigiStateIn for n from 0 to 7. For example,
                     // valsel 5 uses mask 0x20. Unlike the digin_IN_* setters, this method raises
                     // no change event.
-                    if (!val) DigiStateIn &= ~((DigiStateInDataType)0x1);
+                    if (!val) DigiStateIn &= unchecked((DigiStateInDataType)~0x1);
                     else DigiStateIn |= (DigiStateInDataType)0x1;
                     return;
                 case 1:
-                    if (!val) DigiStateIn &= ~((DigiStateInDataType)0x2);
+                    if (!val) DigiStateIn &= unchecked((DigiStateInDataType)~0x2);
                     else DigiStateIn |= (DigiStateInDataType)0x2;
                     return;
                 case 2:
-                    if (!val) DigiStateIn &= ~((DigiStateInDataType)0x4);
+                    if (!val) DigiStateIn &= unchecked((DigiStateInDataType)~0x4);
                     else DigiStateIn |= (DigiStateInDataType)0x4;
                     return;
                 case 3:
-                    if (!val) DigiStateIn &= ~((DigiStateInDataType)0x8);
+                    if (!val) DigiStateIn &= unchecked((DigiStateInDataType)~0x8);
                     else DigiStateIn |= (DigiStateInDataType)0x8;
                     return;
                 case 4:
-                    if (!val) DigiStateIn &= ~((DigiStateInDataType)0x10);
+                    if (!val) DigiStateIn &= unchecked((DigiStateInDataType)~0x10);
                     else DigiStateIn |= (DigiStateInDataType)0x10;
                     return;
                 case 5:
-                    if (!val) DigiStateIn &= ~((DigiStateInDataType)0x20);
+                    if (!val) DigiStateIn &= unchecked((DigiStateInDataType)~0x20);
                     else DigiStateIn |= (DigiStateInDataType)0x20;
                     return;
                 case 6:
-                    if (!val) DigiStateIn &= ~((DigiStateInDataType)0x40);
+                    if (!val) DigiStateIn &= unchecked((DigiStateInDataType)~0x40);
                     else DigiStateIn |= (DigiStateInDataType)0x40;
                     return;
                 case 7:
-                    if (!val) DigiStateIn &= ~((DigiStateInDataType)0x80);
+                    if (!val) DigiStateIn &= unchecked((DigiStateInDataType)~0x80);
                     else DigiStateIn |= (DigiStateInDataType)0x80;
                     return;
                 case 8:
@@ -819,35 +819,35 @@ namespace valleLia.Blocks
                 case 0:
                     // Any value other than zero sets the input bit. For example, 5 and -1 both set
                     // it.
-                    if (val == 0) DigiStateIn &= ~((DigiStateInDataType)0x1);
+                    if (val == 0) DigiStateIn &= unchecked((DigiStateInDataType)~0x1);
                     else DigiStateIn |= (DigiStateInDataType)0x1;
                     return;
                 case 1:
-                    if (val == 0) DigiStateIn &= ~((DigiStateInDataType)0x2);
+                    if (val == 0) DigiStateIn &= unchecked((DigiStateInDataType)~0x2);
                     else DigiStateIn |= (DigiStateInDataType)0x2;
                     return;
                 case 2:
-                    if (val == 0) DigiStateIn &= ~((DigiStateInDataType)0x4);
+                    if (val == 0) DigiStateIn &= unchecked((DigiStateInDataType)~0x4);
                     else DigiStateIn |= (DigiStateInDataType)0x4;
                     return;
                 case 3:
-                    if (val == 0) DigiStateIn &= ~((DigiStateInDataType)0x8);
+                    if (val == 0) DigiStateIn &= unchecked((DigiStateInDataType)~0x8);
                     else DigiStateIn |= (DigiStateInDataType)0x8;
                     return;
                 case 4:
-                    if (val == 0) DigiStateIn &= ~((DigiStateInDataType)0x10);
+                    if (val == 0) DigiStateIn &= unchecked((DigiStateInDataType)~0x10);
                     else DigiStateIn |= (DigiStateInDataType)0x10;
                     return;
                 case 5:
-                    if (val == 0) DigiStateIn &= ~((DigiStateInDataType)0x20);
+                    if (val == 0) DigiStateIn &= unchecked((DigiStateInDataType)~0x20);
                     else DigiStateIn |= (DigiStateInDataType)0x20;
                     return;
                 case 6:
-                    if (val == 0) DigiStateIn &= ~((DigiStateInDataType)0x40);
+                    if (val == 0) DigiStateIn &= unchecked((DigiStateInDataType)~0x40);
                     else DigiStateIn |= (DigiStateInDataType)0x40;
                     return;
                 case 7:
-                    if (val == 0) DigiStateIn &= ~((DigiStateInDataType)0x80);
+                    if (val == 0) DigiStateIn &= unchecked((DigiStateInDataType)~0x80);
                     else DigiStateIn |= (DigiStateInDataType)0x80;
                     return;
                 case 8:
@@ -863,35 +863,35 @@ namespace valleLia.Blocks
             {
                 case 0:
                     // Only exactly 0.0f clears the bit. Any other float, even a tiny one, sets it.
-                    if (val == 0.0f) DigiStateIn &= ~((DigiStateInDataType)0x1);
+                    if (val == 0.0f) DigiStateIn &= unchecked((DigiStateInDataType)~0x1);
                     else DigiStateIn |= (DigiStateInDataType)0x1;
                     return;
                 case 1:
-                    if (val == 0.0f) DigiStateIn &= ~((DigiStateInDataType)0x2);
+                    if (val == 0.0f) DigiStateIn &= unchecked((DigiStateInDataType)~0x2);
                     else DigiStateIn |= (DigiStateInDataType)0x2;
                     return;
                 case 2:
-                    if (val == 0.0f) DigiStateIn &= ~((DigiStateInDataType)0x4);
+                    if (val == 0.0f) DigiStateIn &= unchecked((DigiStateInDataType)~0x4);
                     else DigiStateIn |= (DigiStateInDataType)0x4;
                     return;
                 case 3:
-                    if (val == 0.0f) DigiStateIn &= ~((DigiStateInDataType)0x8);
+                    if (val == 0.0f) DigiStateIn &= unchecked((DigiStateInDataType)~0x8);
                     else DigiStateIn |= (DigiStateInDataType)0x8;
                     return;
                 case 4:
-                    if (val == 0.0f) DigiStateIn &= ~((DigiStateInDataType)0x10);
+                    if (val == 0.0f) DigiStateIn &= unchecked((DigiStateInDataType)~0x10);
                     else DigiStateIn |= (DigiStateInDataType)0x10;
                     return;
                 case 5:
-                    if (val == 0.0f) DigiStateIn &= ~((DigiStateInDataType)0x20);
+                    if (val == 0.0f) DigiStateIn &= unchecked((DigiStateInDataType)~0x20);
                     else DigiStateIn |= (DigiStateInDataType)0x20;
                     return;
                 case 6:
-                    if (val == 0.0f) DigiStateIn &= ~((DigiStateInDataType)0x40);
+                    if (val == 0.0f) DigiStateIn &= unchecked((DigiStateInDataType)~0x40);
                     else DigiStateIn |= (DigiStateInDataType)0x40;
                     return;
                 case 7:
-                    if (val == 0.0f) DigiStateIn &= ~((DigiStateInDataType)0x80);
+                    if (val == 0.0f) DigiStateIn &= unchecked((DigiStateInDataType)~0x80);
                     else DigiStateIn |= (DigiStateInDataType)0x80;
                     return;
                 case 8:

@@ -8,7 +8,6 @@ using System.Threading;
 using System.ComponentModel;
 using System.Windows;
 using valleLia.Blocks;
-using valleLia.communication;
 
 namespace valleLia.Blocks
 {

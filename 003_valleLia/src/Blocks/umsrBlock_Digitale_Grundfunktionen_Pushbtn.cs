@@ -5,7 +5,6 @@ using System.Text;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using valleLia.umsrSystem;
-using static valleLia.DeviceHelper;
 
 
 namespace valleLia.Blocks
@@ -16,6 +15,8 @@ namespace valleLia.Blocks
 	/// </summary>
 	public class umsrBlock_Digitale_Grundfunktionen_Pushbtn : umsrBlock
 	{
+		/// <summary>Block id of an input with no source block (255, as in the other blocks' defaults).</summary>
+		private enum BlockList : byte { UMSR_BLOCKLIST__DOWN = 255 }
 		Int32 _t1_var = 3000;
 		/// <summary>
 		/// Offsets into the block's memory window. For Id 3, t1 sits at 3 * 200 + 68 = 668. They

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using valleLia.Resources;
 using valleLia.umsrSystem;
-using valleLia.umsrSerialDeviceCommands;
 
 namespace valleLia.Blocks
 {

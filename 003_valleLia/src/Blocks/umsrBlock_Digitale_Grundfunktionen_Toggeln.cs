@@ -1,5 +1,4 @@
 using valleLia.Resources;
-using valleLia.umsrSerialDeviceCommands;
 using valleLia.umsrSystem;
 using System;
 using System.Collections.Generic;

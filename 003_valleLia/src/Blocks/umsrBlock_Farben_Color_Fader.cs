@@ -322,7 +322,7 @@ namespace valleLia.Blocks
                 // repeated value.
                 if (_in_color_var == value) return;
                 if(Device != null && Device.commands != null)
-                    _ = Device.commands.umsr_BlockSetBlockConfig((UInt32)(Id * 200 + 68), 4, BitConverter.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((UInt32)(Id * 200 + 68), 4, BitConverter.GetBytes(value));
                 _in_color_var = value;
                 OnPropertyChanged(new PropertyChangedEventArgs("in_color_var"));
             }
@@ -337,7 +337,7 @@ namespace valleLia.Blocks
             {
                 if (_out_color_var == value) return;
                 if(Device != null && Device.commands != null)
-                    _ = Device.commands.umsr_BlockSetBlockConfig((UInt32)(Id * 200 + 72), 4, BitConverter.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((UInt32)(Id * 200 + 72), 4, BitConverter.GetBytes(value));
                 _out_color_var = value;
                 OnPropertyChanged(new PropertyChangedEventArgs("out_color_var"));
             }
@@ -352,7 +352,7 @@ namespace valleLia.Blocks
             {
                 if (_intervall_time_ms_var == value) return;
                 if(Device != null && Device.commands != null)
-                    _ = Device.commands.umsr_BlockSetBlockConfig((UInt32)(Id * 200 + 76), 4, BitConverter.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((UInt32)(Id * 200 + 76), 4, BitConverter.GetBytes(value));
                 _intervall_time_ms_var = value;
                 OnPropertyChanged(new PropertyChangedEventArgs("intervall_time_ms_var"));
             }
@@ -551,7 +551,7 @@ namespace valleLia.Blocks
 	            }
 	            // ba stays null for unknown selectors, so nothing is sent; Device.commands is not
 	            // null-checked here, unlike in the setters.
-	            if(ba != null) _ = Device.commands.umsr_BlockSetBlockConfig((UInt32)(Id * 200 + addr), (UInt32)ba.Length, ba);
+	            if(ba != null) Device.commands.umsr_BlockSetBlockConfig((UInt32)(Id * 200 + addr), (UInt32)ba.Length, ba);
 			}
 	        finally
 	        {

@@ -14,6 +14,8 @@ namespace valleLia.Blocks
     /// </summary>
     public class umsrBlock_Farben_RGBW_Farbe : umsrBlock
     {
+        /// <summary>Init status code of the block (0x10, as in the other blocks' init status texts).</summary>
+        private enum UMSR_BLOCKSTATUSCODE : byte { UMSR_BLOCKSTATUSCODE_FUNCTION_UNAVAILABLE_INIT = 0x10 }
         private Int32 _rgb_color_var;
         private Single _w_var;
         private Int32 _rgbw_color_var;
@@ -197,9 +199,9 @@ namespace valleLia.Blocks
                 if (value != o)
                 {
                     if (value == true)
-                        DigiStateIn |= (short)(1 << 0);
+                        DigiStateIn |= (ushort)(1 << 0);
                     else
-                        DigiStateIn &= unchecked((short)((int)65535 - (int)(1 << 0)));
+                        DigiStateIn &= unchecked((ushort)((int)65535 - (int)(1 << 0)));
                     OnPropertyChanged("digin_Enable");
                 }
             }
@@ -383,9 +385,9 @@ namespace valleLia.Blocks
             {
                 case 0:
                     if (val == true)
-                        DigiStateIn |= (short)(1 << 0);
+                        DigiStateIn |= (ushort)(1 << 0);
                     else
-                        DigiStateIn &= unchecked((short)((int)65535 - (int)(1 << 0)));
+                        DigiStateIn &= unchecked((ushort)((int)65535 - (int)(1 << 0)));
                     break;
                 case (1):
                     rgb_color_var = val == true ? (Int32)1 : (Int32)0;
@@ -403,9 +405,9 @@ namespace valleLia.Blocks
             {
                 case 0:
                     if (val != 0)
-                        DigiStateIn |= (short)(1 << 0);
+                        DigiStateIn |= (ushort)(1 << 0);
                     else
-                        DigiStateIn &= unchecked((short)((int)65535 - (int)(1 << 0)));
+                        DigiStateIn &= unchecked((ushort)((int)65535 - (int)(1 << 0)));
                     break;
                 case (1):
                     rgb_color_var = val;
@@ -421,9 +423,9 @@ namespace valleLia.Blocks
             {
                 case 0:
                     if (val != 0)
-                        DigiStateIn |= (short)(1 << 0);
+                        DigiStateIn |= (ushort)(1 << 0);
                     else
-                        DigiStateIn &= unchecked((short)((int)65535 - (int)(1 << 0)));
+                        DigiStateIn &= unchecked((ushort)((int)65535 - (int)(1 << 0)));
                     break;
                 case (1):
                     // The cast truncates the fractional part of the float. For example, 255.9

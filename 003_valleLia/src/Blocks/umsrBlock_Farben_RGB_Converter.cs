@@ -15,6 +15,8 @@ namespace valleLia.Blocks
     /// </summary>
     public class umsrBlock_Farben_RGB_Converter : umsrBlock
     {
+        /// <summary>Init status code of the block (0x10, as in the other blocks' init status texts).</summary>
+        private enum UMSR_BLOCKSTATUSCODE : byte { UMSR_BLOCKSTATUSCODE_FUNCTION_UNAVAILABLE_INIT = 0x10 }
         private Int32 _x_color_var;
         private Int32 _y_color_var;
         private Byte _rgbswap_var;
@@ -202,7 +204,7 @@ namespace valleLia.Blocks
                 // more than one byte. The length argument of 1 limits the write to the single
                 // setting byte at 76.
                 if (Device != null && Device.commands != null)
-                    Device.commands.umsr_BlockSetBlockConfig(Id * 200 + 76u, 1, BitConverter.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig(Id * 200 + 76u, 1, BitConverter.GetBytes((short)value));
                 _rgbswap_var = value;
                 OnPropertyChanged(new PropertyChangedEventArgs("rgbswap_var"));
             }
