@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using MeasurementUnitConversion;
 using System.Numerics;
 using System.Runtime.CompilerServices;
 

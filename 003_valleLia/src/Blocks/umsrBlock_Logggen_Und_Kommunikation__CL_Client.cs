@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using valleLia.Resources;
 using valleLia.umsrSystem;
-using valleLia.data;
 using valleLia.Tools;
 
 

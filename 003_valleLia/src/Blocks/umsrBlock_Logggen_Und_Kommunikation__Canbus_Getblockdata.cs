@@ -21,6 +21,9 @@ namespace valleLia.Blocks
         private int _cnt_var;
         private int _data_var;
 
+        // init status codes, the values the other CAN blocks use (Canbus_Send, Canbus_Send_Command)
+        enum UMSR_BLOCKSTATUS_CODE : byte { BLOCKSTATUS_CAN_BUS_INIT_FAILED = 1, BLOCKSTATUS_FUNCTION_UNAVAILABLE = 16 }
+
         override protected string GetInitStatusDescription(byte code)
         {
             switch (code)

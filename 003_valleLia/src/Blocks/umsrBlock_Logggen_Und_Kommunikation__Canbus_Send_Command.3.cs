@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using valleLia.Resources;
 using valleLia.umsrSystem;
 using System.Text;
 using valleLia.Tools;

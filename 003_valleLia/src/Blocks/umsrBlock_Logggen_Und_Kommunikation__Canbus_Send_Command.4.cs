@@ -20,8 +20,8 @@ namespace valleLia.Blocks
                 if (value != val)
                 {
                     // The clear masks are 16-bit, so bits above 15 in DigiStateIn are cleared too.
-                    if (value) DigiStateIn = DigiStateIn | 0x0001;
-                    else DigiStateIn = DigiStateIn & 0xfffe;
+                    if (value) DigiStateIn = (ushort)(DigiStateIn | 0x0001);
+                    else DigiStateIn = (ushort)(DigiStateIn & 0xfffe);
                     OnPropertyChanged("digin_Enable");
                 }
 
@@ -53,8 +53,8 @@ namespace valleLia.Blocks
                 bool val = ((DigiStateIn & 0x0002) != 0);
                 if (value != val)
                 {
-                    if (value) DigiStateIn = DigiStateIn | 0x0002;
-                    else DigiStateIn = DigiStateIn & 0xfffd;
+                    if (value) DigiStateIn = (ushort)(DigiStateIn | 0x0002);
+                    else DigiStateIn = (ushort)(DigiStateIn & 0xfffd);
                     OnPropertyChanged("digin_Com1");
                 }
 
@@ -72,8 +72,8 @@ namespace valleLia.Blocks
                 bool val = ((DigiStateIn & 0x0004) != 0);
                 if (value != val)
                 {
-                    if (value) DigiStateIn = DigiStateIn | 0x0004;
-                    else DigiStateIn = DigiStateIn & 0xfffb;
+                    if (value) DigiStateIn = (ushort)(DigiStateIn | 0x0004);
+                    else DigiStateIn = (ushort)(DigiStateIn & 0xfffb);
                     OnPropertyChanged("digin_Com2");
                 }
 
@@ -91,8 +91,8 @@ namespace valleLia.Blocks
                 bool val = ((DigiStateIn & 0x0008) != 0);
                 if (value != val)
                 {
-                    if (value) DigiStateIn = DigiStateIn | 0x0008;
-                    else DigiStateIn = DigiStateIn & 0xfff7;
+                    if (value) DigiStateIn = (ushort)(DigiStateIn | 0x0008);
+                    else DigiStateIn = (ushort)(DigiStateIn & 0xfff7);
                     OnPropertyChanged("digin_Com3");
                 }
 
@@ -110,8 +110,8 @@ namespace valleLia.Blocks
                 bool val = ((DigiStateIn & 0x0010) != 0);
                 if (value != val)
                 {
-                    if (value) DigiStateIn = DigiStateIn | 0x0010;
-                    else DigiStateIn = DigiStateIn & 0xffef;
+                    if (value) DigiStateIn = (ushort)(DigiStateIn | 0x0010);
+                    else DigiStateIn = (ushort)(DigiStateIn & 0xffef);
                     OnPropertyChanged("digin_Com4");
                 }
 
@@ -129,8 +129,8 @@ namespace valleLia.Blocks
                 bool val = ((DigiStateIn & 0x0020) != 0);
                 if (value != val)
                 {
-                    if (value) DigiStateIn = DigiStateIn | 0x0020;
-                    else DigiStateIn = DigiStateIn & 0xffdf;
+                    if (value) DigiStateIn = (ushort)(DigiStateIn | 0x0020);
+                    else DigiStateIn = (ushort)(DigiStateIn & 0xffdf);
                     OnPropertyChanged("digin_Com5");
                 }
 
@@ -148,8 +148,8 @@ namespace valleLia.Blocks
                 bool val = ((DigiStateIn & 0x0040) != 0);
                 if (value != val)
                 {
-                    if (value) DigiStateIn = DigiStateIn | 0x0040;
-                    else DigiStateIn = DigiStateIn & 0xffbf;
+                    if (value) DigiStateIn = (ushort)(DigiStateIn | 0x0040);
+                    else DigiStateIn = (ushort)(DigiStateIn & 0xffbf);
                     OnPropertyChanged("digin_Com6");
                 }
 
@@ -167,8 +167,8 @@ namespace valleLia.Blocks
                 bool val = ((DigiStateIn & 0x0080) != 0);
                 if (value != val)
                 {
-                    if (value) DigiStateIn = DigiStateIn | 0x0080;
-                    else DigiStateIn = DigiStateIn & 0xff7f;
+                    if (value) DigiStateIn = (ushort)(DigiStateIn | 0x0080);
+                    else DigiStateIn = (ushort)(DigiStateIn & 0xff7f);
                     OnPropertyChanged("digin_Com7");
                 }
 
@@ -186,8 +186,8 @@ namespace valleLia.Blocks
                 bool val = ((DigiStateIn & 0x0100) != 0);
                 if (value != val)
                 {
-                    if (value) DigiStateIn = DigiStateIn | 0x0100;
-                    else DigiStateIn = DigiStateIn & 0xfeff;
+                    if (value) DigiStateIn = (ushort)(DigiStateIn | 0x0100);
+                    else DigiStateIn = (ushort)(DigiStateIn & 0xfeff);
                     OnPropertyChanged("digin_Com8");
                 }
 

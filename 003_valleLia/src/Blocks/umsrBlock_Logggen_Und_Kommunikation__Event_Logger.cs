@@ -289,9 +289,9 @@ namespace valleLia.Blocks
         this.HasExtendedSettings = true;
         this.MetaInfo.Format = (ushort)3;
         this.MetaInfo.Name = valleLia.Resources.API_Strings.BF_logggen_und_kommunikation___EVENT_LOGGER__DefaultName;
-        this.MetaInfo.PosX = (short)0;
-        this.MetaInfo.PosY = (short)0;
-        this.MetaInfo.ImgAlt = (short)0;
+        this.MetaInfo.PosX = (ushort)0;
+        this.MetaInfo.PosY = (ushort)0;
+        this.MetaInfo.ImgAlt = (ushort)0;
         this.MetaInfo.SizeY = (ushort)100;
         this.MetaInfo.Unit = "";
         this.MetaInfo.Setting = (ushort)65535;
@@ -301,7 +301,7 @@ namespace valleLia.Blocks
         {
         this.ParamBitField = new Param_Logggen_Und_Kommunikation__Event_LoggerClass(this);
         }
-        this.Param = (ushort)0;
+        this.Param = (byte)0;
         this.ParamBitField?.AllPropertychanged();
         this.DigiStateIn = (ushort)0;
         this.DigiStateIn = (ushort)0;

@@ -12,7 +12,7 @@ using valleLia.Resources;
 
 namespace valleLia.Blocks
 {
-    public class umsrBlock_Logggen_Und_Kommunikation__Remote_Data : valleLia.umsrSystem.umsrBlock
+    public class umsrBlock_Logggen_Und_Kommunikation__Remote_Data : umsrBlock
     {
         /// <summary>
         /// Backing fields are in device memory order. They are set directly when loading, so no

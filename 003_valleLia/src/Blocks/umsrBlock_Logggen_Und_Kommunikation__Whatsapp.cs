@@ -30,6 +30,9 @@ namespace valleLia.Blocks
         private int _cnt_var;
         private int _timecode_var;
         private uint _error_code_var;
+        // Value type of the block: an internal variable, no specific value type (0); the names SetDefaults gives its values.
+        enum UMSR_VARTYP : uint { UMSR_VARTYP_INTERN_VAR = 0 }
+        private string[] ValueNames;
 
         /// <summary>
         /// Code 16 is the only init status this block adds. Any other code falls through to the
@@ -200,11 +203,11 @@ namespace valleLia.Blocks
             MetaInfo.Unit = "";                                // default unit
             MetaInfo.Setting = 0xffff;
 
-            ValueVataTyp = (uint)norvavan.UMSR_VARTYP.UMSR_VARTYP_INTERN_VAR;
+            ValueVataTyp = (uint)UMSR_VARTYP.UMSR_VARTYP_INTERN_VAR;
 
             ValueNames = new string[] { "Param" };
 
-            Param = Convert.ToInt32(0);
+            Param = (byte)Convert.ToInt32(0);
             // The null-conditional is there because the bit field may not exist yet when this
             // runs.
             ParamBitField?.AllPropertychanged();

@@ -388,7 +388,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit16),
+			BindingVar = "DigiStateOut_Bit16",
 			BindingConnectionVar = "NotBit_Pos_0_OutConnection",
 
 			CanInSet = true,
@@ -429,7 +429,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit17),
+			BindingVar = "DigiStateOut_Bit17",
 			BindingConnectionVar = "NotBit_Pos_1_OutConnection",
 
 			CanInSet = true,
@@ -470,7 +470,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit18),
+			BindingVar = "DigiStateOut_Bit18",
 			BindingConnectionVar = "NotBit_Pos_2_OutConnection",
 
 			CanInSet = true,
@@ -511,7 +511,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit19),
+			BindingVar = "DigiStateOut_Bit19",
 			BindingConnectionVar = "NotBit_Pos_3_OutConnection",
 
 			CanInSet = true,
@@ -552,7 +552,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit20),
+			BindingVar = "DigiStateOut_Bit20",
 			BindingConnectionVar = "NotBit_Pos_4_OutConnection",
 
 			CanInSet = true,
@@ -593,7 +593,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit21),
+			BindingVar = "DigiStateOut_Bit21",
 			BindingConnectionVar = "NotBit_Pos_5_OutConnection",
 
 			CanInSet = true,
@@ -634,7 +634,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit22),
+			BindingVar = "DigiStateOut_Bit22",
 			BindingConnectionVar = "NotBit_Pos_6_OutConnection",
 
 			CanInSet = true,
@@ -675,7 +675,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit23),
+			BindingVar = "DigiStateOut_Bit23",
 			BindingConnectionVar = "NotBit_Pos_7_OutConnection",
 
 			CanInSet = true,
@@ -716,7 +716,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit24),
+			BindingVar = "DigiStateOut_Bit24",
 			BindingConnectionVar = "NotBit_Pos_8_OutConnection",
 
 			CanInSet = true,
@@ -757,7 +757,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit25),
+			BindingVar = "DigiStateOut_Bit25",
 			BindingConnectionVar = "NotBit_Pos_9_OutConnection",
 
 			CanInSet = true,
@@ -798,7 +798,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit26),
+			BindingVar = "DigiStateOut_Bit26",
 			BindingConnectionVar = "NotBit_Pos_10_OutConnection",
 
 			CanInSet = true,
@@ -839,7 +839,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit27),
+			BindingVar = "DigiStateOut_Bit27",
 			BindingConnectionVar = "NotBit_Pos_11_OutConnection",
 
 			CanInSet = true,
@@ -880,7 +880,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit28),
+			BindingVar = "DigiStateOut_Bit28",
 			BindingConnectionVar = "NotBit_Pos_12_OutConnection",
 
 			CanInSet = true,
@@ -921,7 +921,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit29),
+			BindingVar = "DigiStateOut_Bit29",
 			BindingConnectionVar = "NotBit_Pos_13_OutConnection",
 
 			CanInSet = true,
@@ -962,7 +962,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit30),
+			BindingVar = "DigiStateOut_Bit30",
 			BindingConnectionVar = "NotBit_Pos_14_OutConnection",
 
 			CanInSet = true,
@@ -1003,7 +1003,7 @@ namespace valleLia.Blocks
 			ShowDiagramLine = false,
 			IsNot = true,
 
-			BindingVar = nameof(DigiStateOut_Bit31),
+			BindingVar = "DigiStateOut_Bit31",
 			BindingConnectionVar = "NotBit_Pos_15_OutConnection",
 
 			CanInSet = true,

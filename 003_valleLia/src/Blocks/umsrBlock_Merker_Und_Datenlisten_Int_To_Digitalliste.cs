@@ -24,6 +24,22 @@ namespace valleLia.Blocks
         /// </summary>
         private int _x_var;
 
+        // Value selectors are the connections' InIndex: the one input first, the bits at their bit number,
+        // the inverted bits at bit number + 16 (as their ConID), y at 32, as the other Merker blocks count them.
+        enum BlockConnectionInIndex { e_INT_TO_DIGITALLISTE_nin_X = 0 }
+        enum BlockConnectionOutIndex
+        {
+            e_INT_TO_DIGITALLISTE_dout_BIT_POS_0 = 0, e_INT_TO_DIGITALLISTE_dout_BIT_POS_1 = 1, e_INT_TO_DIGITALLISTE_dout_BIT_POS_2 = 2, e_INT_TO_DIGITALLISTE_dout_BIT_POS_3 = 3,
+            e_INT_TO_DIGITALLISTE_dout_BIT_POS_4 = 4, e_INT_TO_DIGITALLISTE_dout_BIT_POS_5 = 5, e_INT_TO_DIGITALLISTE_dout_BIT_POS_6 = 6, e_INT_TO_DIGITALLISTE_dout_BIT_POS_7 = 7,
+            e_INT_TO_DIGITALLISTE_dout_BIT_POS_8 = 8, e_INT_TO_DIGITALLISTE_dout_BIT_POS_9 = 9, e_INT_TO_DIGITALLISTE_dout_BIT_POS_10 = 10, e_INT_TO_DIGITALLISTE_dout_BIT_POS_11 = 11,
+            e_INT_TO_DIGITALLISTE_dout_BIT_POS_12 = 12, e_INT_TO_DIGITALLISTE_dout_BIT_POS_13 = 13, e_INT_TO_DIGITALLISTE_dout_BIT_POS_14 = 14, e_INT_TO_DIGITALLISTE_dout_BIT_POS_15 = 15,
+            e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_0 = 16, e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_1 = 17, e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_2 = 18, e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_3 = 19,
+            e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_4 = 20, e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_5 = 21, e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_6 = 22, e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_7 = 23,
+            e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_8 = 24, e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_9 = 25, e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_10 = 26, e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_11 = 27,
+            e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_12 = 28, e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_13 = 29, e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_14 = 30, e_INT_TO_DIGITALLISTE_not_dout_BIT_POS_15 = 31,
+            e_INT_TO_DIGITALLISTE_nout_Y = 32
+        }
+
         /// <summary>
         /// Adds a block-specific text for init status code 16. Every other code falls through to
         /// the base description.
