@@ -10,6 +10,12 @@ namespace mitedex
     /// </summary>
     internal static class CLDeviceDiscovery
     {
+        /// <summary>
+        /// Where a scan without endpoint sends to: the broadcast address, unless the environment
+        /// variable CL_DEVICE_DISCOVERY names another, e.g. "127.0.0.1:216" for the device stand-in.
+        /// </summary>
+        internal static IPEndPoint Target = IPEndPoint.TryParse(Environment.GetEnvironmentVariable("CL_DEVICE_DISCOVERY") ?? "", out var target) ? target : new IPEndPoint(IPAddress.Broadcast, 216);
+
         internal static async Task ScanAsync(
             Action<FindDeviceProperty> onDevice,
             CancellationToken cancellation,
@@ -24,7 +30,7 @@ namespace mitedex
             var request = new byte[] { 8, 0, 0, 0, (byte)'@', (byte)'g', (byte)'+', 3 };
             try
             {
-                await client.SendAsync(request, endpoint ?? new IPEndPoint(IPAddress.Broadcast, 216), timeout.Token);
+                await client.SendAsync(request, endpoint ?? Target, timeout.Token);
                 while (true)
                 {
                     var response = await client.ReceiveAsync(timeout.Token);

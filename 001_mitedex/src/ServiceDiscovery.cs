@@ -24,9 +24,15 @@ public static partial class CLServiceDiscovery
     public const int Port = 32160;
     public const string Request = "CL-DISCOVER/1";
     public const string Protocol = "CL-DISCOVERY/1";
+    /// <summary>
+    /// Where a scan without endpoint sends to: null for the broadcasts, or the endpoint that the
+    /// environment variable CL_SERVICE_DISCOVERY names, e.g. "127.0.0.1:32160" on this machine.
+    /// </summary>
+    public static IPEndPoint Target = IPEndPoint.TryParse(Environment.GetEnvironmentVariable("CL_SERVICE_DISCOVERY") ?? "", out var target) ? target : null;
 
     public static async Task ScanAsync(Action<CLService> found, CancellationToken cancellation, IPEndPoint endpoint = null, TimeSpan? duration = null)
     {
+        endpoint ??= Target;
         using var timeout = CancellationTokenSource.CreateLinkedTokenSource(cancellation);
         // The listen window defaults to 3 seconds. Its expiry ends the receive loop below.
         timeout.CancelAfter(duration ?? TimeSpan.FromSeconds(3));
