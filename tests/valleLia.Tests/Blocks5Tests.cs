@@ -1,0 +1,28 @@
+using valleLia.Blocks;
+using valleLia.Blocks.Logggen_Und_Kommunikation_;
+using valleLia.umsrSystem;
+using Xunit;
+
+public class Blocks5Tests
+{
+    [Fact]
+    public void WertelisteInItsBitVariantShowsItsValueAsFourBytesOfBits()
+    {
+        var created = new umsrBlock_Merker_Und_Datenlisten_Werteliste(null, 7, 1) { wert_var = 0x00008105 };
+
+        umsrBlock read = umsrBlockFactory.GetBlock(null, 7, created.GetBlockBytes());
+
+        Assert.Equal("00000101\n10000001\n00000000\n00000000", read.GetBlockValueText());
+    }
+
+    [Fact]
+    public void CanBusSendCommandTextReadsItsOwnTextBackAndSkipsBadLines()
+    {
+        var text = new CanBusSendCommandTextData { BlockName = "Pumpe", CanId = 0x123, SystemId = 4, ETH_IP = 0xC0A80114 }.ToString();
+
+        var read = CanBusSendCommandTextData.Parse(text + "CanId: x\nIntervalMS 5\n");
+
+        Assert.Equal(("Pumpe", 0x123, (byte)4, 0xC0A80114u, 0), (read.BlockName, read.CanId, read.SystemId, read.ETH_IP, read.IntervalMS));
+        Assert.Contains("ETH_IP:192.168.1.20", text);
+    }
+}
