@@ -29,9 +29,9 @@ namespace valleLia.Interface
         public string IPAdresse { get; set; }
 
         /// <summary>
-        /// Port der UMSR50v2
+        /// Port der UMSR50v2; die Umgebungsvariable CL_DEVICE_TCP setzt einen anderen (z. B. für den Geräte-Stand-in)
         /// </summary>
-        public int tcpport = 215;
+        public int tcpport = int.TryParse(Environment.GetEnvironmentVariable("CL_DEVICE_TCP"), out var port) ? port : 215;
 
         public static uint IPToULong(string ipAddress)
         {

@@ -28,9 +28,9 @@ namespace valleLia.Interface
         public string IPAdresse { get; set; }
 
         /// <summary>
-        /// Port der UMSR50v2
+        /// Port der UMSR50v2; die Umgebungsvariable CL_DEVICE_UDP setzt einen anderen (z. B. für den Geräte-Stand-in)
         /// </summary>
-        public int tcpport = 216; //UDPPort
+        public int tcpport = int.TryParse(Environment.GetEnvironmentVariable("CL_DEVICE_UDP"), out var port) ? port : 216; //UDPPort
 
         public static uint IPToULong(string ipAddress)
         {
