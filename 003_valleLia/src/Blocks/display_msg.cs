@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using valleLia.umsrSystem;
 using valleLia.Config;
-using valleLia.Struct;
 using valleLia.Converter;
 using valleLia.Resources;
 using System.Numerics;

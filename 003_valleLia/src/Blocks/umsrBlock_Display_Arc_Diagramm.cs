@@ -8,7 +8,6 @@ using valleLia.Resources;
 using valleLia.umsrSystem;
 using System.ComponentModel;
 using System.Threading;
-using valleLia.umsrSystem.Calc;
 //Arc-Diagramm
 //Displaydarstellung
 

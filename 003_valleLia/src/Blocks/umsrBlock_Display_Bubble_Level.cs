@@ -332,7 +332,7 @@ namespace valleLia.Blocks
 			this.MetaInfo.PosX = 0;
 			this.MetaInfo.PosY = 0;
 			this.MetaInfo.ImgAlt = 0;
-			this.MetaInfo.SizeY = (Int16)100;
+			this.MetaInfo.SizeY = (UInt16)100;
 			this.MetaInfo.Unit = "°";
 			MetaInfo.Setting = Convert.ToUInt16( 65535);
 

@@ -4,11 +4,10 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using valleLia.Attributes;
 using valleLia.Config;
 using valleLia.Converter;
 using valleLia.Resources;
-using static valleLia.umsrSystem;
+using valleLia.umsrSystem;
 
 
 namespace valleLia.Blocks
@@ -443,7 +442,7 @@ namespace valleLia.Blocks
                 // Clearing all of Param before setting the sheet means any other bits in Param are
                 // dropped. The sheet byte is the only setting this block keeps in Param.
                 parentblock.Param &= 0;
-                parentblock.Param |= (ushort)tempValue;
+                parentblock.Param |= (byte)tempValue;
                 OnPropertyChanged("Blatt");
                 // The new parameter goes straight to the device, so each assignment, including one
                 // that changes nothing, causes a device write.

@@ -7,7 +7,6 @@ using System.Text;
 using System.Threading;
 
 
-using valleLia.netcorehelper;
 using valleLia.Resources;
 
 

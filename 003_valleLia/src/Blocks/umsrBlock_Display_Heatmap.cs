@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading;
-using static valleLia.umsrBlocks.umsrBlock;
 
 namespace valleLia.Blocks
 {
@@ -220,7 +219,7 @@ namespace valleLia.Blocks
             }
             // Param is cleared before AllPropertychanged so that listeners see the reset bit
             // field.
-            Param = (uint)0x0u;
+            Param = (byte)0x0u;
             ParamBitField?.AllPropertychanged();
 
             // Defaults go through the public setters, so each one that differs from the current

@@ -37,7 +37,7 @@ namespace valleLia.Blocks
         }
         public umsrBlockConnection Visible_Connection { get; set; } = new umsrBlockConnection()
         {
-            DataType = umsrBlockConnection.BlockConnectionDataTyp.dig_type,
+            DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
             Desc = Resources.API_Strings.BF_display__IR_IMAGE__din__VISIBLE_Desc,
             BindingVar = "DigiStateIn_Bit0",
@@ -51,7 +51,7 @@ namespace valleLia.Blocks
         };
         public umsrBlockConnection Block_Id_Connection { get; set; } = new umsrBlockConnection()
         {
-            DataType = umsrBlockConnection.BlockConnectionDataTyp.int_type,
+            DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "0",
             ShowDiagramLine = false,
             Desc = Resources.API_Strings.BF_display__IR_IMAGE__nin__BLOCK_ID__Desc,
@@ -67,7 +67,7 @@ namespace valleLia.Blocks
 
         public umsrBlockConnection Is_Visible_OutConnection { get; set; } = new umsrBlockConnection()
         {
-            DataType = umsrBlockConnection.BlockConnectionDataTyp.dig_type,
+            DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
             Desc = Resources.API_Strings.BF_display__IR_IMAGE__dout__IS_VISIBLE_Desc,
             BindingVar = "DigiStateOut_Bit0",
@@ -84,7 +84,7 @@ namespace valleLia.Blocks
         /// </summary>
         public umsrBlockConnection NotIs_Visible_Connection { get; set; } = new umsrBlockConnection()
         {
-            DataType = umsrBlockConnection.BlockConnectionDataTyp.dig_type,
+            DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
             Desc = "Inverted: " + Resources.API_Strings.BF_display__IR_IMAGE__dout__IS_VISIBLE_Desc,
             ShowDiagramLine=false,
@@ -302,10 +302,10 @@ namespace valleLia.Blocks
             OutConnectionLst_var.Add(NotIs_Visible_Connection);
             // Non-digital connections count as numeric. Here that gives 0 numeric outputs, 1
             // numeric input, 2 digital outputs and 1 digital input.
-            NumericOutConnectionCount = (from b in OutConnectionLst_var where (b.DataType!= umsrBlockConnection.BlockConnectionDataTyp.dig_type) select b).Count();
-            NumericInConnectionCout= (from b in InConnectionLst_var where (b.DataType != umsrBlockConnection.BlockConnectionDataTyp.dig_type) select b).Count();
-            DigitalOutConnectionCount = (from b in OutConnectionLst_var where (b.DataType == umsrBlockConnection.BlockConnectionDataTyp.dig_type) select b).Count();
-            DigitalInConnectionCount = (from b in InConnectionLst_var where (b.DataType == umsrBlockConnection.BlockConnectionDataTyp.dig_type) select b).Count();
+            NumericOutConnectionCount = (from b in OutConnectionLst_var where (b.DataType!= BlockConnectionDataTyp.dig_type) select b).Count();
+            NumericInConnectionCout= (from b in InConnectionLst_var where (b.DataType != BlockConnectionDataTyp.dig_type) select b).Count();
+            DigitalOutConnectionCount = (from b in OutConnectionLst_var where (b.DataType == BlockConnectionDataTyp.dig_type) select b).Count();
+            DigitalInConnectionCount = (from b in InConnectionLst_var where (b.DataType == BlockConnectionDataTyp.dig_type) select b).Count();
             foreach (umsrBlockConnection c in InConnectionLst_var)
                 c.parentblock = this;
             foreach (umsrBlockConnection c in OutConnectionLst_var)
@@ -521,30 +521,30 @@ namespace valleLia.Blocks
             return false;
         }
 
-        public override umsrBlockConnection.BlockConnectionDataTyp GetOutConnectionDataTyp(int valsel)
+        public override BlockConnectionDataTyp GetOutConnectionDataTyp(int valsel)
         {
             switch (valsel)
             {
                 case 0:
-                    return umsrBlockConnection.BlockConnectionDataTyp.dig_type;
+                    return BlockConnectionDataTyp.dig_type;
                 case 16:
-                    return umsrBlockConnection.BlockConnectionDataTyp.dig_type;
+                    return BlockConnectionDataTyp.dig_type;
                 case 200:
-                    return umsrBlockConnection.BlockConnectionDataTyp.int_type;
+                    return BlockConnectionDataTyp.int_type;
             }
-            return umsrBlockConnection.BlockConnectionDataTyp.No;
+            return BlockConnectionDataTyp.No;
         }
 
-        public override umsrBlockConnection.BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
+        public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
             switch (valsel)
             {
                 case 0:
-                    return umsrBlockConnection.BlockConnectionDataTyp.dig_type;
+                    return BlockConnectionDataTyp.dig_type;
                 case 1:
-                    return umsrBlockConnection.BlockConnectionDataTyp.int_type;
+                    return BlockConnectionDataTyp.int_type;
             }
-            return umsrBlockConnection.BlockConnectionDataTyp.No;
+            return BlockConnectionDataTyp.No;
         }
 
   

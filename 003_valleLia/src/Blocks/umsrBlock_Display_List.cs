@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using valleLia.BlockEditor;
 using valleLia.Blocks;
 
 namespace valleLia.Blocks
@@ -1259,10 +1258,10 @@ namespace valleLia.Blocks
 			// Everything that is not dig_type counts as numeric, including the int type used for
 			// bg color. That gives 9 numeric and 2 digital outputs, and 9 numeric and 1 digital
 			// input.
-			NumericOutConnectionCount = _outconlist.Where(b => ((b.DataType == valleLia.BlockEditor.BlockConnectionDataTyp.dig_type) == false)).Count();
-            NumericInConnectionCout = _inconlist.Where(b => ((b.DataType == valleLia.BlockEditor.BlockConnectionDataTyp.dig_type) == false)).Count();
-            DigitalOutConnectionCount = _outconlist.Where(b => (b.DataType == valleLia.BlockEditor.BlockConnectionDataTyp.dig_type)).Count();
-            DigitalInConnectionCount = _inconlist.Where(b => (b.DataType == valleLia.BlockEditor.BlockConnectionDataTyp.dig_type)).Count();
+			NumericOutConnectionCount = _outconlist.Where(b => ((b.DataType == BlockConnectionDataTyp.dig_type) == false)).Count();
+            NumericInConnectionCout = _inconlist.Where(b => ((b.DataType == BlockConnectionDataTyp.dig_type) == false)).Count();
+            DigitalOutConnectionCount = _outconlist.Where(b => (b.DataType == BlockConnectionDataTyp.dig_type)).Count();
+            DigitalInConnectionCount = _inconlist.Where(b => (b.DataType == BlockConnectionDataTyp.dig_type)).Count();
 			// Only the connections get a back-reference to this block. The intern variable
 			// descriptors are not linked.
 			foreach (var _var in _inconlist)

@@ -12,6 +12,8 @@ namespace valleLia.Blocks
 
     public class umsrBlock_Display_Settings : umsrBlock
     {
+        // init status codes of the display blocks (Display_Arc_Diagramm: 1, 2, 0x10)
+        private enum INIT_STATUS_CODES : byte { INIT_STATUS_DISPLAY_NOT_READY = 1, INIT_STATUS_PLATFORM_NOT_SUPPORTED = 2, INIT_STATUS_FUNCTION_UNAVAILABLE = 0x10 }
         protected override string GetInitStatusDescription(byte code)
         {
             switch (code)

@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using valleLia.Resources;
 using valleLia.umsrSystem;
-using valleLia.Utils;
 
 namespace valleLia.Blocks
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Text.Json.Serialization;
 using valleLia.Resources;
-using valleLia.Attributes;
 using valleLia.umsrSystem;
 using System.Threading;
 using System.Linq;

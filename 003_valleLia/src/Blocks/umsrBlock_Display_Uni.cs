@@ -1026,11 +1026,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_in1_var, ((ValueVataTyp & 1u) != 0));
+				return UniValue32.ToNumber(_in1_var, ((ValueVataTyp & 1u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 1u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 1u) != 0));
 
 				// Compared after encoding, so two doubles that encode to the same 32-bit image
 				// cause no write and no event.
@@ -1054,11 +1054,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_in2_var, ((ValueVataTyp & 2u) != 0));
+				return UniValue32.ToNumber(_in2_var, ((ValueVataTyp & 2u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 2u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 2u) != 0));
 
 				if (_in2_var == setUInt32) { return; }
 
@@ -1077,11 +1077,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_in3_var, ((ValueVataTyp & 4u) != 0));
+				return UniValue32.ToNumber(_in3_var, ((ValueVataTyp & 4u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 4u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 4u) != 0));
 
 				if (_in3_var == setUInt32) { return; }
 
@@ -1100,11 +1100,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_in4_var, ((ValueVataTyp & 8u) != 0));
+				return UniValue32.ToNumber(_in4_var, ((ValueVataTyp & 8u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 8u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 8u) != 0));
 
 				if (_in4_var == setUInt32) { return; }
 
@@ -1123,11 +1123,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_in5_var, ((ValueVataTyp & 16u) != 0));
+				return UniValue32.ToNumber(_in5_var, ((ValueVataTyp & 16u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 16u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 16u) != 0));
 
 				if (_in5_var == setUInt32) { return; }
 
@@ -1146,11 +1146,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_in6_var, ((ValueVataTyp & 32u) != 0));
+				return UniValue32.ToNumber(_in6_var, ((ValueVataTyp & 32u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 32u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 32u) != 0));
 
 				if (_in6_var == setUInt32) { return; }
 
@@ -1169,11 +1169,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_in7_var, ((ValueVataTyp & 64u) != 0));
+				return UniValue32.ToNumber(_in7_var, ((ValueVataTyp & 64u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 64u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 64u) != 0));
 
 				if (_in7_var == setUInt32) { return; }
 
@@ -1192,11 +1192,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_in8_var, ((ValueVataTyp & 128u) != 0));
+				return UniValue32.ToNumber(_in8_var, ((ValueVataTyp & 128u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 128u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 128u) != 0));
 
 				if (_in8_var == setUInt32) { return; }
 
@@ -1215,11 +1215,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_in9_var, ((ValueVataTyp & 256u) != 0));
+				return UniValue32.ToNumber(_in9_var, ((ValueVataTyp & 256u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 256u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 256u) != 0));
 
 				if (_in9_var == setUInt32) { return; }
 
@@ -1238,11 +1238,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_in10_var, ((ValueVataTyp & 512u) != 0));
+				return UniValue32.ToNumber(_in10_var, ((ValueVataTyp & 512u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 512u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 512u) != 0));
 
 				if (_in10_var == setUInt32) { return; }
 
@@ -1261,11 +1261,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_out1_var, ((ValueVataTyp & 1024u) != 0));
+				return UniValue32.ToNumber(_out1_var, ((ValueVataTyp & 1024u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 1024u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 1024u) != 0));
 
 				if (_out1_var == setUInt32) { return; }
 
@@ -1284,11 +1284,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_out2_var, ((ValueVataTyp & 2048u) != 0));
+				return UniValue32.ToNumber(_out2_var, ((ValueVataTyp & 2048u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 2048u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 2048u) != 0));
 
 				if (_out2_var == setUInt32) { return; }
 
@@ -1307,11 +1307,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_out3_var, ((ValueVataTyp & 4096u) != 0));
+				return UniValue32.ToNumber(_out3_var, ((ValueVataTyp & 4096u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 4096u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 4096u) != 0));
 
 				if (_out3_var == setUInt32) { return; }
 
@@ -1330,11 +1330,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_out4_var, ((ValueVataTyp & 8192u) != 0));
+				return UniValue32.ToNumber(_out4_var, ((ValueVataTyp & 8192u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 8192u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 8192u) != 0));
 
 				if (_out4_var == setUInt32) { return; }
 
@@ -1353,11 +1353,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_out5_var, ((ValueVataTyp & 16384u) != 0));
+				return UniValue32.ToNumber(_out5_var, ((ValueVataTyp & 16384u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 16384u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 16384u) != 0));
 
 				if (_out5_var == setUInt32) { return; }
 
@@ -1376,11 +1376,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_out6_var, ((ValueVataTyp & 32768u) != 0));
+				return UniValue32.ToNumber(_out6_var, ((ValueVataTyp & 32768u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 32768u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 32768u) != 0));
 
 				if (_out6_var == setUInt32) { return; }
 
@@ -1399,11 +1399,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_out7_var, ((ValueVataTyp & 65536u) != 0));
+				return UniValue32.ToNumber(_out7_var, ((ValueVataTyp & 65536u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 65536u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 65536u) != 0));
 
 				if (_out7_var == setUInt32) { return; }
 
@@ -1422,11 +1422,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_out8_var, ((ValueVataTyp & 131072u) != 0));
+				return UniValue32.ToNumber(_out8_var, ((ValueVataTyp & 131072u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 131072u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 131072u) != 0));
 
 				if (_out8_var == setUInt32) { return; }
 
@@ -1445,11 +1445,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_out9_var, ((ValueVataTyp & 262144u) != 0));
+				return UniValue32.ToNumber(_out9_var, ((ValueVataTyp & 262144u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 262144u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 262144u) != 0));
 
 				if (_out9_var == setUInt32) { return; }
 
@@ -1468,11 +1468,11 @@ namespace valleLia.Blocks
 		{
 			get
 			{
-				return valleLia.Tools.UniValue32.ToNumber(_out10_var, ((ValueVataTyp & 524288u) != 0));
+				return UniValue32.ToNumber(_out10_var, ((ValueVataTyp & 524288u) != 0));
 			}
 			set
 			{
-				uint setUInt32 = valleLia.Tools.UniValue32.FromNumber(value, ((ValueVataTyp & 524288u) != 0));
+				uint setUInt32 = UniValue32.FromNumber(value, ((ValueVataTyp & 524288u) != 0));
 
 				if (_out10_var == setUInt32) { return; }
 

@@ -15,6 +15,14 @@ namespace valleLia.Blocks
     /// </summary>
     public class umsrBlock_Fließkommazahl_Arithmetik_Zufallszahl : umsrBlock
     {
+        // connection selectors: inputs by InIndex, the output by its InIndex 34, 200 the status output
+        private static class BLOCK_VARTAB
+        {
+            public const int ZUFALLSZAHL_ENABLE = 0, ZUFALLSZAHL_AUTO = 1, ZUFALLSZAHL_GENERATE = 2, ZUFALLSZAHL_MIN = 3, ZUFALLSZAHL_MAX = 4, ZUFALLSZAHL_INTERVAL_MS = 5;
+            public const int ZUFALLSZAHL_RANDOM = 34, ZUFALLSZAHL_OUT_BLOCK_STATUS = 200;
+        }
+        // 0x10 is the FUNCTION_UNAVAILABLE init status of every block
+        private enum BLOCK_STATUS_CODE : byte { UMSR_BLOCKSTATUS_CODE_FLIESSKOMMAZAHL_ARIPTHMETIK_ZUFALLSZAHL_FUNCTION_UNAVAILABLE = 0x10 }
         public umsrBlock_Fließkommazahl_Arithmetik_Zufallszahl(umsrDevice dev) : base(dev)
         {
             SetDefaults();
@@ -203,12 +211,12 @@ namespace valleLia.Blocks
             SymbolFile = "block_image/pngegg.png";    // No-nul
             SymbolFileOrg = "block_image/pngegg.png"; // No-null
 
-            ValueVataTyp = (byte)umsrBlock_metaInfo.VAL_TYP_CODE.UMSR_MI_VTYP_ROUTER_FLOAT;
+            ValueVataTyp = 7; // float, as in the other float blocks (umsrBlock_metaInfo exists nowhere)
 
             //
             // MetaInfo
             //
-            MetaInfo.Format = (byte)umsrBlock_metaInfo.BLOCK_FORMAT.BLOCK_FORMAT_640x480;
+            MetaInfo.Format = 3; // three decimals, as in the other float blocks
             MetaInfo.Name = valleLia.Resources.API_Strings.BF_fliesskommazahl_arithmetik__ZUFALLSZAHL__DefaultName;
             MetaInfo.PosX = 0;
             MetaInfo.PosY = 0;

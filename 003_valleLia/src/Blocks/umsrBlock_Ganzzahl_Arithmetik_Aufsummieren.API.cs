@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using valleLia.umsrSystem;
-using static valleLia.umsrDeviceCommands.umsrDeviceCommands;
 
 namespace valleLia.Blocks
 {
