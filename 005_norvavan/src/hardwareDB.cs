@@ -64,7 +64,7 @@ namespace norvavan
                 Add(new hardware_desc() { Id = 2002, Titel = "Timer" });
                 Add(new hardware_desc() { Id = 3000, Titel = "Logger" });
                 Add(new hardware_desc() { Id = 3001, Titel = "SD Card Logger" });
-                Add(new hardware_desc() { Id = 2002, Titel = "DB Logger" });
+                Add(new hardware_desc() { Id = 3002, Titel = "DB Logger" });
             }
 
         }

@@ -11,6 +11,8 @@ public class HardwareDBTests
         Assert.Equal(9, db.Count);
         Assert.Equal("microSPS", db[0].Titel);
         Assert.Equal(1000, db[0].Id);
+        Assert.Equal(9, db.Select(h => h.Id).Distinct().Count());
+        Assert.Equal(3002, db.Single(h => h.Titel == "DB Logger").Id);
 
         db[0].Desc = "geschrieben";
         db.WriteToFile();

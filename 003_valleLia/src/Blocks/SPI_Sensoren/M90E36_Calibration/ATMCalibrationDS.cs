@@ -608,7 +608,7 @@ namespace valleLia.Blocks.SPI_Sensoren.M90E36_Calibration
             // bytes for 14 registers.
             byte[] dataToWrite = new byte[values0.Length * 4]; // Umwandlung von uint[] in ein Byte-Array
             System.Buffer.BlockCopy(values0, 0, dataToWrite, 0, dataToWrite.Length);
-            ATM90e36_RegisterList.umsr_device.commands.umsr_SystemSpi_Write_Registers((byte)block.Pin, 97, 14, 10, dataToWrite);
+            device.commands.umsr_SystemSpi_Write_Registers((byte)block.Pin, 97, 14, 10, dataToWrite);
 
 
             uint[] values1 = new uint[]
@@ -620,7 +620,7 @@ namespace valleLia.Blocks.SPI_Sensoren.M90E36_Calibration
             };
             dataToWrite = new byte[values1.Length * 4]; // Umwandlung von uint[] in ein Byte-Array
             System.Buffer.BlockCopy(values1, 0, dataToWrite, 0, dataToWrite.Length);
-            ATM90e36_RegisterList.umsr_device.commands.umsr_SystemSpi_Write_Registers((byte)block.Pin, 49, 4, 10, dataToWrite);
+            device.commands.umsr_SystemSpi_Write_Registers((byte)block.Pin, 49, 4, 10, dataToWrite);
 
 
             uint[] values2 = new uint[]
@@ -640,7 +640,7 @@ namespace valleLia.Blocks.SPI_Sensoren.M90E36_Calibration
             };
             dataToWrite = new byte[values2.Length * 4]; // Umwandlung von uint[] in ein Byte-Array
             System.Buffer.BlockCopy(values2, 0, dataToWrite, 0, dataToWrite.Length);
-            ATM90e36_RegisterList.umsr_device.commands.umsr_SystemSpi_Write_Registers((byte)block.Pin, 65, 12, 10, dataToWrite);
+            device.commands.umsr_SystemSpi_Write_Registers((byte)block.Pin, 65, 12, 10, dataToWrite);
 
         }
     }
