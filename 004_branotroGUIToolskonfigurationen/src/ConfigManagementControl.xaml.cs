@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using valleLia.umsrCommands;
+using valleLia.Command;
 using valleLia.umsrSystem;
 
 namespace branotro_GUITools.konfigurationen

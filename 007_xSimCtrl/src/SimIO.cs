@@ -6,6 +6,8 @@ using System.Windows.Threading;
 
 namespace xSimCtrl
 {
+    public enum SimIOType { Din, Ain, Dout }
+
     /// <summary>
     /// One simulated input. Din toggles or pulses bit 0, and Ain follows a sine wave. Each change
     /// is written into the runtime memory at the configured address.

@@ -97,9 +97,9 @@ namespace xSimCtrl
             for (int c = 0; c < cnt; c++)
             {
                 umsrBlock mb = mblocks[c];
-                if (mb.BlockCode == UMSR_BLOCKCODE.BIN) this.SimIOList.Add(new SimIO() { typ = SimIOType.Din, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, DigiInState = mb.DigiStateIn, DigiStateAddr = (uint)(c * 200 + 60) });
-                if (mb.BlockCode == UMSR_BLOCKCODE.AIN) this.AnalogList.Add(new SimIO() { typ = SimIOType.Ain, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, AnalogValue = 0, AnalogInAddr = (uint)(c * 200 + 80) });
-                if (mb.BlockCode == UMSR_BLOCKCODE.BOUT) this.DigtalOutList.Add(new SimIO() { typ = SimIOType.Dout, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, DigiInState = mb.DigiStateIn, DigiStateAddr = (uint)(c * 200 + 60) });
+                if (mb.BlockCode == UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIN) this.SimIOList.Add(new SimIO() { typ = SimIOType.Din, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, DigiInState = mb.DigiStateIn, DigiStateAddr = (uint)(c * 200 + 60) });
+                if (mb.BlockCode == UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOG_IOS) this.AnalogList.Add(new SimIO() { typ = SimIOType.Ain, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, AnalogValue = 0, AnalogInAddr = (uint)(c * 200 + 80) });
+                if (mb.BlockCode == UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITAL_OUT) this.DigtalOutList.Add(new SimIO() { typ = SimIOType.Dout, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, DigiInState = mb.DigiStateIn, DigiStateAddr = (uint)(c * 200 + 60) });
             }
         }
 
@@ -154,9 +154,9 @@ namespace xSimCtrl
             for (int c = 0; c < cnt; c++)
             {
                 umsrBlock mb = mblocks[c];
-                if (mb.BlockCode == UMSR_BLOCKCODE.BIN) this.SimIOList.Add(new SimIO() { typ = SimIOType.Din, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, DigiInState = mb.DigiStateIn, DigiStateAddr = (uint)(c * 200 + 60) });
-                if (mb.BlockCode == UMSR_BLOCKCODE.AIN) this.AnalogList.Add(new SimIO() { typ = SimIOType.Ain, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, AnalogValue = 0, AnalogInAddr = (uint)(c * 200 + 80) });
-                if (mb.BlockCode == UMSR_BLOCKCODE.BOUT) this.DigtalOutList.Add(new SimIO() { typ = SimIOType.Dout, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, DigiInState = mb.DigiStateIn, DigiStateAddr = (uint)(c * 200 + 60) });
+                if (mb.BlockCode == UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIN) this.SimIOList.Add(new SimIO() { typ = SimIOType.Din, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, DigiInState = mb.DigiStateIn, DigiStateAddr = (uint)(c * 200 + 60) });
+                if (mb.BlockCode == UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOG_IOS) this.AnalogList.Add(new SimIO() { typ = SimIOType.Ain, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, AnalogValue = 0, AnalogInAddr = (uint)(c * 200 + 80) });
+                if (mb.BlockCode == UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITAL_OUT) this.DigtalOutList.Add(new SimIO() { typ = SimIOType.Dout, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, DigiInState = mb.DigiStateIn, DigiStateAddr = (uint)(c * 200 + 60) });
             }
         }
         public void InitSimulator()
@@ -174,6 +174,7 @@ namespace xSimCtrl
 
             updatesim.Interval = TimeSpan.FromMilliseconds(100);
             updatesim.Tick += Updatesim_Tick;
+            updatesim.Start();
             Logging.Log("InitSimulator ok");
         }
 
