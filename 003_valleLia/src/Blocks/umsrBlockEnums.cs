@@ -65,9 +65,5 @@ namespace valleLia.Blocks
         UMSR_BLOCKCODE_ALL = 254,
         UMSR_BLOCKCODE_ALL_REALIO = 253,
         UMSR_BLOCKCODE_ALL_INTERNIO = 252,
-        // Kurznamen, unter denen der Simulator (007) die realen Ein- und Ausgänge liest
-        BIN = UMSR_BLOCKCODE_DIN,
-        AIN = UMSR_BLOCKCODE_ANALOG_IOS,
-        BOUT = UMSR_BLOCKCODE_DIGITAL_OUT,
     }
 }
