@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using valleLia.Resources;
 
 namespace valleLia.Blocks
 {
@@ -19,7 +20,7 @@ namespace valleLia.Blocks
             // Each entry sits in its own brace block, so the same local name x can be declared
             // again for every entry without clashing.
             var x = new BlockDescription();
-            // Nr runs from 1 to 128 for the standard entries. The variants added at the end start
+            // Nr runs from 1 to 253 for the standard entries. The variants added at the end start
             // at 1000, so Nr is the field that tells entries apart where FunctionCode repeats.
             x.Nr = 1;
             // BlockCode selects the function group. All entries of one group carry the same group
@@ -36,13 +37,12 @@ namespace valleLia.Blocks
             x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_DIN;
             x.Name = "DIN";
             x.Label = "di";
-            // The icon paths are relative and point into one of two image folders, block_image or
-            // block_image2.
+            // The icon paths are relative and point mostly into one of two image folders,
+            // block_image or block_image2.
             x.SymbolFile = "block_image/remote_din.png";
             x.Desc = "Digitaler Eingang";
-            // IsReal is true only for entries tied to physical hardware: digital inputs and
-            // outputs, analogue connections and the I2C sensor. Every logical block sets it to
-            // false.
+            // IsReal is true only for entries tied to physical hardware (the block's IsRealIO).
+            // Every logical block sets it to false.
             x.IsReal = true;
             this.Add(x);
             }
@@ -2317,7 +2317,2131 @@ namespace valleLia.Blocks
             x.Label = "ToF";
             x.SymbolFile = "block_image2/laserdistance.png";
             x.Desc = "Time-of-Flight high accuracy proximity sensor";
-            // The I2C sensor is the only real-hardware entry outside the input/output groups.
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 129;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FREI;
+            x.BlockGroupName = API_Strings.BFGroup__frei__Name;
+            x.BlockGroupLabel = "";
+            x.BlockGroupDesc = API_Strings.BFGroup__frei__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FREI_ERR;
+            x.Name = API_Strings.BF_frei__ERR__Name;
+            x.Label = "";
+            x.SymbolFile = "prog_img/unknown.png";
+            x.Desc = API_Strings.BF_frei__ERR__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 130;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIN;
+            x.BlockGroupName = API_Strings.BFGroup__din__Name;
+            x.BlockGroupLabel = "dI";
+            x.BlockGroupDesc = API_Strings.BFGroup__din__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_DIP_IN;
+            x.Name = API_Strings.BF_din__DIP_IN__Name;
+            x.Label = "dip";
+            x.SymbolFile = "block_image2/dip.png";
+            x.Desc = API_Strings.BF_din__DIP_IN__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 131;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIN;
+            x.BlockGroupName = API_Strings.BFGroup__din__Name;
+            x.BlockGroupLabel = "dI";
+            x.BlockGroupDesc = API_Strings.BFGroup__din__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_HX711;
+            x.Name = API_Strings.BF_din__HX711__Name;
+            x.Label = "hx711";
+            x.SymbolFile = "block_image/wage.png";
+            x.Desc = API_Strings.BF_din__HX711__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 132;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIN;
+            x.BlockGroupName = API_Strings.BFGroup__din__Name;
+            x.BlockGroupLabel = "dI";
+            x.BlockGroupDesc = API_Strings.BFGroup__din__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_IMPULSE_TIME;
+            x.Name = API_Strings.BF_din__IMPULSE_TIME__Name;
+            x.Label = "imp t";
+            x.SymbolFile = "block_image2/impulstime.png";
+            x.Desc = API_Strings.BF_din__IMPULSE_TIME__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 133;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIN;
+            x.BlockGroupName = API_Strings.BFGroup__din__Name;
+            x.BlockGroupLabel = "dI";
+            x.BlockGroupDesc = API_Strings.BFGroup__din__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_ROTARY_BUTTON;
+            x.Name = API_Strings.BF_din__ROTARY_BUTTON__Name;
+            x.Label = "rot btn";
+            x.SymbolFile = "block_image2/rotaryencoderbutton.png";
+            x.Desc = API_Strings.BF_din__ROTARY_BUTTON__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 134;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIN;
+            x.BlockGroupName = API_Strings.BFGroup__din__Name;
+            x.BlockGroupLabel = "dI";
+            x.BlockGroupDesc = API_Strings.BFGroup__din__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_ROTARY_ENCODER;
+            x.Name = API_Strings.BF_din__ROTARY_ENCODER__Name;
+            x.Label = "rot";
+            x.SymbolFile = "block_image/encoder.png";
+            x.Desc = API_Strings.BF_din__ROTARY_ENCODER__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 135;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIN;
+            x.BlockGroupName = API_Strings.BFGroup__din__Name;
+            x.BlockGroupLabel = "dI";
+            x.BlockGroupDesc = API_Strings.BFGroup__din__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_S0_IMPULSE;
+            x.Name = API_Strings.BF_din__S0_IMPULSE__Name;
+            x.Label = "s0 imp";
+            x.SymbolFile = "block_image2/s0-impuls.png";
+            x.Desc = API_Strings.BF_din__S0_IMPULSE__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 136;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIN;
+            x.BlockGroupName = API_Strings.BFGroup__din__Name;
+            x.BlockGroupLabel = "dI";
+            x.BlockGroupDesc = API_Strings.BFGroup__din__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_SPEED_COUNTER;
+            x.Name = API_Strings.BF_din__SPEED_COUNTER__Name;
+            x.Label = "speed";
+            x.SymbolFile = "block_image2/speedcounter.png";
+            x.Desc = API_Strings.BF_din__SPEED_COUNTER__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 137;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOG_IOS;
+            x.BlockGroupName = API_Strings.BFGroup__analog_ios__Name;
+            x.BlockGroupLabel = "a";
+            x.BlockGroupDesc = API_Strings.BFGroup__analog_ios__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_PWM_AUSGANG;
+            x.Name = API_Strings.BF_analog_ios__PWM_AUSGANG__Name;
+            x.Label = "pwm";
+            x.SymbolFile = "block_image2/pwm_gen.png";
+            x.Desc = API_Strings.BF_analog_ios__PWM_AUSGANG__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 138;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOG_IOS;
+            x.BlockGroupName = API_Strings.BFGroup__analog_ios__Name;
+            x.BlockGroupLabel = "a";
+            x.BlockGroupDesc = API_Strings.BFGroup__analog_ios__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_ANIMATION;
+            x.Name = API_Strings.BF_analog_ios__RGB_ANIMATION__Name;
+            x.Label = "rgbSt";
+            x.SymbolFile = "block_image/rgbledanimation.png";
+            x.Desc = API_Strings.BF_analog_ios__RGB_ANIMATION__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 139;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOG_IOS;
+            x.BlockGroupName = API_Strings.BFGroup__analog_ios__Name;
+            x.BlockGroupLabel = "a";
+            x.BlockGroupDesc = API_Strings.BFGroup__analog_ios__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_FLOW_ANIMATION;
+            x.Name = API_Strings.BF_analog_ios__RGB_FLOW_ANIMATION__Name;
+            x.Label = "rgbFlow";
+            x.SymbolFile = "block_image/rgbflowanimation.png";
+            x.Desc = API_Strings.BF_analog_ios__RGB_FLOW_ANIMATION__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 140;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOG_IOS;
+            x.BlockGroupName = API_Strings.BFGroup__analog_ios__Name;
+            x.BlockGroupLabel = "a";
+            x.BlockGroupDesc = API_Strings.BFGroup__analog_ios__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_LINE;
+            x.Name = API_Strings.BF_analog_ios__RGB_LINE__Name;
+            x.Label = "rgbL";
+            x.SymbolFile = "block_image2/rgbled_state.png";
+            x.Desc = API_Strings.BF_analog_ios__RGB_LINE__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 141;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOG_IOS;
+            x.BlockGroupName = API_Strings.BFGroup__analog_ios__Name;
+            x.BlockGroupLabel = "a";
+            x.BlockGroupDesc = API_Strings.BFGroup__analog_ios__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_POSITION;
+            x.Name = API_Strings.BF_analog_ios__RGB_POSITION__Name;
+            x.Label = "rgbPos";
+            x.SymbolFile = "block_image/rgbledpos.png";
+            x.Desc = API_Strings.BF_analog_ios__RGB_POSITION__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 142;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOG_IOS;
+            x.BlockGroupName = API_Strings.BFGroup__analog_ios__Name;
+            x.BlockGroupLabel = "a";
+            x.BlockGroupDesc = API_Strings.BFGroup__analog_ios__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_PROGRESS_BAR;
+            x.Name = API_Strings.BF_analog_ios__RGB_PROGRESS_BAR__Name;
+            x.Label = "rgbSt";
+            x.SymbolFile = "block_image/rgbledprogressbar.png";
+            x.Desc = API_Strings.BF_analog_ios__RGB_PROGRESS_BAR__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 143;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOG_IOS;
+            x.BlockGroupName = API_Strings.BFGroup__analog_ios__Name;
+            x.BlockGroupLabel = "a";
+            x.BlockGroupDesc = API_Strings.BFGroup__analog_ios__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_STATUS_LED;
+            x.Name = API_Strings.BF_analog_ios__RGB_STATUS_LED__Name;
+            x.Label = "rgbSt";
+            x.SymbolFile = "block_image2/rgbled_state.png";
+            x.Desc = API_Strings.BF_analog_ios__RGB_STATUS_LED__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 144;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOG_IOS;
+            x.BlockGroupName = API_Strings.BFGroup__analog_ios__Name;
+            x.BlockGroupLabel = "a";
+            x.BlockGroupDesc = API_Strings.BFGroup__analog_ios__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_SONG;
+            x.Name = API_Strings.BF_analog_ios__SONG__Name;
+            x.Label = "song";
+            x.SymbolFile = "block_image2/pwm_gen.png";
+            x.Desc = API_Strings.BF_analog_ios__SONG__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 145;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__i2c_sensoren__Name;
+            x.BlockGroupLabel = "I2C";
+            x.BlockGroupDesc = API_Strings.BFGroup__i2c_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_ADS1115;
+            x.Name = API_Strings.BF_i2c_sensoren__ADS1115__Name;
+            x.Label = "adc";
+            x.SymbolFile = "block_image/cl_adc.png";
+            x.Desc = API_Strings.BF_i2c_sensoren__ADS1115__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 146;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__i2c_sensoren__Name;
+            x.BlockGroupLabel = "I2C";
+            x.BlockGroupDesc = API_Strings.BFGroup__i2c_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_ADS1115_BASIC;
+            x.Name = API_Strings.BF_i2c_sensoren__ADS1115_BASIC__Name;
+            x.Label = "adc-B";
+            x.SymbolFile = "block_image/cl_adc.png";
+            x.Desc = API_Strings.BF_i2c_sensoren__ADS1115_BASIC__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 147;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__i2c_sensoren__Name;
+            x.BlockGroupLabel = "I2C";
+            x.BlockGroupDesc = API_Strings.BFGroup__i2c_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_AOUT_XTR200;
+            x.Name = API_Strings.BF_i2c_sensoren__AOUT_XTR200__Name;
+            x.Label = "aout";
+            x.SymbolFile = "block_image/dac1.png";
+            x.Desc = API_Strings.BF_i2c_sensoren__AOUT_XTR200__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 148;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__i2c_sensoren__Name;
+            x.BlockGroupLabel = "I2C";
+            x.BlockGroupDesc = API_Strings.BFGroup__i2c_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_CCS811;
+            x.Name = API_Strings.BF_i2c_sensoren__CCS811__Name;
+            x.Label = "VOC";
+            x.SymbolFile = "block_image2/voc_io.png";
+            x.Desc = API_Strings.BF_i2c_sensoren__CCS811__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 149;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__i2c_sensoren__Name;
+            x.BlockGroupLabel = "I2C";
+            x.BlockGroupDesc = API_Strings.BFGroup__i2c_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_DAC_10V_GP8403;
+            x.Name = API_Strings.BF_i2c_sensoren__DAC_10V_GP8403__Name;
+            x.Label = "DAC_V";
+            x.SymbolFile = "designer_image/linechart.png";
+            x.Desc = API_Strings.BF_i2c_sensoren__DAC_10V_GP8403__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 150;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__i2c_sensoren__Name;
+            x.BlockGroupLabel = "I2C";
+            x.BlockGroupDesc = API_Strings.BFGroup__i2c_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_DAC_20MA_GP8302;
+            x.Name = API_Strings.BF_i2c_sensoren__DAC_20MA_GP8302__Name;
+            x.Label = "DAC20mA";
+            x.SymbolFile = "designer_image/linechart.png";
+            x.Desc = API_Strings.BF_i2c_sensoren__DAC_20MA_GP8302__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 151;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__i2c_sensoren__Name;
+            x.BlockGroupLabel = "I2C";
+            x.BlockGroupDesc = API_Strings.BFGroup__i2c_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_IOEXPANDER9555B;
+            x.Name = API_Strings.BF_i2c_sensoren__IOEXPANDER9555B__Name;
+            x.Label = "IOExB";
+            x.SymbolFile = "block_image2/inou8.png";
+            x.Desc = API_Strings.BF_i2c_sensoren__IOEXPANDER9555B__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 152;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__i2c_sensoren__Name;
+            x.BlockGroupLabel = "I2C";
+            x.BlockGroupDesc = API_Strings.BFGroup__i2c_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_IOEXPANDER_TCA9554;
+            x.Name = API_Strings.BF_i2c_sensoren__IOEXPANDER_TCA9554__Name;
+            x.Label = "IOExC";
+            x.SymbolFile = "block_image2/inou8.png";
+            x.Desc = API_Strings.BF_i2c_sensoren__IOEXPANDER_TCA9554__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 153;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__i2c_sensoren__Name;
+            x.BlockGroupLabel = "I2C";
+            x.BlockGroupDesc = API_Strings.BFGroup__i2c_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_MLX90614;
+            x.Name = API_Strings.BF_i2c_sensoren__MLX90614__Name;
+            x.Label = "Temp";
+            x.SymbolFile = "block_image2/ir_temp.png";
+            x.Desc = API_Strings.BF_i2c_sensoren__MLX90614__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 154;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__i2c_sensoren__Name;
+            x.BlockGroupLabel = "I2C";
+            x.BlockGroupDesc = API_Strings.BFGroup__i2c_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_MLX90614_X;
+            x.Name = API_Strings.BF_i2c_sensoren__MLX90614_X__Name;
+            x.Label = "IR Temp ext";
+            x.SymbolFile = "block_image2/ir_temp.png";
+            x.Desc = API_Strings.BF_i2c_sensoren__MLX90614_X__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 155;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__i2c_sensoren__Name;
+            x.BlockGroupLabel = "I2C";
+            x.BlockGroupDesc = API_Strings.BFGroup__i2c_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_MLX90642;
+            x.Name = API_Strings.BF_i2c_sensoren__MLX90642__Name;
+            x.Label = "IR 32x24";
+            x.SymbolFile = "block_image/mlx90642.png";
+            x.Desc = API_Strings.BF_i2c_sensoren__MLX90642__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 156;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__i2c_sensoren__Name;
+            x.BlockGroupLabel = "I2C";
+            x.BlockGroupDesc = API_Strings.BFGroup__i2c_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_QMI8658C;
+            x.Name = API_Strings.BF_i2c_sensoren__QMI8658C__Name;
+            x.Label = "Gyro";
+            x.SymbolFile = "block_image2/gyro.png";
+            x.Desc = API_Strings.BF_i2c_sensoren__QMI8658C__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 157;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_SPI_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__spi_sensoren__Name;
+            x.BlockGroupLabel = "SPI";
+            x.BlockGroupDesc = API_Strings.BFGroup__spi_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_BME680;
+            x.Name = API_Strings.BF_spi_sensoren__BME680__Name;
+            x.Label = "BME680";
+            x.SymbolFile = "block_image2/voc_io.png";
+            x.Desc = API_Strings.BF_spi_sensoren__BME680__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 158;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_SPI_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__spi_sensoren__Name;
+            x.BlockGroupLabel = "SPI";
+            x.BlockGroupDesc = API_Strings.BFGroup__spi_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_BME680_A;
+            x.Name = API_Strings.BF_spi_sensoren__BME680_A__Name;
+            x.Label = "BME ext";
+            x.SymbolFile = "block_image2/voc_io.png";
+            x.Desc = API_Strings.BF_spi_sensoren__BME680_A__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 159;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_SPI_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__spi_sensoren__Name;
+            x.BlockGroupLabel = "SPI";
+            x.BlockGroupDesc = API_Strings.BFGroup__spi_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_M90E36;
+            x.Name = API_Strings.BF_spi_sensoren__M90E36__Name;
+            x.Label = "EM";
+            x.SymbolFile = "block_image/atm90.png";
+            x.Desc = API_Strings.BF_spi_sensoren__M90E36__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 160;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_SPI_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__spi_sensoren__Name;
+            x.BlockGroupLabel = "SPI";
+            x.BlockGroupDesc = API_Strings.BFGroup__spi_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_M90E36_POWER;
+            x.Name = API_Strings.BF_spi_sensoren__M90E36_POWER__Name;
+            x.Label = "EMP";
+            x.SymbolFile = "block_image/atm90_power.png";
+            x.Desc = API_Strings.BF_spi_sensoren__M90E36_POWER__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 161;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_SPI_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__spi_sensoren__Name;
+            x.BlockGroupLabel = "SPI";
+            x.BlockGroupDesc = API_Strings.BFGroup__spi_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_MAX31865;
+            x.Name = API_Strings.BF_spi_sensoren__MAX31865__Name;
+            x.Label = "Temp";
+            x.SymbolFile = "ios/temperatur.png";
+            x.Desc = API_Strings.BF_spi_sensoren__MAX31865__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 162;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_SPI_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__spi_sensoren__Name;
+            x.BlockGroupLabel = "SPI";
+            x.BlockGroupDesc = API_Strings.BFGroup__spi_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_TCMAX31855;
+            x.Name = API_Strings.BF_spi_sensoren__TCMAX31855__Name;
+            x.Label = "";
+            x.SymbolFile = "block_image/thermoelement.png";
+            x.Desc = API_Strings.BF_spi_sensoren__TCMAX31855__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 163;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_SPI_SENSOREN;
+            x.BlockGroupName = API_Strings.BFGroup__spi_sensoren__Name;
+            x.BlockGroupLabel = "SPI";
+            x.BlockGroupDesc = API_Strings.BFGroup__spi_sensoren__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_TCMAX31856;
+            x.Name = API_Strings.BF_spi_sensoren__TCMAX31856__Name;
+            x.Label = "TC";
+            x.SymbolFile = "block_image/thermoelement.png";
+            x.Desc = API_Strings.BF_spi_sensoren__TCMAX31856__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 164;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ONEWIRE;
+            x.BlockGroupName = API_Strings.BFGroup__onewire__Name;
+            x.BlockGroupLabel = "One";
+            x.BlockGroupDesc = API_Strings.BFGroup__onewire__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ONEWIRE_DS18B20;
+            x.Name = API_Strings.BF_onewire__DS18B20__Name;
+            x.Label = "T DS";
+            x.SymbolFile = "ios/temperatur.png";
+            x.Desc = API_Strings.BF_onewire__DS18B20__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 165;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITAL_OUT;
+            x.BlockGroupName = API_Strings.BFGroup__digital_out__Name;
+            x.BlockGroupLabel = "dO";
+            x.BlockGroupDesc = API_Strings.BFGroup__digital_out__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITAL_OUT_STEPPERCL;
+            x.Name = API_Strings.BF_digital_out__STEPPERCL__Name;
+            x.Label = "StCL";
+            x.SymbolFile = "block_image/stepper.png";
+            x.Desc = API_Strings.BF_digital_out__STEPPERCL__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 166;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITAL_OUT;
+            x.BlockGroupName = API_Strings.BFGroup__digital_out__Name;
+            x.BlockGroupLabel = "dO";
+            x.BlockGroupDesc = API_Strings.BFGroup__digital_out__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITAL_OUT_STEPPERCL_MOTOR;
+            x.Name = API_Strings.BF_digital_out__STEPPERCL_MOTOR__Name;
+            x.Label = "StCLM";
+            x.SymbolFile = "block_image/stepper.png";
+            x.Desc = API_Strings.BF_digital_out__STEPPERCL_MOTOR__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 167;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITAL_OUT;
+            x.BlockGroupName = API_Strings.BFGroup__digital_out__Name;
+            x.BlockGroupLabel = "dO";
+            x.BlockGroupDesc = API_Strings.BFGroup__digital_out__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITAL_OUT_STEPPERCL_XYZ;
+            x.Name = API_Strings.BF_digital_out__STEPPERCL_XYZ__Name;
+            x.Label = "StCLXYZ";
+            x.SymbolFile = "block_image/stepper.png";
+            x.Desc = API_Strings.BF_digital_out__STEPPERCL_XYZ__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 168;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_MERKER_UND_DATENLISTEN;
+            x.BlockGroupName = API_Strings.BFGroup__merker_und_datenlisten__Name;
+            x.BlockGroupLabel = "M";
+            x.BlockGroupDesc = API_Strings.BFGroup__merker_und_datenlisten__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MERKER_UND_DATENLISTEN_CONFIGDB;
+            x.Name = API_Strings.BF_merker_und_datenlisten__CONFIGDB__Name;
+            x.Label = "C-DB";
+            x.SymbolFile = "block_image2/db.png";
+            x.Desc = API_Strings.BF_merker_und_datenlisten__CONFIGDB__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 169;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_MERKER_UND_DATENLISTEN;
+            x.BlockGroupName = API_Strings.BFGroup__merker_und_datenlisten__Name;
+            x.BlockGroupLabel = "M";
+            x.BlockGroupDesc = API_Strings.BFGroup__merker_und_datenlisten__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MERKER_UND_DATENLISTEN_DIGITALLISTE_TO_INT;
+            x.Name = API_Strings.BF_merker_und_datenlisten__DIGITALLISTE_TO_INT__Name;
+            x.Label = "Int_dL";
+            x.SymbolFile = "block_image2/digtoint.png";
+            x.Desc = API_Strings.BF_merker_und_datenlisten__DIGITALLISTE_TO_INT__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 170;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_MERKER_UND_DATENLISTEN;
+            x.BlockGroupName = API_Strings.BFGroup__merker_und_datenlisten__Name;
+            x.BlockGroupLabel = "M";
+            x.BlockGroupDesc = API_Strings.BFGroup__merker_und_datenlisten__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MERKER_UND_DATENLISTEN_INT_TO_DIGITALLISTE;
+            x.Name = API_Strings.BF_merker_und_datenlisten__INT_TO_DIGITALLISTE__Name;
+            x.Label = "dL_Int";
+            x.SymbolFile = "block_image2/inttodig.png";
+            x.Desc = API_Strings.BF_merker_und_datenlisten__INT_TO_DIGITALLISTE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 171;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_MERKER_UND_DATENLISTEN;
+            x.BlockGroupName = API_Strings.BFGroup__merker_und_datenlisten__Name;
+            x.BlockGroupLabel = "M";
+            x.BlockGroupDesc = API_Strings.BFGroup__merker_und_datenlisten__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MERKER_UND_DATENLISTEN_WARTESCHLANGE;
+            x.Name = API_Strings.BF_merker_und_datenlisten__WARTESCHLANGE__Name;
+            x.Label = "t-qu";
+            x.SymbolFile = "block_image2/snake2.png";
+            x.Desc = API_Strings.BF_merker_und_datenlisten__WARTESCHLANGE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 172;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
+            x.BlockGroupName = API_Strings.BFGroup__digitale_grundfunktionen__Name;
+            x.BlockGroupLabel = "d";
+            x.BlockGroupDesc = API_Strings.BFGroup__digitale_grundfunktionen__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_BIG_AND;
+            x.Name = API_Strings.BF_digitale_grundfunktionen__BIG_AND__Name;
+            x.Label = "big AND";
+            x.SymbolFile = "block_image/dg_and.png";
+            x.Desc = API_Strings.BF_digitale_grundfunktionen__BIG_AND__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 173;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
+            x.BlockGroupName = API_Strings.BFGroup__digitale_grundfunktionen__Name;
+            x.BlockGroupLabel = "d";
+            x.BlockGroupDesc = API_Strings.BFGroup__digitale_grundfunktionen__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_BIG_OR;
+            x.Name = API_Strings.BF_digitale_grundfunktionen__BIG_OR__Name;
+            x.Label = "big OR";
+            x.SymbolFile = "block_image/dg_or.png";
+            x.Desc = API_Strings.BF_digitale_grundfunktionen__BIG_OR__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 174;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
+            x.BlockGroupName = API_Strings.BFGroup__digitale_grundfunktionen__Name;
+            x.BlockGroupLabel = "d";
+            x.BlockGroupDesc = API_Strings.BFGroup__digitale_grundfunktionen__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_IMPULSE_OR;
+            x.Name = API_Strings.BF_digitale_grundfunktionen__IMPULSE_OR__Name;
+            x.Label = "iOR";
+            x.SymbolFile = "block_image2/impulsor.png";
+            x.Desc = API_Strings.BF_digitale_grundfunktionen__IMPULSE_OR__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 175;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
+            x.BlockGroupName = API_Strings.BFGroup__digitale_grundfunktionen__Name;
+            x.BlockGroupLabel = "d";
+            x.BlockGroupDesc = API_Strings.BFGroup__digitale_grundfunktionen__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_IMP_VERZ;
+            x.Name = API_Strings.BF_digitale_grundfunktionen__IMP_VERZ__Name;
+            x.Label = "iEV";
+            x.SymbolFile = "block_image/dgs_speicherndeeinschaltverzoegerung.png";
+            x.Desc = API_Strings.BF_digitale_grundfunktionen__IMP_VERZ__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 176;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
+            x.BlockGroupName = API_Strings.BFGroup__digitale_grundfunktionen__Name;
+            x.BlockGroupLabel = "d";
+            x.BlockGroupDesc = API_Strings.BFGroup__digitale_grundfunktionen__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_INACTIVITYRESETCOUNTER;
+            x.Name = API_Strings.BF_digitale_grundfunktionen__INACTIVITYRESETCOUNTER__Name;
+            x.Label = "IRC";
+            x.SymbolFile = "block_image/inactivityresetcounter.png";
+            x.Desc = API_Strings.BF_digitale_grundfunktionen__INACTIVITYRESETCOUNTER__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 177;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
+            x.BlockGroupName = API_Strings.BFGroup__digitale_grundfunktionen__Name;
+            x.BlockGroupLabel = "d";
+            x.BlockGroupDesc = API_Strings.BFGroup__digitale_grundfunktionen__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_ONESHOTLIMITER;
+            x.Name = API_Strings.BF_digitale_grundfunktionen__ONESHOTLIMITER__Name;
+            x.Label = "OSL";
+            x.SymbolFile = "block_image2/oneshotlimiter.png";
+            x.Desc = API_Strings.BF_digitale_grundfunktionen__ONESHOTLIMITER__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 178;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
+            x.BlockGroupName = API_Strings.BFGroup__digitale_grundfunktionen__Name;
+            x.BlockGroupLabel = "d";
+            x.BlockGroupDesc = API_Strings.BFGroup__digitale_grundfunktionen__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_PUSHBTN;
+            x.Name = API_Strings.BF_digitale_grundfunktionen__PUSHBTN__Name;
+            x.Label = "PB";
+            x.SymbolFile = "block_image2/pushbtnfunc.png";
+            x.Desc = API_Strings.BF_digitale_grundfunktionen__PUSHBTN__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 179;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
+            x.BlockGroupName = API_Strings.BFGroup__digitale_grundfunktionen__Name;
+            x.BlockGroupLabel = "d";
+            x.BlockGroupDesc = API_Strings.BFGroup__digitale_grundfunktionen__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_RS_SAVE;
+            x.Name = API_Strings.BF_digitale_grundfunktionen__RS_SAVE__Name;
+            x.Label = "RS_s";
+            x.SymbolFile = "block_image/rs_save.png";
+            x.Desc = API_Strings.BF_digitale_grundfunktionen__RS_SAVE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 180;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
+            x.BlockGroupName = API_Strings.BFGroup__digitale_grundfunktionen__Name;
+            x.BlockGroupLabel = "d";
+            x.BlockGroupDesc = API_Strings.BFGroup__digitale_grundfunktionen__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_TOGGELN;
+            x.Name = API_Strings.BF_digitale_grundfunktionen__TOGGELN__Name;
+            x.Label = "TG";
+            x.SymbolFile = "block_image/dg_toggel.png";
+            x.Desc = API_Strings.BF_digitale_grundfunktionen__TOGGELN__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 181;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_GANZZAHL_ARITHMETIK;
+            x.BlockGroupName = API_Strings.BFGroup__ganzzahl_arithmetik__Name;
+            x.BlockGroupLabel = "N";
+            x.BlockGroupDesc = API_Strings.BFGroup__ganzzahl_arithmetik__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_GANZZAHL_ARITHMETIK_ADD_SUB;
+            x.Name = API_Strings.BF_ganzzahl_arithmetik__ADD_SUB__Name;
+            x.Label = "AS";
+            x.SymbolFile = "block_image2/inc.png";
+            x.Desc = API_Strings.BF_ganzzahl_arithmetik__ADD_SUB__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 182;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_GANZZAHL_ARITHMETIK;
+            x.BlockGroupName = API_Strings.BFGroup__ganzzahl_arithmetik__Name;
+            x.BlockGroupLabel = "N";
+            x.BlockGroupDesc = API_Strings.BFGroup__ganzzahl_arithmetik__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_GANZZAHL_ARITHMETIK_AUFSUMMIEREN;
+            x.Name = API_Strings.BF_ganzzahl_arithmetik__AUFSUMMIEREN__Name;
+            x.Label = "sum";
+            x.SymbolFile = "block_image/function_int_sum.png";
+            x.Desc = API_Strings.BF_ganzzahl_arithmetik__AUFSUMMIEREN__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 183;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_GANZZAHL_ARITHMETIK;
+            x.BlockGroupName = API_Strings.BFGroup__ganzzahl_arithmetik__Name;
+            x.BlockGroupLabel = "N";
+            x.BlockGroupDesc = API_Strings.BFGroup__ganzzahl_arithmetik__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_GANZZAHL_ARITHMETIK_INTEGER_FREEZE;
+            x.Name = API_Strings.BF_ganzzahl_arithmetik__INTEGER_FREEZE__Name;
+            x.Label = "ifr";
+            x.SymbolFile = "block_image/integerfreeze.png";
+            x.Desc = API_Strings.BF_ganzzahl_arithmetik__INTEGER_FREEZE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 184;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_GANZZAHL_ARITHMETIK;
+            x.BlockGroupName = API_Strings.BFGroup__ganzzahl_arithmetik__Name;
+            x.BlockGroupLabel = "N";
+            x.BlockGroupDesc = API_Strings.BFGroup__ganzzahl_arithmetik__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_GANZZAHL_ARITHMETIK_MESSUNG;
+            x.Name = API_Strings.BF_ganzzahl_arithmetik__MESSUNG__Name;
+            x.Label = "meas";
+            x.SymbolFile = "block_image2/function_int_meas.png";
+            x.Desc = API_Strings.BF_ganzzahl_arithmetik__MESSUNG__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 185;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FLIESSKOMMAZAHL_ARITHMETIK;
+            x.BlockGroupName = API_Strings.BFGroup__fliesskommazahl_arithmetik__Name;
+            x.BlockGroupLabel = "R";
+            x.BlockGroupDesc = API_Strings.BFGroup__fliesskommazahl_arithmetik__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FLIESSKOMMAZAHL_ARITHMETIK_AUFSUMMIEREN;
+            x.Name = API_Strings.BF_fliesskommazahl_arithmetik__AUFSUMMIEREN__Name;
+            x.Label = "sum";
+            x.SymbolFile = "block_image/function_float_sum.png";
+            x.Desc = API_Strings.BF_fliesskommazahl_arithmetik__AUFSUMMIEREN__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 186;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FLIESSKOMMAZAHL_ARITHMETIK;
+            x.BlockGroupName = API_Strings.BFGroup__fliesskommazahl_arithmetik__Name;
+            x.BlockGroupLabel = "R";
+            x.BlockGroupDesc = API_Strings.BFGroup__fliesskommazahl_arithmetik__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FLIESSKOMMAZAHL_ARITHMETIK_ZUFALLSZAHL;
+            x.Name = API_Strings.BF_fliesskommazahl_arithmetik__ZUFALLSZAHL__Name;
+            x.Label = "rnd";
+            x.SymbolFile = "block_image/pngegg.png";
+            x.Desc = API_Strings.BF_fliesskommazahl_arithmetik__ZUFALLSZAHL__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 187;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
+            x.BlockGroupName = API_Strings.BFGroup__zeit_takt_und_alarm__Name;
+            x.BlockGroupLabel = "t";
+            x.BlockGroupDesc = API_Strings.BFGroup__zeit_takt_und_alarm__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_DAILY_TIMER;
+            x.Name = API_Strings.BF_zeit_takt_und_alarm__DAILY_TIMER__Name;
+            x.Label = "DayT";
+            x.SymbolFile = "block_image/dailytimer.png";
+            x.Desc = API_Strings.BF_zeit_takt_und_alarm__DAILY_TIMER__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 188;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
+            x.BlockGroupName = API_Strings.BFGroup__zeit_takt_und_alarm__Name;
+            x.BlockGroupLabel = "t";
+            x.BlockGroupDesc = API_Strings.BFGroup__zeit_takt_und_alarm__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_MONTHLY_TIMER;
+            x.Name = API_Strings.BF_zeit_takt_und_alarm__MONTHLY_TIMER__Name;
+            x.Label = "MonthT";
+            x.SymbolFile = "block_image/monthlytimer.png";
+            x.Desc = API_Strings.BF_zeit_takt_und_alarm__MONTHLY_TIMER__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 189;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
+            x.BlockGroupName = API_Strings.BFGroup__zeit_takt_und_alarm__Name;
+            x.BlockGroupLabel = "t";
+            x.BlockGroupDesc = API_Strings.BFGroup__zeit_takt_und_alarm__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_RANDOM_PULSE;
+            x.Name = API_Strings.BF_zeit_takt_und_alarm__RANDOM_PULSE__Name;
+            x.Label = "RandP";
+            x.SymbolFile = "block_image/randpuls.png";
+            x.Desc = API_Strings.BF_zeit_takt_und_alarm__RANDOM_PULSE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 190;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
+            x.BlockGroupName = API_Strings.BFGroup__zeit_takt_und_alarm__Name;
+            x.BlockGroupLabel = "t";
+            x.BlockGroupDesc = API_Strings.BFGroup__zeit_takt_und_alarm__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_SUN_CLOCK;
+            x.Name = API_Strings.BF_zeit_takt_und_alarm__SUN_CLOCK__Name;
+            x.Label = "Sun";
+            x.SymbolFile = "block_image/astrotime.png";
+            x.Desc = API_Strings.BF_zeit_takt_und_alarm__SUN_CLOCK__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 191;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
+            x.BlockGroupName = API_Strings.BFGroup__zeit_takt_und_alarm__Name;
+            x.BlockGroupLabel = "t";
+            x.BlockGroupDesc = API_Strings.BFGroup__zeit_takt_und_alarm__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_SYSTEM;
+            x.Name = API_Strings.BF_zeit_takt_und_alarm__SYSTEM__Name;
+            x.Label = "Sys";
+            x.SymbolFile = "block_image2/systemtimer.png";
+            x.Desc = API_Strings.BF_zeit_takt_und_alarm__SYSTEM__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 192;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
+            x.BlockGroupName = API_Strings.BFGroup__zeit_takt_und_alarm__Name;
+            x.BlockGroupLabel = "t";
+            x.BlockGroupDesc = API_Strings.BFGroup__zeit_takt_und_alarm__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_TIMER_INFO;
+            x.Name = API_Strings.BF_zeit_takt_und_alarm__TIMER_INFO__Name;
+            x.Label = "TI";
+            x.SymbolFile = "block_image/timerinfo.png";
+            x.Desc = API_Strings.BF_zeit_takt_und_alarm__TIMER_INFO__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 193;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
+            x.BlockGroupName = API_Strings.BFGroup__zeit_takt_und_alarm__Name;
+            x.BlockGroupLabel = "t";
+            x.BlockGroupDesc = API_Strings.BFGroup__zeit_takt_und_alarm__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_UTC_TIME;
+            x.Name = API_Strings.BF_zeit_takt_und_alarm__UTC_TIME__Name;
+            x.Label = "utc";
+            x.SymbolFile = "block_image2/uhr.png";
+            x.Desc = API_Strings.BF_zeit_takt_und_alarm__UTC_TIME__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 194;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
+            x.BlockGroupName = API_Strings.BFGroup__zeit_takt_und_alarm__Name;
+            x.BlockGroupLabel = "t";
+            x.BlockGroupDesc = API_Strings.BFGroup__zeit_takt_und_alarm__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_WEEKLY_TIMER;
+            x.Name = API_Strings.BF_zeit_takt_und_alarm__WEEKLY_TIMER__Name;
+            x.Label = "WeekT";
+            x.SymbolFile = "block_image/weeklytimer.png";
+            x.Desc = API_Strings.BF_zeit_takt_und_alarm__WEEKLY_TIMER__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 195;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
+            x.BlockGroupName = API_Strings.BFGroup__zeit_takt_und_alarm__Name;
+            x.BlockGroupLabel = "t";
+            x.BlockGroupDesc = API_Strings.BFGroup__zeit_takt_und_alarm__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_YEARLYTIMER;
+            x.Name = API_Strings.BF_zeit_takt_und_alarm__YEARLYTIMER__Name;
+            x.Label = "YearT";
+            x.SymbolFile = "block_image/yearlytimer.png";
+            x.Desc = API_Strings.BF_zeit_takt_und_alarm__YEARLYTIMER__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 196;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZUSTANDSAUTOMAT;
+            x.BlockGroupName = API_Strings.BFGroup__zustandsautomat__Name;
+            x.BlockGroupLabel = "St";
+            x.BlockGroupDesc = API_Strings.BFGroup__zustandsautomat__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZUSTANDSAUTOMAT_IS_GLOBAL_STATES;
+            x.Name = API_Strings.BF_zustandsautomat__IS_GLOBAL_STATES__Name;
+            x.Label = "IsGSM";
+            x.SymbolFile = "block_image/isgsmstate.png";
+            x.Desc = API_Strings.BF_zustandsautomat__IS_GLOBAL_STATES__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 197;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZUSTANDSAUTOMAT;
+            x.BlockGroupName = API_Strings.BFGroup__zustandsautomat__Name;
+            x.BlockGroupLabel = "St";
+            x.BlockGroupDesc = API_Strings.BFGroup__zustandsautomat__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZUSTANDSAUTOMAT_SET_GLOBAL_STATE;
+            x.Name = API_Strings.BF_zustandsautomat__SET_GLOBAL_STATE__Name;
+            x.Label = "SetGS";
+            x.SymbolFile = "block_image/setgsmstate.png";
+            x.Desc = API_Strings.BF_zustandsautomat__SET_GLOBAL_STATE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 198;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZUSTANDSAUTOMAT;
+            x.BlockGroupName = API_Strings.BFGroup__zustandsautomat__Name;
+            x.BlockGroupLabel = "St";
+            x.BlockGroupDesc = API_Strings.BFGroup__zustandsautomat__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZUSTANDSAUTOMAT_ZUSTANDSVARIABLE_S;
+            x.Name = API_Strings.BF_zustandsautomat__ZUSTANDSVARIABLE_S__Name;
+            x.Label = "sZVar";
+            x.SymbolFile = "block_image2/statevar.png";
+            x.Desc = API_Strings.BF_zustandsautomat__ZUSTANDSVARIABLE_S__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 199;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FARBEN;
+            x.BlockGroupName = API_Strings.BFGroup__farben__Name;
+            x.BlockGroupLabel = "col";
+            x.BlockGroupDesc = API_Strings.BFGroup__farben__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FARBEN_COLOR_FADER;
+            x.Name = API_Strings.BF_farben__COLOR_FADER__Name;
+            x.Label = "fad";
+            x.SymbolFile = "block_image2/an_rgb.png";
+            x.Desc = API_Strings.BF_farben__COLOR_FADER__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 200;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FARBEN;
+            x.BlockGroupName = API_Strings.BFGroup__farben__Name;
+            x.BlockGroupLabel = "col";
+            x.BlockGroupDesc = API_Strings.BFGroup__farben__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FARBEN_COLOR_GRADIENT;
+            x.Name = API_Strings.BF_farben__COLOR_GRADIENT__Name;
+            x.Label = "grad";
+            x.SymbolFile = "block_image2/an_rgb.png";
+            x.Desc = API_Strings.BF_farben__COLOR_GRADIENT__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 201;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FARBEN;
+            x.BlockGroupName = API_Strings.BFGroup__farben__Name;
+            x.BlockGroupLabel = "col";
+            x.BlockGroupDesc = API_Strings.BFGroup__farben__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FARBEN_RGBW_FARBE;
+            x.Name = API_Strings.BF_farben__RGBW_FARBE__Name;
+            x.Label = "rgbw";
+            x.SymbolFile = "block_image/rgbw.png";
+            x.Desc = API_Strings.BF_farben__RGBW_FARBE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 202;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FARBEN;
+            x.BlockGroupName = API_Strings.BFGroup__farben__Name;
+            x.BlockGroupLabel = "col";
+            x.BlockGroupDesc = API_Strings.BFGroup__farben__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FARBEN_RGB_CONVERTER;
+            x.Name = API_Strings.BF_farben__RGB_CONVERTER__Name;
+            x.Label = "rgb conv";
+            x.SymbolFile = "block_image/rgb_bgr.png";
+            x.Desc = API_Strings.BF_farben__RGB_CONVERTER__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 203;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FARBEN;
+            x.BlockGroupName = API_Strings.BFGroup__farben__Name;
+            x.BlockGroupLabel = "col";
+            x.BlockGroupDesc = API_Strings.BFGroup__farben__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FARBEN_ZUFALLSFARBE;
+            x.Name = API_Strings.BF_farben__ZUFALLSFARBE__Name;
+            x.Label = "rnd";
+            x.SymbolFile = "block_image/rand_color.png";
+            x.Desc = API_Strings.BF_farben__ZUFALLSFARBE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 204;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_AUTOMATISIERUNG;
+            x.BlockGroupName = API_Strings.BFGroup__automatisierung__Name;
+            x.BlockGroupLabel = "auto";
+            x.BlockGroupDesc = API_Strings.BFGroup__automatisierung__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_AUTOMATISIERUNG_ANTRIEB_MIT_ENDLAGEN;
+            x.Name = API_Strings.BF_automatisierung__ANTRIEB_MIT_ENDLAGEN__Name;
+            x.Label = "antr";
+            x.SymbolFile = "block_image2/motor1.png";
+            x.Desc = API_Strings.BF_automatisierung__ANTRIEB_MIT_ENDLAGEN__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 205;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_AUTOMATISIERUNG;
+            x.BlockGroupName = API_Strings.BFGroup__automatisierung__Name;
+            x.BlockGroupLabel = "auto";
+            x.BlockGroupDesc = API_Strings.BFGroup__automatisierung__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_AUTOMATISIERUNG_VERBRAUCHS_SCHWELLEN;
+            x.Name = API_Strings.BF_automatisierung__VERBRAUCHS_SCHWELLEN__Name;
+            x.Label = "contr";
+            x.SymbolFile = "block_image/verbrauchtrigger.png";
+            x.Desc = API_Strings.BF_automatisierung__VERBRAUCHS_SCHWELLEN__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 206;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
+            x.BlockGroupName = API_Strings.BFGroup__analogwertverarbeitung__Name;
+            x.BlockGroupLabel = "av";
+            x.BlockGroupDesc = API_Strings.BFGroup__analogwertverarbeitung__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_CHANGE_DETECTION;
+            x.Name = API_Strings.BF_analogwertverarbeitung__CHANGE_DETECTION__Name;
+            x.Label = "cd";
+            x.SymbolFile = "block_image2/an_anstieg.png";
+            x.Desc = API_Strings.BF_analogwertverarbeitung__CHANGE_DETECTION__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 207;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
+            x.BlockGroupName = API_Strings.BFGroup__analogwertverarbeitung__Name;
+            x.BlockGroupLabel = "av";
+            x.BlockGroupDesc = API_Strings.BFGroup__analogwertverarbeitung__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_MINMAXINTIME;
+            x.Name = API_Strings.BF_analogwertverarbeitung__MINMAXINTIME__Name;
+            x.Label = "dt";
+            x.SymbolFile = "block_image2/an_minmaxintime.png";
+            x.Desc = API_Strings.BF_analogwertverarbeitung__MINMAXINTIME__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 208;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
+            x.BlockGroupName = API_Strings.BFGroup__analogwertverarbeitung__Name;
+            x.BlockGroupLabel = "av";
+            x.BlockGroupDesc = API_Strings.BFGroup__analogwertverarbeitung__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_MINMAXINTIME2;
+            x.Name = API_Strings.BF_analogwertverarbeitung__MINMAXINTIME2__Name;
+            x.Label = "dt_ext";
+            x.SymbolFile = "block_image2/an_minmaxintime.png";
+            x.Desc = API_Strings.BF_analogwertverarbeitung__MINMAXINTIME2__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 209;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
+            x.BlockGroupName = API_Strings.BFGroup__analogwertverarbeitung__Name;
+            x.BlockGroupLabel = "av";
+            x.BlockGroupDesc = API_Strings.BFGroup__analogwertverarbeitung__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_REDUNDANZ_3_;
+            x.Name = API_Strings.BF_analogwertverarbeitung__REDUNDANZ_3___Name;
+            x.Label = "red3";
+            x.SymbolFile = "block_image2/redund.png";
+            x.Desc = API_Strings.BF_analogwertverarbeitung__REDUNDANZ_3___Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 210;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
+            x.BlockGroupName = API_Strings.BFGroup__analogwertverarbeitung__Name;
+            x.BlockGroupLabel = "av";
+            x.BlockGroupDesc = API_Strings.BFGroup__analogwertverarbeitung__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_RGB_CODE;
+            x.Name = API_Strings.BF_analogwertverarbeitung__RGB_CODE__Name;
+            x.Label = "rgb";
+            x.SymbolFile = "block_image2/an_rgb.png";
+            x.Desc = API_Strings.BF_analogwertverarbeitung__RGB_CODE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 211;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
+            x.BlockGroupName = API_Strings.BFGroup__analogwertverarbeitung__Name;
+            x.BlockGroupLabel = "av";
+            x.BlockGroupDesc = API_Strings.BFGroup__analogwertverarbeitung__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_RGB_INDICATOR;
+            x.Name = API_Strings.BF_analogwertverarbeitung__RGB_INDICATOR__Name;
+            x.Label = "rgb_ext";
+            x.SymbolFile = "block_image2/an_rgb.png";
+            x.Desc = API_Strings.BF_analogwertverarbeitung__RGB_INDICATOR__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 212;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
+            x.BlockGroupName = API_Strings.BFGroup__analogwertverarbeitung__Name;
+            x.BlockGroupLabel = "av";
+            x.BlockGroupDesc = API_Strings.BFGroup__analogwertverarbeitung__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_SENSOR_ARRAY;
+            x.Name = API_Strings.BF_analogwertverarbeitung__SENSOR_ARRAY__Name;
+            x.Label = "sen_ar";
+            x.SymbolFile = "block_image2/an_array.png";
+            x.Desc = API_Strings.BF_analogwertverarbeitung__SENSOR_ARRAY__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 213;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
+            x.BlockGroupName = API_Strings.BFGroup__analogwertverarbeitung__Name;
+            x.BlockGroupLabel = "av";
+            x.BlockGroupDesc = API_Strings.BFGroup__analogwertverarbeitung__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_SENSOR_BASELINE;
+            x.Name = API_Strings.BF_analogwertverarbeitung__SENSOR_BASELINE__Name;
+            x.Label = "base";
+            x.SymbolFile = "block_image2/an_baseline.png";
+            x.Desc = API_Strings.BF_analogwertverarbeitung__SENSOR_BASELINE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 214;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
+            x.BlockGroupName = API_Strings.BFGroup__analogwertverarbeitung__Name;
+            x.BlockGroupLabel = "av";
+            x.BlockGroupDesc = API_Strings.BFGroup__analogwertverarbeitung__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_SWAP_CHANNELS;
+            x.Name = API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__Name;
+            x.Label = "sc";
+            x.SymbolFile = "block_image/paramoption.png";
+            x.Desc = API_Strings.BF_analogwertverarbeitung__SWAP_CHANNELS__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 215;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
+            x.BlockGroupName = API_Strings.BFGroup__analogwertverarbeitung__Name;
+            x.BlockGroupLabel = "av";
+            x.BlockGroupDesc = API_Strings.BFGroup__analogwertverarbeitung__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_TC_CONVERT;
+            x.Name = API_Strings.BF_analogwertverarbeitung__TC_CONVERT__Name;
+            x.Label = "tc_conv";
+            x.SymbolFile = "block_image/thermoelement.png";
+            x.Desc = API_Strings.BF_analogwertverarbeitung__TC_CONVERT__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 216;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
+            x.BlockGroupName = API_Strings.BFGroup__analogwertverarbeitung__Name;
+            x.BlockGroupLabel = "av";
+            x.BlockGroupDesc = API_Strings.BFGroup__analogwertverarbeitung__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_VALUE_CHANGE;
+            x.Name = API_Strings.BF_analogwertverarbeitung__VALUE_CHANGE__Name;
+            x.Label = "vc";
+            x.SymbolFile = "block_image/valuechange.png";
+            x.Desc = API_Strings.BF_analogwertverarbeitung__VALUE_CHANGE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 217;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_MESSWERTVERARBEITUNG;
+            x.BlockGroupName = API_Strings.BFGroup__messwertverarbeitung__Name;
+            x.BlockGroupLabel = "MW";
+            x.BlockGroupDesc = API_Strings.BFGroup__messwertverarbeitung__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MESSWERTVERARBEITUNG_SENSOR_BASELINE;
+            x.Name = API_Strings.BF_messwertverarbeitung__SENSOR_BASELINE__Name;
+            x.Label = "base";
+            x.SymbolFile = "block_image2/an_baseline.png";
+            x.Desc = API_Strings.BF_messwertverarbeitung__SENSOR_BASELINE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 218;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_MESSWERTVERARBEITUNG;
+            x.BlockGroupName = API_Strings.BFGroup__messwertverarbeitung__Name;
+            x.BlockGroupLabel = "MW";
+            x.BlockGroupDesc = API_Strings.BFGroup__messwertverarbeitung__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MESSWERTVERARBEITUNG_THERMOELEMENT;
+            x.Name = API_Strings.BF_messwertverarbeitung__THERMOELEMENT__Name;
+            x.Label = "Thermoelement";
+            x.SymbolFile = "block_image/tc_convert.png";
+            x.Desc = API_Strings.BF_messwertverarbeitung__THERMOELEMENT__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 219;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
+            x.BlockGroupName = API_Strings.BFGroup__logggen_und_kommunikation___Name;
+            x.BlockGroupLabel = "dat";
+            x.BlockGroupDesc = API_Strings.BFGroup__logggen_und_kommunikation___Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CANBUS_GETBLOCKDATA;
+            x.Name = API_Strings.BF_logggen_und_kommunikation___CANBUS_GETBLOCKDATA__Name;
+            x.Label = "CAN GD";
+            x.SymbolFile = "block_image2/can_getdata.png";
+            x.Desc = API_Strings.BF_logggen_und_kommunikation___CANBUS_GETBLOCKDATA__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 220;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
+            x.BlockGroupName = API_Strings.BFGroup__logggen_und_kommunikation___Name;
+            x.BlockGroupLabel = "dat";
+            x.BlockGroupDesc = API_Strings.BFGroup__logggen_und_kommunikation___Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CANBUS_RECIVE;
+            x.Name = API_Strings.BF_logggen_und_kommunikation___CANBUS_RECIVE__Name;
+            x.Label = "CANR";
+            x.SymbolFile = "block_image2/il_canbus_receive.png";
+            x.Desc = API_Strings.BF_logggen_und_kommunikation___CANBUS_RECIVE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 221;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
+            x.BlockGroupName = API_Strings.BFGroup__logggen_und_kommunikation___Name;
+            x.BlockGroupLabel = "dat";
+            x.BlockGroupDesc = API_Strings.BFGroup__logggen_und_kommunikation___Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CANBUS_RECIVE_COMMAND;
+            x.Name = API_Strings.BF_logggen_und_kommunikation___CANBUS_RECIVE_COMMAND__Name;
+            x.Label = "CAN RC";
+            x.SymbolFile = "block_image/can_recive_command.png";
+            x.Desc = API_Strings.BF_logggen_und_kommunikation___CANBUS_RECIVE_COMMAND__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 222;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
+            x.BlockGroupName = API_Strings.BFGroup__logggen_und_kommunikation___Name;
+            x.BlockGroupLabel = "dat";
+            x.BlockGroupDesc = API_Strings.BFGroup__logggen_und_kommunikation___Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CANBUS_SEND;
+            x.Name = API_Strings.BF_logggen_und_kommunikation___CANBUS_SEND__Name;
+            x.Label = "CANS";
+            x.SymbolFile = "block_image2/il_canbus_send.png";
+            x.Desc = API_Strings.BF_logggen_und_kommunikation___CANBUS_SEND__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 223;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
+            x.BlockGroupName = API_Strings.BFGroup__logggen_und_kommunikation___Name;
+            x.BlockGroupLabel = "dat";
+            x.BlockGroupDesc = API_Strings.BFGroup__logggen_und_kommunikation___Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CANBUS_SEND_COMMAND;
+            x.Name = API_Strings.BF_logggen_und_kommunikation___CANBUS_SEND_COMMAND__Name;
+            x.Label = "CAN SC";
+            x.SymbolFile = "block_image/can_send_command.png";
+            x.Desc = API_Strings.BF_logggen_und_kommunikation___CANBUS_SEND_COMMAND__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 224;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
+            x.BlockGroupName = API_Strings.BFGroup__logggen_und_kommunikation___Name;
+            x.BlockGroupLabel = "dat";
+            x.BlockGroupDesc = API_Strings.BFGroup__logggen_und_kommunikation___Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CL_CLIENT;
+            x.Name = API_Strings.BF_logggen_und_kommunikation___CL_CLIENT__Name;
+            x.Label = "CL NetC";
+            x.SymbolFile = "block_image2/cl-client.png";
+            x.Desc = API_Strings.BF_logggen_und_kommunikation___CL_CLIENT__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 225;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
+            x.BlockGroupName = API_Strings.BFGroup__logggen_und_kommunikation___Name;
+            x.BlockGroupLabel = "dat";
+            x.BlockGroupDesc = API_Strings.BFGroup__logggen_und_kommunikation___Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__EVENT_LOGGER;
+            x.Name = API_Strings.BF_logggen_und_kommunikation___EVENT_LOGGER__Name;
+            x.Label = "evLog";
+            x.SymbolFile = "block_image2/flashlog.png";
+            x.Desc = API_Strings.BF_logggen_und_kommunikation___EVENT_LOGGER__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 226;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
+            x.BlockGroupName = API_Strings.BFGroup__logggen_und_kommunikation___Name;
+            x.BlockGroupLabel = "dat";
+            x.BlockGroupDesc = API_Strings.BFGroup__logggen_und_kommunikation___Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__REMOTE_DATA;
+            x.Name = API_Strings.BF_logggen_und_kommunikation___REMOTE_DATA__Name;
+            x.Label = "rem data";
+            x.SymbolFile = "block_image2/remotedata.png";
+            x.Desc = API_Strings.BF_logggen_und_kommunikation___REMOTE_DATA__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 227;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
+            x.BlockGroupName = API_Strings.BFGroup__logggen_und_kommunikation___Name;
+            x.BlockGroupLabel = "dat";
+            x.BlockGroupDesc = API_Strings.BFGroup__logggen_und_kommunikation___Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__REMOTE_NET_CONTROL;
+            x.Name = API_Strings.BF_logggen_und_kommunikation___REMOTE_NET_CONTROL__Name;
+            x.Label = "rem net";
+            x.SymbolFile = "block_image2/remotecontrol.png";
+            x.Desc = API_Strings.BF_logggen_und_kommunikation___REMOTE_NET_CONTROL__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 228;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
+            x.BlockGroupName = API_Strings.BFGroup__logggen_und_kommunikation___Name;
+            x.BlockGroupLabel = "dat";
+            x.BlockGroupDesc = API_Strings.BFGroup__logggen_und_kommunikation___Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__WHATSAPP;
+            x.Name = API_Strings.BF_logggen_und_kommunikation___WHATSAPP__Name;
+            x.Label = "what";
+            x.SymbolFile = "block_image2/whatsapp.png";
+            x.Desc = API_Strings.BF_logggen_und_kommunikation___WHATSAPP__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 229;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_ARC_DIAGRAMM;
+            x.Name = API_Strings.BF_display__ARC_DIAGRAMM__Name;
+            x.Label = "arc";
+            x.SymbolFile = "block_image2/display_arcchart.png";
+            x.Desc = API_Strings.BF_display__ARC_DIAGRAMM__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 230;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_BUBBLE_LEVEL;
+            x.Name = API_Strings.BF_display__BUBBLE_LEVEL__Name;
+            x.Label = "bl";
+            x.SymbolFile = "block_image2/bubble_level.png";
+            x.Desc = API_Strings.BF_display__BUBBLE_LEVEL__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 231;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_CONTROL;
+            x.Name = API_Strings.BF_display__CONTROL__Name;
+            x.Label = "cont";
+            x.SymbolFile = "block_image2/display_control.png";
+            x.Desc = API_Strings.BF_display__CONTROL__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 232;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_CONTROL_USER_LOGIN;
+            x.Name = API_Strings.BF_display__CONTROL_USER_LOGIN__Name;
+            x.Label = "login";
+            x.SymbolFile = "block_image/display_login.png";
+            x.Desc = API_Strings.BF_display__CONTROL_USER_LOGIN__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 233;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DB_SETTINGS;
+            x.Name = API_Strings.BF_display__DB_SETTINGS__Name;
+            x.Label = "DB set";
+            x.SymbolFile = "block_image2/display_default2.png";
+            x.Desc = API_Strings.BF_display__DB_SETTINGS__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 234;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DEBUG_LOG;
+            x.Name = API_Strings.BF_display__DEBUG_LOG__Name;
+            x.Label = "log";
+            x.SymbolFile = "block_image/display_log.png";
+            x.Desc = API_Strings.BF_display__DEBUG_LOG__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 235;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DEFAULT;
+            x.Name = API_Strings.BF_display__DEFAULT__Name;
+            x.Label = "def";
+            x.SymbolFile = "block_image2/display_default.png";
+            x.Desc = API_Strings.BF_display__DEFAULT__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 236;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DEFAULT2;
+            x.Name = API_Strings.BF_display__DEFAULT2__Name;
+            x.Label = "def";
+            x.SymbolFile = "block_image2/display_default2.png";
+            x.Desc = API_Strings.BF_display__DEFAULT2__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 237;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DESIGNER_PAGE;
+            x.Name = API_Strings.BF_display__DESIGNER_PAGE__Name;
+            x.Label = "design";
+            x.SymbolFile = "block_image/display_design.png";
+            x.Desc = API_Strings.BF_display__DESIGNER_PAGE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 238;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DIAGRAMM;
+            x.Name = API_Strings.BF_display__DIAGRAMM__Name;
+            x.Label = "diag";
+            x.SymbolFile = "block_image2/display_diag.png";
+            x.Desc = API_Strings.BF_display__DIAGRAMM__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 239;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_HEATMAP;
+            x.Name = API_Strings.BF_display__HEATMAP__Name;
+            x.Label = "hm";
+            x.SymbolFile = "block_image/heatmap.png";
+            x.Desc = API_Strings.BF_display__HEATMAP__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 240;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_IR_IMAGE;
+            x.Name = API_Strings.BF_display__IR_IMAGE__Name;
+            x.Label = "ir";
+            x.SymbolFile = "block_image2/display_irimage.png";
+            x.Desc = API_Strings.BF_display__IR_IMAGE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 241;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_LIST;
+            x.Name = API_Strings.BF_display__LIST__Name;
+            x.Label = "list";
+            x.SymbolFile = "block_image2/display_tabelle.png";
+            x.Desc = API_Strings.BF_display__LIST__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 242;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_MESSAGE;
+            x.Name = API_Strings.BF_display__MESSAGE__Name;
+            x.Label = "msg";
+            x.SymbolFile = "block_image/display_msg.png";
+            x.Desc = API_Strings.BF_display__MESSAGE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 243;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_SELECTED_LIST_;
+            x.Name = API_Strings.BF_display__SELECTED_LIST___Name;
+            x.Label = "sel list";
+            x.SymbolFile = "block_image2/display_tabelle.png";
+            x.Desc = API_Strings.BF_display__SELECTED_LIST___Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 244;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_SETTINGS;
+            x.Name = API_Strings.BF_display__SETTINGS__Name;
+            x.Label = "set";
+            x.SymbolFile = "block_image2/display_setup.png";
+            x.Desc = API_Strings.BF_display__SETTINGS__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 245;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_SETTINGS_SAVE;
+            x.Name = API_Strings.BF_display__SETTINGS_SAVE__Name;
+            x.Label = "set save";
+            x.SymbolFile = "block_image2/display_setup.png";
+            x.Desc = API_Strings.BF_display__SETTINGS_SAVE__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 246;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_START;
+            x.Name = API_Strings.BF_display__START__Name;
+            x.Label = "sta";
+            x.SymbolFile = "block_image2/display_start.png";
+            x.Desc = API_Strings.BF_display__START__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 247;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_SYSTEM_INFO;
+            x.Name = API_Strings.BF_display__SYSTEM_INFO__Name;
+            x.Label = "info";
+            x.SymbolFile = "block_image/display_info.png";
+            x.Desc = API_Strings.BF_display__SYSTEM_INFO__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 248;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
+            x.BlockGroupName = API_Strings.BFGroup__display__Name;
+            x.BlockGroupLabel = "disp";
+            x.BlockGroupDesc = API_Strings.BFGroup__display__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_UNI;
+            x.Name = API_Strings.BF_display__UNI__Name;
+            x.Label = "uni";
+            x.SymbolFile = "block_image/display_uni.png";
+            x.Desc = API_Strings.BF_display__UNI__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 249;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_SYSTEM;
+            x.BlockGroupName = API_Strings.BFGroup__system__Name;
+            x.BlockGroupLabel = "Sys";
+            x.BlockGroupDesc = API_Strings.BFGroup__system__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SYSTEM_DELAYN_CYCLES;
+            x.Name = API_Strings.BF_system__DELAYN_CYCLES__Name;
+            x.Label = "DCy";
+            x.SymbolFile = "block_image/delayn_cycles.png";
+            x.Desc = API_Strings.BF_system__DELAYN_CYCLES__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 250;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_SYSTEM;
+            x.BlockGroupName = API_Strings.BFGroup__system__Name;
+            x.BlockGroupLabel = "Sys";
+            x.BlockGroupDesc = API_Strings.BFGroup__system__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SYSTEM_SAVEBLOCK;
+            x.Name = API_Strings.BF_system__SAVEBLOCK__Name;
+            x.Label = "Save";
+            x.SymbolFile = "block_image2/il_mem.png";
+            x.Desc = API_Strings.BF_system__SAVEBLOCK__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 251;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_SYSTEM;
+            x.BlockGroupName = API_Strings.BFGroup__system__Name;
+            x.BlockGroupLabel = "Sys";
+            x.BlockGroupDesc = API_Strings.BFGroup__system__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SYSTEM_STREAM_DATA_LIST;
+            x.Name = API_Strings.BF_system__STREAM_DATA_LIST__Name;
+            x.Label = "SDL";
+            x.SymbolFile = "block_image/stream_data.png";
+            x.Desc = API_Strings.BF_system__STREAM_DATA_LIST__Desc;
+            x.IsReal = false;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 252;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_SYSTEM;
+            x.BlockGroupName = API_Strings.BFGroup__system__Name;
+            x.BlockGroupLabel = "Sys";
+            x.BlockGroupDesc = API_Strings.BFGroup__system__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SYSTEM_WIFI;
+            x.Name = API_Strings.BF_system__WIFI__Name;
+            x.Label = "Wifi";
+            x.SymbolFile = "block_image2/wifi.png";
+            x.Desc = API_Strings.BF_system__WIFI__Desc;
+            x.IsReal = true;
+            this.Add(x);
+            }
+
+            {
+            var x = new BlockDescription();
+            x.Nr = 253;
+            x.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_SYSTEM;
+            x.BlockGroupName = API_Strings.BFGroup__system__Name;
+            x.BlockGroupLabel = "Sys";
+            x.BlockGroupDesc = API_Strings.BFGroup__system__Desc;
+            x.BlockGroupSymbolFile = "";
+            x.FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SYSTEM_WIFI_DIAGNOSE;
+            x.Name = API_Strings.BF_system__WIFI_DIAGNOSE__Name;
+            x.Label = "Wifi";
+            x.SymbolFile = "block_image2/wifi.png";
+            x.Desc = API_Strings.BF_system__WIFI_DIAGNOSE__Desc;
             x.IsReal = true;
             this.Add(x);
             }

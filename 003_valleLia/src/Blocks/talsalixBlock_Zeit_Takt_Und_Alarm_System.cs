@@ -2,7 +2,7 @@
 using System.Linq;
 using System.Collections.Generic;
 using norvavan;
-using valleLia.talsalixSystem;
+using valleLia.umsrSystem;
 using valleLia.Resources;
 
 namespace valleLia.Blocks
@@ -12,7 +12,7 @@ namespace valleLia.Blocks
     /// device memory. Each region starts at Id * 200, and every field sits at a fixed offset from
     /// 68 to 92 inside it.
     /// </summary>
-    public class talsalixBlock_Zeit_Takt_Und_Alarm_System : talsalixBlock
+    public class umsrBlock_Zeit_Takt_Und_Alarm_System : umsrBlock
     {
         private int _taskcount_var;
         private uint _firsttime_var;
@@ -23,7 +23,7 @@ namespace valleLia.Blocks
         {
             // Status 16 gets a text specific to this block. Every other code falls through to the
             // base description.
-            if (code == 16) // TALSALIX_BLOCKSTATUscODE_ERROR_FUNCTION_UNKNOWN 
+            if (code == 16) // UMSR_BLOCKSTATUscODE_ERROR_FUNCTION_UNKNOWN 
             { return API_Strings.BF_zeit_takt_und_alarm__SYSTEM__Status_FUNCTION_UNAVAILABLE; }
 
             return base.GetInitStatusDescription(code);
@@ -31,7 +31,7 @@ namespace valleLia.Blocks
 
 
 
-        public talsalixBlockConnection Time_Reset_Connection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection Time_Reset_Connection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
@@ -48,7 +48,7 @@ namespace valleLia.Blocks
        };
 
 
-        public talsalixBlockConnection HW_Reset_Connection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection HW_Reset_Connection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
@@ -69,7 +69,7 @@ namespace valleLia.Blocks
         /// The numeric inputs use ConID 32 and up, which sorts them after the digital inputs on the
         /// block graphic.
         /// </summary>
-        public talsalixBlockConnection Time1_Connection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection Time1_Connection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "100",
@@ -86,7 +86,7 @@ namespace valleLia.Blocks
        };
 
 
-        public talsalixBlockConnection Time2_Connection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection Time2_Connection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "1000",
@@ -103,7 +103,7 @@ namespace valleLia.Blocks
        };
 
 
-        public talsalixBlockConnection Time3_Connection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection Time3_Connection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "10000",
@@ -120,7 +120,7 @@ namespace valleLia.Blocks
        };
 
 
-        public talsalixBlockConnection System_Start_OutConnection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection System_Start_OutConnection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
@@ -139,7 +139,7 @@ namespace valleLia.Blocks
         /// Inverted outputs use bit index + 16 as their ConID. For example, NotT1 is 17 and reports
         /// the complement of bit 1 (T1).
         /// </summary>
-        public talsalixBlockConnection NotSystem_Start_Connection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection NotSystem_Start_Connection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
@@ -157,7 +157,7 @@ namespace valleLia.Blocks
        };
 
 
-        public talsalixBlockConnection T1_OutConnection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection T1_OutConnection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
@@ -173,7 +173,7 @@ namespace valleLia.Blocks
        };
 
 
-        public talsalixBlockConnection NotT1_Connection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection NotT1_Connection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
@@ -191,7 +191,7 @@ namespace valleLia.Blocks
        };
 
 
-        public talsalixBlockConnection T2_OutConnection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection T2_OutConnection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
@@ -207,7 +207,7 @@ namespace valleLia.Blocks
        };
 
 
-        public talsalixBlockConnection NotT2_Connection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection NotT2_Connection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
@@ -225,7 +225,7 @@ namespace valleLia.Blocks
        };
 
 
-        public talsalixBlockConnection T3_OutConnection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection T3_OutConnection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
@@ -241,7 +241,7 @@ namespace valleLia.Blocks
        };
 
 
-        public talsalixBlockConnection NotT3_Connection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection NotT3_Connection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.dig_type,
             DefaultValue = "0",
@@ -263,7 +263,7 @@ namespace valleLia.Blocks
         /// Value outputs use ConIDs 35, 37 and 38. These are the valsel numbers handled by the
         /// GetConValue switches.
         /// </summary>
-        public talsalixBlockConnection Taskcount_OutConnection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection Taskcount_OutConnection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "0",
@@ -278,7 +278,7 @@ namespace valleLia.Blocks
        };
 
 
-        public talsalixBlockConnection Runtime_OutConnection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection Runtime_OutConnection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "0",
@@ -294,7 +294,7 @@ namespace valleLia.Blocks
        };
 
 
-        public talsalixBlockConnection Resetreason_OutConnection { get; set; } = new talsalixBlockConnection
+        public umsrBlockConnection Resetreason_OutConnection { get; set; } = new umsrBlockConnection
         {
             DataType = BlockConnectionDataTyp.int_type,
             DefaultValue = "0",
@@ -315,7 +315,7 @@ namespace valleLia.Blocks
         /// An internal variable that is not editable in the editor. It is stored at offset 84
         /// between taskcount and runtime.
         /// </summary>
-        public talsalixInternVarDesc Firsttime_InternVarDesc { get; set; } = new talsalixInternVarDesc
+        public umsrInternVarDesc Firsttime_InternVarDesc { get; set; } = new umsrInternVarDesc
         {
             DataType = BlockConnectionDataTyp.uint32_type,
             DefaultValue = "0",
@@ -347,7 +347,7 @@ namespace valleLia.Blocks
         public int resetreason_var_memaddr = 92;    //  Relative Adresse im BIN-File
 
 
-        public talsalixBlock_Zeit_Takt_Und_Alarm_System(talsalixDevice dev) : base(dev)
+        public umsrBlock_Zeit_Takt_Und_Alarm_System(umsrDevice dev) : base(dev)
         {
             SetDefaults();
         }
@@ -356,7 +356,7 @@ namespace valleLia.Blocks
         /// Id has to be set before SetDefaults, because the property setters SetDefaults calls
         /// build device addresses from Id.
         /// </summary>
-        public talsalixBlock_Zeit_Takt_Und_Alarm_System(talsalixDevice dev, byte id, int ExtCode = 0) : base(dev)
+        public umsrBlock_Zeit_Takt_Und_Alarm_System(umsrDevice dev, byte id, int ExtCode = 0) : base(dev)
         {
             Id = id;
             SetDefaults();
@@ -370,7 +370,7 @@ namespace valleLia.Blocks
         /// BlockInit runs after SetDefaults, so values loaded from the byte image replace the
         /// defaults rather than being replaced by them.
         /// </summary>
-        public talsalixBlock_Zeit_Takt_Und_Alarm_System(talsalixDevice dev, byte id, byte[] ba) : base(dev)
+        public umsrBlock_Zeit_Takt_Und_Alarm_System(umsrDevice dev, byte id, byte[] ba) : base(dev)
         {
             Id = id;
             SetDefaults();
@@ -388,11 +388,11 @@ namespace valleLia.Blocks
         public override void SetDefaults()
         {
             DataLength = 36;
-            BlockCode = TALSALIX_BLOCKCODE.TALSALIX_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
+            BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
             BlockName = API_Strings.BFGroup__zeit_takt_und_alarm__Name;
             BlockLabel = "t";
             BlockDesc = API_Strings.BFGroup__zeit_takt_und_alarm__Desc;
-            FunctionCode = TALSALIX_BLOCKFUNCTION_CODE.TALSALIX_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_SYSTEM;
+            FunctionCode = UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_SYSTEM;
             Name = API_Strings.BF_zeit_takt_und_alarm__SYSTEM__Name;
             Desc = API_Strings.BF_zeit_takt_und_alarm__SYSTEM__Desc;
             Label = "Sys";
@@ -705,7 +705,7 @@ namespace valleLia.Blocks
                 if (_time1_var == value) return;
 
                 if (Device != null && Device.commands != null)
-                    Device.commands.talsalix_BlockSetBlockConfig(
+                    Device.commands.umsr_BlockSetBlockConfig(
                         (uint)(Id * 200 + 68),
                         sizeof(int),
                         BitConverter.GetBytes(value));
@@ -725,7 +725,7 @@ namespace valleLia.Blocks
                 if (_time2_var == value) return;
 
                 if (Device != null && Device.commands != null)
-                    Device.commands.talsalix_BlockSetBlockConfig(
+                    Device.commands.umsr_BlockSetBlockConfig(
                         (uint)(Id * 200 + 72),
                         sizeof(int),
                         BitConverter.GetBytes(value));
@@ -745,7 +745,7 @@ namespace valleLia.Blocks
                 if (_time3_var == value) return;
 
                 if (Device != null && Device.commands != null)
-                    Device.commands.talsalix_BlockSetBlockConfig(
+                    Device.commands.umsr_BlockSetBlockConfig(
                         (uint)(Id * 200 + 76),
                         sizeof(int),
                         BitConverter.GetBytes(value));
@@ -765,7 +765,7 @@ namespace valleLia.Blocks
                 if (_taskcount_var == value) return;
 
                 if (Device != null && Device.commands != null)
-                    Device.commands.talsalix_BlockSetBlockConfig(
+                    Device.commands.umsr_BlockSetBlockConfig(
                         (uint)(Id * 200 + 80),
                         sizeof(int),
                         BitConverter.GetBytes(value));
@@ -785,7 +785,7 @@ namespace valleLia.Blocks
                 if (_firsttime_var == value) return;
 
                 if (Device != null && Device.commands != null)
-                    Device.commands.talsalix_BlockSetBlockConfig(
+                    Device.commands.umsr_BlockSetBlockConfig(
                         (uint)(Id * 200 + 84),
                         sizeof(uint),
                         BitConverter.GetBytes(value));
@@ -805,7 +805,7 @@ namespace valleLia.Blocks
                 if (_runtime_var == value) return;
 
                 if (Device != null && Device.commands != null)
-                    Device.commands.talsalix_BlockSetBlockConfig(
+                    Device.commands.umsr_BlockSetBlockConfig(
                         (uint)(Id * 200 + 88),
                         sizeof(int),
                         BitConverter.GetBytes(value));
@@ -825,7 +825,7 @@ namespace valleLia.Blocks
                 if (_resetreason_var == value) return;
 
                 if (Device != null && Device.commands != null)
-                    Device.commands.talsalix_BlockSetBlockConfig(
+                    Device.commands.umsr_BlockSetBlockConfig(
                         (uint)(Id * 200 + 92),
                         sizeof(int),
                         BitConverter.GetBytes(value));
@@ -843,9 +843,9 @@ namespace valleLia.Blocks
         /// </summary>
         public void InitConnektionLists()
         {
-            List<talsalixBlockConnection> _inconlist = new List<talsalixBlockConnection>();
-            List<talsalixBlockConnection> _outconlist = new List<talsalixBlockConnection>();
-            List<talsalixInternVarDesc> _varlist = new List<talsalixInternVarDesc>();
+            List<umsrBlockConnection> _inconlist = new List<umsrBlockConnection>();
+            List<umsrBlockConnection> _outconlist = new List<umsrBlockConnection>();
+            List<umsrInternVarDesc> _varlist = new List<umsrInternVarDesc>();
 
             // Every input starts with BlockId 255 and ValSel 0 until a loaded image or an edit
             // replaces them.
@@ -891,11 +891,11 @@ namespace valleLia.Blocks
 
             // parentblock links each connection back to this block, so code holding only a
             // connection can reach its owner.
-            foreach (talsalixBlockConnection _concon in _inconlist)
+            foreach (umsrBlockConnection _concon in _inconlist)
             {
                 _concon.parentblock = this;
             }
-            foreach (talsalixBlockConnection _concon in _outconlist)
+            foreach (umsrBlockConnection _concon in _outconlist)
             {
                 _concon.parentblock = this;
             }
@@ -1142,7 +1142,7 @@ namespace valleLia.Blocks
                 {
                     // The device address is the block base plus the field offset. For example,
                     // block Id 3 writing time2 (offset 72) goes to 3 * 200 + 72 = 672.
-                    Device.commands.talsalix_BlockSetBlockConfig((uint)(Id * 200 + addrInBlock), (uint)bo.Length, bo);
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + addrInBlock), (uint)bo.Length, bo);
                 }
             }
             finally

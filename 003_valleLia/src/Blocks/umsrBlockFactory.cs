@@ -291,6 +291,256 @@ namespace valleLia.Blocks
                     return new umsrBlock_Logggen_Und_Kommunikation__Umsr_Server(dev, id, ba);
                 case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_VL53L4CD:
                     return new umsrBlock_I2C_Sensoren_VL53L4CD(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FREI_ERR:
+                    return new umsrBlock_Frei_Err(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_DIP_IN:
+                    return new umsrBlock_DIN_DIP_IN(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_HX711:
+                    return new umsrBlock_DIN_HX711(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_IMPULSE_TIME:
+                    return new umsrBlock_DIN_Impulse_Time(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_ROTARY_BUTTON:
+                    return new umsrBlock_DIN_Rotary_Button(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_ROTARY_ENCODER:
+                    return new umsrBlock_DIN_Rotary_Encoder(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_S0_IMPULSE:
+                    return new umsrBlock_DIN_S0_Impulse(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_SPEED_COUNTER:
+                    return new umsrBlock_DIN_Speed_Counter(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_PWM_AUSGANG:
+                    return new umsrBlock_Analog_Ios_PWM_Ausgang(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_ANIMATION:
+                    return new umsrBlock_Analog_Ios_RGB_Animation(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_FLOW_ANIMATION:
+                    return new umsrBlock_Analog_Ios_RGB_Flow_Animation(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_LINE:
+                    return new umsrBlock_Analog_Ios_RGB_Line(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_POSITION:
+                    return new umsrBlock_Analog_Ios_RGB_Position(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_PROGRESS_BAR:
+                    return new umsrBlock_Analog_Ios_RGB_Progress_Bar(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_STATUS_LED:
+                    return new umsrBlock_Analog_Ios_RGB_Status_LED(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_SONG:
+                    return new umsrBlock_Analog_Ios_Song(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_ADS1115:
+                    return new umsrBlock_I2C_Sensoren_ADS1115(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_ADS1115_BASIC:
+                    return new umsrBlock_I2C_Sensoren_ADS1115_Basic(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_AOUT_XTR200:
+                    return new umsrBlock_I2C_Sensoren_Aout_XTR200(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_CCS811:
+                    return new umsrBlock_I2C_Sensoren_CCS811(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_DAC_10V_GP8403:
+                    return new umsrBlock_I2C_Sensoren_DAC_10V_GP8403(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_DAC_20MA_GP8302:
+                    return new umsrBlock_I2C_Sensoren_DAC_20Ma_GP8302(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_IOEXPANDER9555B:
+                    return new umsrBlock_I2C_Sensoren_Ioexpander9555b(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_IOEXPANDER_TCA9554:
+                    return new umsrBlock_I2C_Sensoren_Ioexpander_TCA9554(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_MLX90614:
+                    return new umsrBlock_I2C_Sensoren_MLX90614(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_MLX90614_X:
+                    return new umsrBlock_I2C_Sensoren_MLX90614_X(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_MLX90642:
+                    return new umsrBlock_I2C_Sensoren_MLX90642(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_QMI8658C:
+                    return new umsrBlock_I2C_Sensoren_QMI8658C(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_BME680:
+                    return new umsrBlock_SPI_Sensoren_BME680(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_BME680_A:
+                    return new umsrBlock_SPI_Sensoren_BME680_A(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_M90E36:
+                    return new umsrBlock_SPI_Sensoren_M90E36(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_M90E36_POWER:
+                    return new umsrBlock_SPI_Sensoren_M90E36_Power(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_MAX31865:
+                    return new umsrBlock_SPI_Sensoren_Max31865(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_TCMAX31855:
+                    return new umsrBlock_SPI_Sensoren_Tcmax31855(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_TCMAX31856:
+                    return new umsrBlock_SPI_Sensoren_Tcmax31856(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ONEWIRE_DS18B20:
+                    return new umsrBlock_Onewire_DS18B20(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITAL_OUT_STEPPERCL:
+                    return new umsrBlock_Digital_Out_Steppercl(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITAL_OUT_STEPPERCL_MOTOR:
+                    return new umsrBlock_Digital_Out_Steppercl_Motor(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITAL_OUT_STEPPERCL_XYZ:
+                    return new umsrBlock_Digital_Out_Steppercl_XYZ(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MERKER_UND_DATENLISTEN_CONFIGDB:
+                    return new umsrBlock_Merker_Und_Datenlisten_Configdb(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MERKER_UND_DATENLISTEN_DIGITALLISTE_TO_INT:
+                    return new umsrBlock_Merker_Und_Datenlisten_Digitalliste_To_Int(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MERKER_UND_DATENLISTEN_INT_TO_DIGITALLISTE:
+                    return new umsrBlock_Merker_Und_Datenlisten_Int_To_Digitalliste(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MERKER_UND_DATENLISTEN_WARTESCHLANGE:
+                    return new umsrBlock_Merker_Und_Datenlisten_Warteschlange(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_BIG_AND:
+                    return new umsrBlock_Digitale_Grundfunktionen_Big_AND(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_BIG_OR:
+                    return new umsrBlock_Digitale_Grundfunktionen_Big_OR(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_IMPULSE_OR:
+                    return new umsrBlock_Digitale_Grundfunktionen_Impulse_OR(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_IMP_VERZ:
+                    return new umsrBlock_Digitale_Grundfunktionen_Imp_Verz(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_INACTIVITYRESETCOUNTER:
+                    return new umsrBlock_Digitale_Grundfunktionen_Inactivityresetcounter(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_ONESHOTLIMITER:
+                    return new umsrBlock_Digitale_Grundfunktionen_Oneshotlimiter(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_PUSHBTN:
+                    return new umsrBlock_Digitale_Grundfunktionen_Pushbtn(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_RS_SAVE:
+                    return new umsrBlock_Digitale_Grundfunktionen_RS_Save(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_TOGGELN:
+                    return new umsrBlock_Digitale_Grundfunktionen_Toggeln(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_GANZZAHL_ARITHMETIK_ADD_SUB:
+                    return new umsrBlock_Ganzzahl_Arithmetik_Add_Sub(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_GANZZAHL_ARITHMETIK_AUFSUMMIEREN:
+                    return new umsrBlock_Ganzzahl_Arithmetik_Aufsummieren(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_GANZZAHL_ARITHMETIK_INTEGER_FREEZE:
+                    return new umsrBlock_Ganzzahl_Arithmetik_Integer_Freeze(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_GANZZAHL_ARITHMETIK_MESSUNG:
+                    return new umsrBlock_Ganzzahl_Arithmetik_Messung(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FLIESSKOMMAZAHL_ARITHMETIK_AUFSUMMIEREN:
+                    return new umsrBlock_Fließkommazahl_Arithmetik_Aufsummieren(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FLIESSKOMMAZAHL_ARITHMETIK_ZUFALLSZAHL:
+                    return new umsrBlock_Fließkommazahl_Arithmetik_Zufallszahl(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_DAILY_TIMER:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_Daily_Timer(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_MONTHLY_TIMER:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_Monthly_Timer(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_RANDOM_PULSE:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_Random_Pulse(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_SUN_CLOCK:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_Sun_Clock(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_SYSTEM:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_System(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_TIMER_INFO:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_Timer_Info(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_UTC_TIME:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_UTC_Time(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_WEEKLY_TIMER:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_Weekly_Timer(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_YEARLYTIMER:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_Yearlytimer(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZUSTANDSAUTOMAT_IS_GLOBAL_STATES:
+                    return new umsrBlock_Zustandsautomat_Is_Global_States(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZUSTANDSAUTOMAT_SET_GLOBAL_STATE:
+                    return new umsrBlock_Zustandsautomat_Set_Global_State(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZUSTANDSAUTOMAT_ZUSTANDSVARIABLE_S:
+                    return new umsrBlock_Zustandsautomat_Zustandsvariable_S(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FARBEN_COLOR_FADER:
+                    return new umsrBlock_Farben_Color_Fader(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FARBEN_COLOR_GRADIENT:
+                    return new umsrBlock_Farben_Color_Gradient(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FARBEN_RGBW_FARBE:
+                    return new umsrBlock_Farben_RGBW_Farbe(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FARBEN_RGB_CONVERTER:
+                    return new umsrBlock_Farben_RGB_Converter(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FARBEN_ZUFALLSFARBE:
+                    return new umsrBlock_Farben_Zufallsfarbe(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_AUTOMATISIERUNG_ANTRIEB_MIT_ENDLAGEN:
+                    return new umsrBlock_Automatisierung_Antrieb_Mit_Endlagen(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_AUTOMATISIERUNG_VERBRAUCHS_SCHWELLEN:
+                    return new umsrBlock_Automatisierung_Verbrauchs_Schwellen(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_CHANGE_DETECTION:
+                    return new umsrBlock_Analogwertverarbeitung_Change_Detection(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_MINMAXINTIME:
+                    return new umsrBlock_Analogwertverarbeitung_Minmaxintime(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_MINMAXINTIME2:
+                    return new umsrBlock_Analogwertverarbeitung_Minmaxintime2(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_REDUNDANZ_3_:
+                    return new umsrBlock_Analogwertverarbeitung_Redundanz_3_(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_RGB_CODE:
+                    return new umsrBlock_Analogwertverarbeitung_RGB_Code(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_RGB_INDICATOR:
+                    return new umsrBlock_Analogwertverarbeitung_RGB_Indicator(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_SENSOR_ARRAY:
+                    return new umsrBlock_Analogwertverarbeitung_Sensor_Array(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_SENSOR_BASELINE:
+                    return new umsrBlock_Analogwertverarbeitung_Sensor_Baseline(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_SWAP_CHANNELS:
+                    return new umsrBlock_Analogwertverarbeitung_Swap_Channels(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_TC_CONVERT:
+                    return new umsrBlock_Analogwertverarbeitung_TC_Convert(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_VALUE_CHANGE:
+                    return new umsrBlock_Analogwertverarbeitung_Value_Change(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MESSWERTVERARBEITUNG_SENSOR_BASELINE:
+                    return new umsrBlock_Messwertverarbeitung_Sensor_Baseline(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MESSWERTVERARBEITUNG_THERMOELEMENT:
+                    return new umsrBlock_Messwertverarbeitung_Thermoelement(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CANBUS_GETBLOCKDATA:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Canbus_Getblockdata(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CANBUS_RECIVE:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Canbus_Recive(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CANBUS_RECIVE_COMMAND:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Canbus_Recive_Command(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CANBUS_SEND:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Canbus_Send(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CANBUS_SEND_COMMAND:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Canbus_Send_Command(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CL_CLIENT:
+                    return new umsrBlock_Logggen_Und_Kommunikation__CL_Client(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__EVENT_LOGGER:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Event_Logger(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__REMOTE_DATA:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Remote_Data(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__REMOTE_NET_CONTROL:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Remote_Net_Control(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__WHATSAPP:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Whatsapp(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_ARC_DIAGRAMM:
+                    return new umsrBlock_Display_Arc_Diagramm(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_BUBBLE_LEVEL:
+                    return new umsrBlock_Display_Bubble_Level(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_CONTROL:
+                    return new umsrBlock_Display_Control(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_CONTROL_USER_LOGIN:
+                    return new umsrBlock_Display_Control_User_Login(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DB_SETTINGS:
+                    return new umsrBlock_Display_DB_Settings(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DEBUG_LOG:
+                    return new umsrBlock_Display_Debug_Log(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DEFAULT:
+                    return new umsrBlock_Display_Default(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DEFAULT2:
+                    return new umsrBlock_Display_Default2(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DESIGNER_PAGE:
+                    return new umsrBlock_Display_Designer_Page(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DIAGRAMM:
+                    return new umsrBlock_Display_Diagramm(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_HEATMAP:
+                    return new umsrBlock_Display_Heatmap(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_IR_IMAGE:
+                    return new umsrBlock_Display_IR_Image(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_LIST:
+                    return new umsrBlock_Display_List(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_MESSAGE:
+                    return new umsrBlock_Display_Message(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_SELECTED_LIST_:
+                    return new umsrBlock_Display_Selected_List_(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_SETTINGS:
+                    return new umsrBlock_Display_Settings(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_SETTINGS_SAVE:
+                    return new umsrBlock_Display_Settings_Save(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_START:
+                    return new umsrBlock_Display_Start(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_SYSTEM_INFO:
+                    return new umsrBlock_Display_System_Info(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_UNI:
+                    return new umsrBlock_Display_Uni(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SYSTEM_DELAYN_CYCLES:
+                    return new umsrBlock_System_Delayn_Cycles(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SYSTEM_SAVEBLOCK:
+                    return new umsrBlock_System_Saveblock(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SYSTEM_STREAM_DATA_LIST:
+                    return new umsrBlock_System_Stream_Data_List(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SYSTEM_WIFI:
+                    return new umsrBlock_System_Wifi(dev, id, ba);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SYSTEM_WIFI_DIAGNOSE:
+                    return new umsrBlock_System_Wifi_Diagnose(dev, id, ba);
                 // An unrecognised function code still yields a usable generic block built from the
                 // raw bytes. This keeps a read of the device from stopping at a block type this
                 // code does not know.
@@ -573,6 +823,256 @@ namespace valleLia.Blocks
                     return new umsrBlock_Logggen_Und_Kommunikation__Umsr_Server(dev, id, extcode);
                 case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_VL53L4CD:
                     return new umsrBlock_I2C_Sensoren_VL53L4CD(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FREI_ERR:
+                    return new umsrBlock_Frei_Err(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_DIP_IN:
+                    return new umsrBlock_DIN_DIP_IN(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_HX711:
+                    return new umsrBlock_DIN_HX711(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_IMPULSE_TIME:
+                    return new umsrBlock_DIN_Impulse_Time(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_ROTARY_BUTTON:
+                    return new umsrBlock_DIN_Rotary_Button(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_ROTARY_ENCODER:
+                    return new umsrBlock_DIN_Rotary_Encoder(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_S0_IMPULSE:
+                    return new umsrBlock_DIN_S0_Impulse(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIN_SPEED_COUNTER:
+                    return new umsrBlock_DIN_Speed_Counter(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_PWM_AUSGANG:
+                    return new umsrBlock_Analog_Ios_PWM_Ausgang(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_ANIMATION:
+                    return new umsrBlock_Analog_Ios_RGB_Animation(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_FLOW_ANIMATION:
+                    return new umsrBlock_Analog_Ios_RGB_Flow_Animation(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_LINE:
+                    return new umsrBlock_Analog_Ios_RGB_Line(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_POSITION:
+                    return new umsrBlock_Analog_Ios_RGB_Position(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_PROGRESS_BAR:
+                    return new umsrBlock_Analog_Ios_RGB_Progress_Bar(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_RGB_STATUS_LED:
+                    return new umsrBlock_Analog_Ios_RGB_Status_LED(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_SONG:
+                    return new umsrBlock_Analog_Ios_Song(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_ADS1115:
+                    return new umsrBlock_I2C_Sensoren_ADS1115(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_ADS1115_BASIC:
+                    return new umsrBlock_I2C_Sensoren_ADS1115_Basic(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_AOUT_XTR200:
+                    return new umsrBlock_I2C_Sensoren_Aout_XTR200(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_CCS811:
+                    return new umsrBlock_I2C_Sensoren_CCS811(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_DAC_10V_GP8403:
+                    return new umsrBlock_I2C_Sensoren_DAC_10V_GP8403(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_DAC_20MA_GP8302:
+                    return new umsrBlock_I2C_Sensoren_DAC_20Ma_GP8302(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_IOEXPANDER9555B:
+                    return new umsrBlock_I2C_Sensoren_Ioexpander9555b(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_IOEXPANDER_TCA9554:
+                    return new umsrBlock_I2C_Sensoren_Ioexpander_TCA9554(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_MLX90614:
+                    return new umsrBlock_I2C_Sensoren_MLX90614(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_MLX90614_X:
+                    return new umsrBlock_I2C_Sensoren_MLX90614_X(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_MLX90642:
+                    return new umsrBlock_I2C_Sensoren_MLX90642(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_I2C_SENSOREN_QMI8658C:
+                    return new umsrBlock_I2C_Sensoren_QMI8658C(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_BME680:
+                    return new umsrBlock_SPI_Sensoren_BME680(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_BME680_A:
+                    return new umsrBlock_SPI_Sensoren_BME680_A(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_M90E36:
+                    return new umsrBlock_SPI_Sensoren_M90E36(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_M90E36_POWER:
+                    return new umsrBlock_SPI_Sensoren_M90E36_Power(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_MAX31865:
+                    return new umsrBlock_SPI_Sensoren_Max31865(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_TCMAX31855:
+                    return new umsrBlock_SPI_Sensoren_Tcmax31855(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SPI_SENSOREN_TCMAX31856:
+                    return new umsrBlock_SPI_Sensoren_Tcmax31856(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ONEWIRE_DS18B20:
+                    return new umsrBlock_Onewire_DS18B20(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITAL_OUT_STEPPERCL:
+                    return new umsrBlock_Digital_Out_Steppercl(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITAL_OUT_STEPPERCL_MOTOR:
+                    return new umsrBlock_Digital_Out_Steppercl_Motor(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITAL_OUT_STEPPERCL_XYZ:
+                    return new umsrBlock_Digital_Out_Steppercl_XYZ(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MERKER_UND_DATENLISTEN_CONFIGDB:
+                    return new umsrBlock_Merker_Und_Datenlisten_Configdb(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MERKER_UND_DATENLISTEN_DIGITALLISTE_TO_INT:
+                    return new umsrBlock_Merker_Und_Datenlisten_Digitalliste_To_Int(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MERKER_UND_DATENLISTEN_INT_TO_DIGITALLISTE:
+                    return new umsrBlock_Merker_Und_Datenlisten_Int_To_Digitalliste(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MERKER_UND_DATENLISTEN_WARTESCHLANGE:
+                    return new umsrBlock_Merker_Und_Datenlisten_Warteschlange(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_BIG_AND:
+                    return new umsrBlock_Digitale_Grundfunktionen_Big_AND(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_BIG_OR:
+                    return new umsrBlock_Digitale_Grundfunktionen_Big_OR(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_IMPULSE_OR:
+                    return new umsrBlock_Digitale_Grundfunktionen_Impulse_OR(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_IMP_VERZ:
+                    return new umsrBlock_Digitale_Grundfunktionen_Imp_Verz(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_INACTIVITYRESETCOUNTER:
+                    return new umsrBlock_Digitale_Grundfunktionen_Inactivityresetcounter(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_ONESHOTLIMITER:
+                    return new umsrBlock_Digitale_Grundfunktionen_Oneshotlimiter(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_PUSHBTN:
+                    return new umsrBlock_Digitale_Grundfunktionen_Pushbtn(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_RS_SAVE:
+                    return new umsrBlock_Digitale_Grundfunktionen_RS_Save(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DIGITALE_GRUNDFUNKTIONEN_TOGGELN:
+                    return new umsrBlock_Digitale_Grundfunktionen_Toggeln(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_GANZZAHL_ARITHMETIK_ADD_SUB:
+                    return new umsrBlock_Ganzzahl_Arithmetik_Add_Sub(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_GANZZAHL_ARITHMETIK_AUFSUMMIEREN:
+                    return new umsrBlock_Ganzzahl_Arithmetik_Aufsummieren(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_GANZZAHL_ARITHMETIK_INTEGER_FREEZE:
+                    return new umsrBlock_Ganzzahl_Arithmetik_Integer_Freeze(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_GANZZAHL_ARITHMETIK_MESSUNG:
+                    return new umsrBlock_Ganzzahl_Arithmetik_Messung(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FLIESSKOMMAZAHL_ARITHMETIK_AUFSUMMIEREN:
+                    return new umsrBlock_Fließkommazahl_Arithmetik_Aufsummieren(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FLIESSKOMMAZAHL_ARITHMETIK_ZUFALLSZAHL:
+                    return new umsrBlock_Fließkommazahl_Arithmetik_Zufallszahl(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_DAILY_TIMER:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_Daily_Timer(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_MONTHLY_TIMER:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_Monthly_Timer(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_RANDOM_PULSE:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_Random_Pulse(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_SUN_CLOCK:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_Sun_Clock(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_SYSTEM:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_System(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_TIMER_INFO:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_Timer_Info(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_UTC_TIME:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_UTC_Time(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_WEEKLY_TIMER:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_Weekly_Timer(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZEIT_TAKT_UND_ALARM_YEARLYTIMER:
+                    return new umsrBlock_Zeit_Takt_Und_Alarm_Yearlytimer(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZUSTANDSAUTOMAT_IS_GLOBAL_STATES:
+                    return new umsrBlock_Zustandsautomat_Is_Global_States(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZUSTANDSAUTOMAT_SET_GLOBAL_STATE:
+                    return new umsrBlock_Zustandsautomat_Set_Global_State(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ZUSTANDSAUTOMAT_ZUSTANDSVARIABLE_S:
+                    return new umsrBlock_Zustandsautomat_Zustandsvariable_S(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FARBEN_COLOR_FADER:
+                    return new umsrBlock_Farben_Color_Fader(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FARBEN_COLOR_GRADIENT:
+                    return new umsrBlock_Farben_Color_Gradient(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FARBEN_RGBW_FARBE:
+                    return new umsrBlock_Farben_RGBW_Farbe(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FARBEN_RGB_CONVERTER:
+                    return new umsrBlock_Farben_RGB_Converter(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_FARBEN_ZUFALLSFARBE:
+                    return new umsrBlock_Farben_Zufallsfarbe(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_AUTOMATISIERUNG_ANTRIEB_MIT_ENDLAGEN:
+                    return new umsrBlock_Automatisierung_Antrieb_Mit_Endlagen(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_AUTOMATISIERUNG_VERBRAUCHS_SCHWELLEN:
+                    return new umsrBlock_Automatisierung_Verbrauchs_Schwellen(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_CHANGE_DETECTION:
+                    return new umsrBlock_Analogwertverarbeitung_Change_Detection(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_MINMAXINTIME:
+                    return new umsrBlock_Analogwertverarbeitung_Minmaxintime(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_MINMAXINTIME2:
+                    return new umsrBlock_Analogwertverarbeitung_Minmaxintime2(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_REDUNDANZ_3_:
+                    return new umsrBlock_Analogwertverarbeitung_Redundanz_3_(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_RGB_CODE:
+                    return new umsrBlock_Analogwertverarbeitung_RGB_Code(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_RGB_INDICATOR:
+                    return new umsrBlock_Analogwertverarbeitung_RGB_Indicator(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_SENSOR_ARRAY:
+                    return new umsrBlock_Analogwertverarbeitung_Sensor_Array(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_SENSOR_BASELINE:
+                    return new umsrBlock_Analogwertverarbeitung_Sensor_Baseline(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_SWAP_CHANNELS:
+                    return new umsrBlock_Analogwertverarbeitung_Swap_Channels(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_TC_CONVERT:
+                    return new umsrBlock_Analogwertverarbeitung_TC_Convert(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOGWERTVERARBEITUNG_VALUE_CHANGE:
+                    return new umsrBlock_Analogwertverarbeitung_Value_Change(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MESSWERTVERARBEITUNG_SENSOR_BASELINE:
+                    return new umsrBlock_Messwertverarbeitung_Sensor_Baseline(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_MESSWERTVERARBEITUNG_THERMOELEMENT:
+                    return new umsrBlock_Messwertverarbeitung_Thermoelement(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CANBUS_GETBLOCKDATA:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Canbus_Getblockdata(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CANBUS_RECIVE:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Canbus_Recive(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CANBUS_RECIVE_COMMAND:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Canbus_Recive_Command(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CANBUS_SEND:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Canbus_Send(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CANBUS_SEND_COMMAND:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Canbus_Send_Command(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__CL_CLIENT:
+                    return new umsrBlock_Logggen_Und_Kommunikation__CL_Client(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__EVENT_LOGGER:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Event_Logger(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__REMOTE_DATA:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Remote_Data(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__REMOTE_NET_CONTROL:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Remote_Net_Control(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_LOGGGEN_UND_KOMMUNIKATION__WHATSAPP:
+                    return new umsrBlock_Logggen_Und_Kommunikation__Whatsapp(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_ARC_DIAGRAMM:
+                    return new umsrBlock_Display_Arc_Diagramm(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_BUBBLE_LEVEL:
+                    return new umsrBlock_Display_Bubble_Level(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_CONTROL:
+                    return new umsrBlock_Display_Control(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_CONTROL_USER_LOGIN:
+                    return new umsrBlock_Display_Control_User_Login(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DB_SETTINGS:
+                    return new umsrBlock_Display_DB_Settings(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DEBUG_LOG:
+                    return new umsrBlock_Display_Debug_Log(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DEFAULT:
+                    return new umsrBlock_Display_Default(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DEFAULT2:
+                    return new umsrBlock_Display_Default2(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DESIGNER_PAGE:
+                    return new umsrBlock_Display_Designer_Page(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_DIAGRAMM:
+                    return new umsrBlock_Display_Diagramm(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_HEATMAP:
+                    return new umsrBlock_Display_Heatmap(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_IR_IMAGE:
+                    return new umsrBlock_Display_IR_Image(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_LIST:
+                    return new umsrBlock_Display_List(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_MESSAGE:
+                    return new umsrBlock_Display_Message(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_SELECTED_LIST_:
+                    return new umsrBlock_Display_Selected_List_(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_SETTINGS:
+                    return new umsrBlock_Display_Settings(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_SETTINGS_SAVE:
+                    return new umsrBlock_Display_Settings_Save(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_START:
+                    return new umsrBlock_Display_Start(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_SYSTEM_INFO:
+                    return new umsrBlock_Display_System_Info(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_DISPLAY_UNI:
+                    return new umsrBlock_Display_Uni(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SYSTEM_DELAYN_CYCLES:
+                    return new umsrBlock_System_Delayn_Cycles(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SYSTEM_SAVEBLOCK:
+                    return new umsrBlock_System_Saveblock(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SYSTEM_STREAM_DATA_LIST:
+                    return new umsrBlock_System_Stream_Data_List(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SYSTEM_WIFI:
+                    return new umsrBlock_System_Wifi(dev, id, extcode);
+                case UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_SYSTEM_WIFI_DIAGNOSE:
+                    return new umsrBlock_System_Wifi_Diagnose(dev, id, extcode);
                 // The generic block is built without the extcode, so any extcode passed with an
                 // unknown fc is dropped.
                 default:
