@@ -1,4 +1,3 @@
-using RalvoTec;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
 using System.Collections.ObjectModel;

@@ -16,7 +16,7 @@ public sealed class CLControlCell
     public CLDesignerItemMode Mode { get; init; }
 
     /// <summary>枠が占有するスロット数。</summary>
-    public int WidthUnits { get; init; } = 1;
+    public int WidthUnits { get; set; } = 1;
 
     /// <summary>枠の高さ。</summary>
     public double Height { get; set; } = 100;

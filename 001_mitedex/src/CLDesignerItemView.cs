@@ -31,12 +31,12 @@ public class CLDesignerItemView : GraphicsView, IDrawable
     private static readonly Color InputCardColor = Color.FromArgb("#E7F0FF");
     private static readonly Color OutputCardColor = Color.FromArgb("#F2F4F7");
 
-    private static readonly Lazy<IImage> RgbIcon = new(() =>
+    private static readonly Lazy<Microsoft.Maui.Graphics.IImage> RgbIcon = new(() =>
     {
         using var stream = typeof(CLDesignerItemView).Assembly
             .GetManifestResourceStream("CL_App.rgb_kl.png")
             ?? throw new InvalidOperationException("Eingebettetes RGB-Symbol fehlt.");
-        return new PlatformImageLoadingService().FromStream(stream);
+        return PlatformImage.FromStream(stream);
     });
 
     private INotifyPropertyChanged? _notifier;

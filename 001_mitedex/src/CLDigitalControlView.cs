@@ -98,7 +98,7 @@ namespace mitedex
 
             canvas.FontColor = Color.FromArgb("#1F2933");
             canvas.FontSize = 13;
-            canvas.Font = Font.DefaultBold;
+            canvas.Font = Microsoft.Maui.Graphics.Font.DefaultBold;
 
             // Width reserved on the right for the control so the label does not run under it; it
             // is wider than the drawn part to leave a gap.
@@ -150,7 +150,7 @@ namespace mitedex
             canvas.StrokeSize = 1.5f;
             canvas.DrawRoundedRectangle(switchX, switchY, switchWidth, switchHeight, switchHeight / 2);
 
-            canvas.Font = Font.DefaultBold;
+            canvas.Font = Microsoft.Maui.Graphics.Font.DefaultBold;
             canvas.FontSize = 12;
             canvas.FontColor = Colors.White;
 

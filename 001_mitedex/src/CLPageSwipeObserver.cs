@@ -1,9 +1,11 @@
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
+#if WINDOWS
 using Microsoft.UI.Input;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
+#endif
 using System;
 using System.Collections.Generic;
 
@@ -27,8 +29,10 @@ internal sealed class CLPageSwipeObserver
     /// dropped.
     /// </summary>
     private int _attachmentVersion;
+#if WINDOWS
     private FrameworkElement _windowsRoot;
     private uint? _pointerId;
+#endif
 
     public CLPageSwipeObserver(Grid root, Action<SwipeDirection> onSwipe)
     {
@@ -87,6 +91,7 @@ internal sealed class CLPageSwipeObserver
         });
     }
 
+#if WINDOWS
     // Die rendernden UWP/WinUI-Elemente empfangen Pointerereignisse vor diesen Handlern.
     private void AttachNative()
     {
@@ -190,4 +195,10 @@ internal sealed class CLPageSwipeObserver
 
         return false;
     }
+#else
+    // Pointer events come from the WinUI platform view only; other heads attach nothing.
+    private void AttachNative() { }
+
+    private void DetachNative() { }
+#endif
 }

@@ -21,7 +21,6 @@ using valleLia.umsrSystem;
 
 namespace mitedex
 {
-	[WinRT.WinRTExposedType(typeof(WinRT.CL_AppVtableClasses.mitedex_Find_umsr_DevisesWinRTTypeDetails))]
 	public partial class CL_Device_Page : ContentPage
 	{
 		#region PublicProperties

@@ -4,8 +4,6 @@ using valleLia.Blocks;
 using Microsoft.Maui.Controls;
 using valleLia.Interface;
 using valleLia.Command;
-using static CL_Bluetooth.BluetoothWatcher;
-using static CL_Bluetooth.Responses;
 
 namespace mitedex;
 

@@ -52,7 +52,7 @@ public sealed class ServicesPage : ContentPage
 				text.Children.Add(details);
 				text.Children.Add(url);
 				var row = new Grid { Padding = new Thickness(12), ColumnSpacing = 14 };
-				row.ColumnDefinitions.Add(new ColumnDefinition(GridLength.Absolute(52)));
+				row.ColumnDefinitions.Add(new ColumnDefinition(new GridLength(52)));
 				row.ColumnDefinitions.Add(new ColumnDefinition(GridLength.Star));
 				row.Add(icon, 0, 0);
 				row.Add(text, 1, 0);
