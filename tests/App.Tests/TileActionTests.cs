@@ -1,6 +1,8 @@
 using DeviceStandIn;
 using mitedex;
+using valleLia.Blocks;
 using valleLia.Blocks.Designer;
+using valleLia.umsrSystem;
 using Xunit;
 using static AppHost.AppHost;
 using static DeviceStandIn.SampleDevice;
@@ -15,12 +17,13 @@ public class TileActionTests : AppTestBase
     /// <summary>
     /// Puts a designer item of the given kind in the stand-in's record of item 3, linked to a block.
     /// </summary>
-    private void ShowOnDevice(DesignerItemType type, byte block, ushort flags = 0)
+    private void ShowOnDevice(DesignerItemType type, byte block, byte valsel = 0, ushort flags = 0)
     {
         var record = new byte[DeviceState.DesignerRecordSize];
         BitConverter.GetBytes((ushort)type).CopyTo(record, 0);
         BitConverter.GetBytes(flags).CopyTo(record, 10);
         record[18] = block;
+        record[19] = valsel;
         lock (State.Sync) record.CopyTo(State.Designer, 3 * DeviceState.DesignerRecordSize);
     }
 
@@ -50,7 +53,10 @@ public class TileActionTests : AppTestBase
         app.Run(() => Touch(tile, 200, 60));
         var end = DateTime.Now.AddSeconds(5);
         while ((DeviceInt(And, 60) & 1) == 0)
+        {
             Assert.True(DateTime.Now < end, "the pulse never reached the device");
+            Thread.Sleep(1);
+        }
         app.WaitFor(() => (DeviceInt(And, 60) & 1) == 0, what: "the end of the pulse");
     }
 
@@ -81,20 +87,29 @@ public class TileActionTests : AppTestBase
     [Fact]
     public void TimeIsEnteredOnTheDevice()
     {
-        ShowOnDevice(DesignerItemType.InTimeSecounds, IntMerker);
+        // a weekly timer as block 7: the tile edits its first switch-on time, a time of the week
+        lock (State.Sync)
+        {
+            var library = new umsrDevice(State.FlashImage());
+            library.BlockList[7] = new umsrBlock_Zeit_Takt_Und_Alarm_Weekly_Timer(library, 7);
+            library.BlockList.GetAllBlocksData().AsSpan(7 * 200, 200).CopyTo(State.Blocks.AsSpan(7 * 200));
+        }
+        ShowOnDevice(DesignerItemType.InTimeSecounds, 7, valsel: 3);
         var (app, _, tile) = OpenTile(DesignerItemType.InTimeSecounds);
         app.Run(() => Touch(tile, 100, 60));
         app.WaitFor(() => app.Shell.CurrentPage is TimeInputPage, what: "the time editor");
         var editor = app.CurrentPage;
+        Assert.Contains("Wochenzeit", app.Run(() => Find<Label>(editor).Select(l => l.Text).ToList()));
         app.Run(() =>
         {
+            Find<Picker>(editor).First().SelectedIndex = 2; // Wed
             var entries = Find<Entry>(editor).ToList(); // day, hours, minutes, seconds
             entries[1].Text = "01";
             entries[2].Text = "02";
             entries[3].Text = "03";
             Click(Find<Button>(editor).Single(b => b.Text == "Übernehmen"));
         });
-        app.WaitFor(() => DeviceInt(IntMerker) == 3723 && app.Shell.CurrentPage is CL_Device_Page, what: "the time on the device");
+        app.WaitFor(() => DeviceInt(7) == 2 * 86400 + 3723 && app.Shell.CurrentPage is CL_Device_Page, what: "the time on the device");
     }
 
     [Fact]

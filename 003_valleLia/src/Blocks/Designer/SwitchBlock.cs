@@ -605,6 +605,18 @@ namespace valleLia.Blocks.Designer
         /// The value a trend view samples on each update.
         /// </summary>
         public float TrendSample { get { return FloatValue; } }
+        /// <summary>
+        /// The data type of the connection the element shows; the app's time editor takes its mode
+        /// from it.
+        /// </summary>
+        public BlockConnectionDataTyp firstconnectiondatatyp
+        {
+            get
+            {
+                if (ConBlock == null) return BlockConnectionDataTyp.No;
+                return IsGetType ? ConBlock.GetOutConnectionDataTyp(ValSel) : ConBlock.GetInConnectionDataTyp(ValSel);
+            }
+        }
 
         /// <summary>
         /// Called on each update of the values: tells the views to read them again.
