@@ -16,6 +16,7 @@ namespace DeviceStandIn
         private readonly CancellationTokenSource stop = new CancellationTokenSource();
         private TcpListener tcp;
         private UdpClient udp;
+        private ServiceDiscoveryAnswer services;
 
         public int TcpPort { get; private set; }
         public int UdpPort { get; private set; }
@@ -38,7 +39,10 @@ namespace DeviceStandIn
             _ = Task.Run(AcceptLoop);
             _ = Task.Run(UdpLoop);
             // Service discovery (the app's CLServiceDiscovery: "CL-DISCOVER/1" to UDP 32160) gets its
-            // listener and answer here, in the reply format that CLServiceDiscovery.Parse reads.
+            // listener and answer here, in the reply format that CLServiceDiscovery.Parse reads; on
+            // free ports (tests) it takes a free one too.
+            services = new ServiceDiscoveryAnswer(() => State);
+            services.Start(address, tcpPort == 0 ? 0 : 32160);
         }
 
         private async Task AcceptLoop()
@@ -101,6 +105,7 @@ namespace DeviceStandIn
             stop.Cancel();
             tcp?.Stop();
             udp?.Dispose();
+            services?.Dispose();
         }
     }
 }
