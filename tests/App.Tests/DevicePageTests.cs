@@ -54,5 +54,5 @@ public class DevicePageTests : AppTestBase
     /// The texts the tiles of the page draw, one string a tile.
     /// </summary>
     internal static List<string> Tiles(AppHost.AppHost app, CL_Device_Page page) =>
-        app.Run(() => Find<CLDesignerItemView>(page).Select(t => string.Join("|", Draw(t)).Replace("\0", "")).ToList());
+        app.Run(() => Find<CLDesignerItemView>(page).Select(t => string.Join("|", Draw(t))).ToList());
 }

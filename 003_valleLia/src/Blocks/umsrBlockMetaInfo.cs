@@ -127,7 +127,8 @@ namespace valleLia.Blocks
         {
             get
             {
-                return _unit;
+                // Zero padding of the 5-byte field is removed, as for Name.
+                return _unit.Replace("\0", "");
             }
             set
             {
