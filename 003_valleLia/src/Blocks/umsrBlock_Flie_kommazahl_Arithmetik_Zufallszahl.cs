@@ -211,7 +211,7 @@ namespace valleLia.Blocks
             SymbolFile = "block_image/pngegg.png";    // No-nul
             SymbolFileOrg = "block_image/pngegg.png"; // No-null
 
-            ValueVataTyp = 7; // float, as in the other float blocks (umsrBlock_metaInfo exists nowhere)
+            ValueVataTyp = 7; // float, as in the other float blocks
 
             //
             // MetaInfo

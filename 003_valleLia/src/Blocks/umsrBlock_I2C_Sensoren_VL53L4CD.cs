@@ -1412,7 +1412,6 @@ namespace valleLia.Blocks
     /// Describes a block variable: its name, its text and the field that holds its offset in the
     /// block record.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Property)]
     public class BlockVariableDescAttribute : Attribute
     {
         public string Name { get; set; }
