@@ -12,9 +12,9 @@ namespace valleLia.Blocks
 {
   public class umsrBlock_DIN_Impulse_Time : umsrBlock
   {
-    /// <summary>Selector values (valsel): the inputs' InIndex 0-2 (connection bytes at 0x68 + 2 * InIndex); the numeric outputs
-    /// follow Min_Time's ConID 40, as the outputs follow the inputs in DIP_IN; status 200, as in the other blocks.</summary>
-    private enum DIN_IMPULSE_TIME_Interface { ENABLE, RESET, MIN_TIME, COUNTER = 41, T1, T2, T_DELTA, T_DELTA_S, STATUS = 200 }
+    /// <summary>Selector values (valsel): the inputs' InIndex 0-2 (connection bytes at 0x68 + 2 * InIndex); a numeric value's ConID
+    /// is 15 + its offset / 4, as in the other blocks (Min_Time at 0x64: 40, the outputs at 0x50 to 0x60: 35 to 39); status 200.</summary>
+    private enum DIN_IMPULSE_TIME_Interface { ENABLE, RESET, MIN_TIME, COUNTER = 35, T1, T2, T_DELTA, T_DELTA_S, STATUS = 200 }
     private enum UMSRStat { OK_STAT = 0 }
 
     public umsrBlock_DIN_Impulse_Time(umsrDevice dev) : base(dev) 

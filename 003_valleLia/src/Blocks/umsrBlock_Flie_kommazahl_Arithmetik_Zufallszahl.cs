@@ -15,10 +15,11 @@ namespace valleLia.Blocks
     /// </summary>
     public class umsrBlock_Fließkommazahl_Arithmetik_Zufallszahl : umsrBlock
     {
-        // connection selectors: inputs by InIndex, the output by its InIndex 34, 200 the status output
+        // connection selectors: digital inputs by bit, numeric values at 15 + offset / 4 (min 68, max 72, random 76,
+        // interval 80), as in the other blocks; 200 the status output
         private static class BLOCK_VARTAB
         {
-            public const int ZUFALLSZAHL_ENABLE = 0, ZUFALLSZAHL_AUTO = 1, ZUFALLSZAHL_GENERATE = 2, ZUFALLSZAHL_MIN = 3, ZUFALLSZAHL_MAX = 4, ZUFALLSZAHL_INTERVAL_MS = 5;
+            public const int ZUFALLSZAHL_ENABLE = 0, ZUFALLSZAHL_AUTO = 1, ZUFALLSZAHL_GENERATE = 2, ZUFALLSZAHL_MIN = 32, ZUFALLSZAHL_MAX = 33, ZUFALLSZAHL_INTERVAL_MS = 35;
             public const int ZUFALLSZAHL_RANDOM = 34, ZUFALLSZAHL_OUT_BLOCK_STATUS = 200;
         }
         // 0x10 is the FUNCTION_UNAVAILABLE init status of every block

@@ -15,7 +15,8 @@ namespace valleLia.Blocks
     public class umsrBlock_Regler_PID_Regler : umsrBlock
     {
         enum _In_Cons { Enable, I_Reset, Ist, Soll, Intervall, P, I, D, Y_Min, Y_Max }
-        enum _Out_Cons { Is_Limit = 0, NotIs_Limit = 0x10, Y = 0x20, E, Esum, Pa, Ia, Da }
+        // a numeric output's selector is 15 + its offset / 4, as in the other blocks (y at 76, e to da at 96 to 112)
+        enum _Out_Cons { Is_Limit = 0, NotIs_Limit = 0x10, Y = 34, E = 39, Esum, Pa, Ia, Da }
         #region Connections
         /// <summary>
         /// Enable is bit 0 and I_Reset is bit 1 of DigiStateIn. The masks and shifts in the
