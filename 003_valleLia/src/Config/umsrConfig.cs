@@ -1,5 +1,5 @@
 using System;
-using System.Text;
+using valleLia.Tools;
 
 namespace valleLia.Config
 {
@@ -96,12 +96,6 @@ namespace valleLia.Config
             Buffer.BlockCopy(BitConverter.GetBytes(value), 0, data, pos, 4);
         }
 
-        private string GetText(int pos, int len)
-        {
-            int end = Array.IndexOf(data, (byte)0, pos, len);
-            return Encoding.UTF8.GetString(data, pos, (end < 0 ? pos + len : end) - pos);
-        }
-
         public byte System_Firmwareversion { get { return data[0]; } }
         public byte Config_Real_Block_Cnt { get { return data[1]; } set { data[1] = value; } }
         public byte Config_Intern_Block_Cnt { get { return data[2]; } set { data[2] = value; } }
@@ -118,11 +112,11 @@ namespace valleLia.Config
         public Setup_RGB_LEDClass Setup_RGB_LED { get; }
         public uint System_Serialnrhash { get { return GetUInt32(40); } }
 
-        public string System_Blatt0titel { get { return GetText(64, 20); } }
-        public string System_Blatt1titel { get { return GetText(84, 20); } }
-        public string System_Blatt2titel { get { return GetText(104, 20); } }
-        public string System_Blatt3titel { get { return GetText(124, 20); } }
-        public string System_Blatt4titel { get { return GetText(144, 20); } }
+        public string System_Blatt0titel { get { return data.GetNullTerminatedString(64, 20); } }
+        public string System_Blatt1titel { get { return data.GetNullTerminatedString(84, 20); } }
+        public string System_Blatt2titel { get { return data.GetNullTerminatedString(104, 20); } }
+        public string System_Blatt3titel { get { return data.GetNullTerminatedString(124, 20); } }
+        public string System_Blatt4titel { get { return data.GetNullTerminatedString(144, 20); } }
 
         public byte[] System_Datetime { get { return data.SubArray(256, 7); } }
         public System_StateClass System_State { get; }

@@ -1,5 +1,5 @@
 using System;
-using System.Text;
+using valleLia.Tools;
 using valleLia.umsrSystem;
 
 namespace valleLia.ConstData
@@ -36,14 +36,7 @@ namespace valleLia.ConstData
 
         public float FloatValue { get { return BitConverter.ToSingle(data, 4); } }
 
-        public string Name
-        {
-            get
-            {
-                int end = Array.IndexOf(data, (byte)0, 8, CONFIGSIZE - 8);
-                return Encoding.UTF8.GetString(data, 8, (end < 0 ? CONFIGSIZE : end) - 8);
-            }
-        }
+        public string Name { get { return data.GetNullTerminatedString(8, CONFIGSIZE - 8); } }
 
         public override string ToString()
         {
