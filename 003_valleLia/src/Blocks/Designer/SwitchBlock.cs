@@ -121,7 +121,7 @@ namespace valleLia.Blocks.Designer
         }
 
         /// <summary>
-        /// Resets the type to UnUsed, which clears bits 0-3 of DesignerParam. The other bits keep
+        /// Resets the type to UnUsed, which clears bits 0-11 of DesignerParam. The other bits keep
         /// their values.
         /// </summary>
         public void SetDefaults()
