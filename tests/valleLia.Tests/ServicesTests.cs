@@ -94,9 +94,12 @@ public class ServicesTests
     public void GpioUsageOfTheDeviceBlocks()
     {
         var dev = Load();
-        var freq = new umsrBlock_Digital_Out_FREQ_Out(dev, 8);
-        freq.GPIO_Config.Pinnr = 10;
-        dev.BlockList[8] = freq;
+        foreach (byte id in new byte[] { 7, 8 })
+        {
+            var freq = new umsrBlock_Digital_Out_FREQ_Out(dev, id);
+            freq.GPIO_Config.Pinnr = 10;
+            dev.BlockList[id] = freq;
+        }
         dev.BlockList[9] = new umsrBlock_Analog_Ios_RGB_Led(dev, 9);
         dev.BlockList[10] = new umsrBlock_I2C_Sensoren_VL53L4CD(dev, 10);
         dev.BlockList[11] = new umsrBlock_I2C_Sensoren_VL53L4CD(dev, 11);
@@ -104,7 +107,7 @@ public class ServicesTests
         lock (device.State.Sync)
         {
             new byte[] { 21, 22 }.CopyTo(device.State.Config, 24);       // Setup_I2C_Master: SCL, SDA
-            new byte[] { 10, 0, 8, 0 }.CopyTo(device.State.Config, 36);  // Setup_RGB_LED: pin 10, 8 LEDs
+            new byte[] { 21, 0, 8, 0 }.CopyTo(device.State.Config, 36);  // Setup_RGB_LED: pin 21 (I2C SCL), 8 LEDs
         }
 
         dev = Load();
@@ -113,8 +116,8 @@ public class ServicesTests
             .ToDictionary(g => g.Key, g => new GpioPinInfo(g.Key, (byte)GpioFirmwareState.Free, g));
 
         Assert.Equal(new[] { 10, 21, 22 }, pins.Keys.OrderBy(p => p));
-        Assert.Equal(new[] { 10 }, pins.Values.Where(p => p.HasConflict).Select(p => p.Gpio));
-        Assert.Equal("Geteilt", pins[21].Status);
+        Assert.Equal(new[] { 10, 21 }, pins.Values.Where(p => p.HasConflict).Select(p => p.Gpio));
+        Assert.Equal("Geteilt", pins[22].Status);
         device.Reset();
     }
 
