@@ -37,18 +37,18 @@ namespace AppHost
         public Window Window { get; private set; }
         public AppShell Shell => (AppShell)Window.Page;
 
-        private AppHost(string folder)
+        private AppHost()
         {
-            Folder = folder ?? Path.Combine(Path.GetTempPath(), "cl-app-host-" + Guid.NewGuid().ToString("N"));
+            Folder = Path.Combine(Path.GetTempPath(), "cl-app-host-" + Guid.NewGuid().ToString("N"));
         }
 
         /// <summary>
         /// Starts the app on its own main thread and shows its first page. Preferences are given to
         /// the app before it starts, as those saved on the machine would be.
         /// </summary>
-        public static AppHost Start(IDictionary<string, object> preferences = null, string folder = null)
+        public static AppHost Start(IDictionary<string, object> preferences = null)
         {
-            var host = new AppHost(folder);
+            var host = new AppHost();
             foreach (var pair in preferences ?? new Dictionary<string, object>())
                 host.Preferences.Values[pair.Key] = pair.Value;
             host.Ui.Invoke(() => { host.Launch(); return 0; });
@@ -245,16 +245,6 @@ namespace AppHost
             {
                 Shown.Add(shown);
                 return answers.Count > 0 ? answers.Dequeue() : null;
-            }
-        }
-
-        public List<string> TakeShown()
-        {
-            lock (answers)
-            {
-                var shown = Shown.ToList();
-                Shown.Clear();
-                return shown;
             }
         }
 

@@ -7,7 +7,6 @@ namespace AppHost
     public class RecordingCanvas : DispatchProxy
     {
         public readonly List<string> Texts = new List<string>();
-        private float fontSize = 12;
 
         public static ICanvas Create() => DispatchProxy.Create<ICanvas, RecordingCanvas>();
 
@@ -16,7 +15,6 @@ namespace AppHost
             switch (method.Name)
             {
                 case "DrawString": Texts.Add((string)args[0]); break;
-                case "set_FontSize": fontSize = (float)args[0]; break;
                 case "GetStringSize": return new SizeF(((string)args[0]).Length * (float)args[2] / 2, (float)args[2] * 1.2f);
             }
             return method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
