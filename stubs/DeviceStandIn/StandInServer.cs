@@ -20,6 +20,7 @@ namespace DeviceStandIn
 
         public int TcpPort { get; private set; }
         public int UdpPort { get; private set; }
+        public int ServicePort => services.Port;
 
         public StandInServer(DeviceState state)
         {

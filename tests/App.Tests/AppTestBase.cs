@@ -17,6 +17,7 @@ public abstract class AppTestBase : IDisposable
         Environment.SetEnvironmentVariable("CL_DEVICE_TCP", device.TcpPort.ToString());
         Environment.SetEnvironmentVariable("CL_DEVICE_UDP", device.UdpPort.ToString());
         Environment.SetEnvironmentVariable("CL_DEVICE_DISCOVERY", "127.0.0.1:" + device.UdpPort);
+        Environment.SetEnvironmentVariable("CL_SERVICE_DISCOVERY", "127.0.0.1:" + device.ServicePort);
     }
 
     protected DeviceState State => device.State;

@@ -1,5 +1,3 @@
-using System.Net;
-using DeviceStandIn;
 using mitedex;
 using Xunit;
 using static AppHost.AppHost;
@@ -11,9 +9,6 @@ public class ServicesAndHelpTests : AppTestBase
     [Fact]
     public void ServiceSearchFindsTheStandInWhosePageOpens()
     {
-        using var answer = new ServiceDiscoveryAnswer(() => State);
-        answer.Start(IPAddress.Loopback, 0);
-        CLServiceDiscovery.Target = new IPEndPoint(IPAddress.Loopback, answer.Port);
         var app = StartApp();
         app.Run(() => app.Shell.GoToAsync("//services"));
         app.WaitFor(() => app.Shell.CurrentPage is ServicesPage page && Find<Label>(page).Any(l => l.Text == "1 CL-Websites gefunden. Zum Öffnen antippen."), what: "the service search");

@@ -9,8 +9,9 @@
 //     }
 // device.Tcp() / device.Udp(): a NetInterface / NetUDPInterface pointed at the stand-in.
 // device.State: the stand-in's state for asserting (its byte areas and Files; lock State.Sync while
-// a command may run). device.TcpPort / device.UdpPort: its ports. device.Reset(): the sample device
-// again, for a test that needs it unchanged. The tests of the collection run one after another.
+// a command may run). device.TcpPort / device.UdpPort / device.ServicePort (service search): its
+// ports. device.Reset(): the sample device again, for a test that needs it unchanged. The tests of
+// the collection run one after another.
 using System.Net;
 using DeviceStandIn;
 using valleLia.Interface;
@@ -29,6 +30,7 @@ public sealed class DeviceStandInFixture : IDisposable
     public DeviceState State => server.State;
     public int TcpPort => server.TcpPort;
     public int UdpPort => server.UdpPort;
+    public int ServicePort => server.ServicePort;
 
     public NetInterface Tcp() => new NetInterface { IPAdresse = "127.0.0.1", tcpport = TcpPort };
     public NetUDPInterface Udp() => new NetUDPInterface { IPAdresse = "127.0.0.1", tcpport = UdpPort };
