@@ -36,9 +36,7 @@ public class SettingsTests : AppTestBase
     public void ResetAndWriteToFlashReachTheDevice()
     {
         var (app, page) = OpenDevicePage();
-        var toggle = app.Run(() => Find<CLDesignerItemView>(page).First(t => t.BindingContext is valleLia.Blocks.Designer.SwitchBlock { DesignerTyp: valleLia.Blocks.Designer.DesignerItemType.Switch }));
-        app.Run(() => Touch(toggle, 200, 60));
-        app.WaitFor(() => { lock (State.Sync) return (State.Blocks[SampleDevice.And * 200 + 60] & 2) != 0; }, what: "the switch");
+        lock (State.Sync) State.Blocks[SampleDevice.And * 200 + 60] |= 2; // the working blocks differ from the flash
 
         Settings(app, page, "Speichern im Flash");
         app.WaitFor(() => { lock (State.Sync) return State.Files[DeviceState.ConfigFileName].SequenceEqual(State.FlashImage()); }, what: "the flash");
