@@ -1,5 +1,8 @@
+using System.Net;
+using System.Net.Sockets;
 using mitedex;
 using valleLia.Blocks.Designer;
+using valleLia.Interface;
 using Xunit;
 using static AppHost.AppHost;
 
@@ -32,6 +35,16 @@ public class DevicePageTests : AppTestBase
             State.GsmState = 0;
         }
         app.WaitFor(() => Tiles(app, page).Contains("Taster|Aus") && Tiles(app, page).Contains("GSM – 0: Start"), what: "the new values");
+
+        // the device no longer answers: a port where nothing listens
+        var banner = app.Run(() => Find<Label>(Shell.GetTitleView(page)).Single(l => l.Text == "Keine Verbindung zum Gerät"));
+        Assert.False(app.Run(() => banner.IsVisible));
+        var connection = (NetInterface)app.Run(() => ((SwitchBlock)Find<CLDesignerItemView>(page).First().BindingContext).Device.connection);
+        var unused = new TcpListener(IPAddress.Loopback, 0);
+        unused.Start();
+        connection.tcpport = ((IPEndPoint)unused.LocalEndpoint).Port;
+        unused.Stop();
+        app.WaitFor(() => banner.IsVisible, what: "the connection-error banner");
     }
 
     [Fact]

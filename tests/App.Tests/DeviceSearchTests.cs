@@ -31,6 +31,10 @@ public class DeviceSearchTests : AppTestBase
         app.WaitFor(() => app.Shell.CurrentPage is Find_umsr_Devises);
         app.Run(() => Click(Find<Button>(app.Shell.CurrentPage).First(b => b.Text == "Adresse eingeben")));
         app.WaitFor(() => app.Shell.CurrentPage is DeviceDescPage);
+        app.Run(() => Click(Find<Button>(app.Shell.CurrentPage).Single(b => b.Text == "Abbrechen")));
+        app.WaitFor(() => app.Shell.CurrentPage is Find_umsr_Devises, what: "the way back");
+        app.Run(() => Click(Find<Button>(app.Shell.CurrentPage).First(b => b.Text == "Adresse eingeben")));
+        app.WaitFor(() => app.Shell.CurrentPage is DeviceDescPage);
         var page = (DeviceDescPage)app.CurrentPage;
         app.Run(() =>
         {

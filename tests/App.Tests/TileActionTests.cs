@@ -40,9 +40,15 @@ public class TileActionTests : AppTestBase
     [Fact]
     public void SwitchTapReachesTheDevice()
     {
-        var (app, _, tile) = OpenTile(DesignerItemType.Switch);
+        ShowOnDevice(DesignerItemType.DocNote, 255);
+        var (app, page, tile) = OpenTile(DesignerItemType.Switch);
         app.Run(() => Touch(tile, 200, 60));
         app.WaitFor(() => (DeviceInt(And, 60) & 2) != 0, what: "the switch's input on the device");
+
+        var note = app.Run(() => Find<CLDocumentationView>(page).Single());
+        Assert.False(app.Run(() => Find<Label>(note).Single().IsVisible));
+        app.Run(() => Click(Find<Button>(note).Single()));
+        Assert.Equal(("▾ Notiz schließen", true), app.Run(() => (Find<Button>(note).Single().Text, Find<Label>(note).Single().IsVisible)));
     }
 
     [Fact]
