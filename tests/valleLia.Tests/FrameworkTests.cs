@@ -12,12 +12,11 @@ public class FrameworkTests
     public FrameworkTests(DeviceStandInFixture device) { this.device = device; }
 
     /// <summary>
-    /// Every function code for which the factory creates a class of its own; codes that get a case
-    /// later join the list by themselves.
+    /// Every function code but ND (unused record): the factory creates a class of its own for each.
     /// </summary>
     public static IEnumerable<object[]> FactoryCodes() =>
         Enum.GetValues<UMSR_BLOCKFUNCTION_CODE>()
-            .Where(fc => umsrBlockFactory.GetBlock(null, 7, fc).GetType() != typeof(umsrBlock))
+            .Where(fc => fc != UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ND)
             .Select(fc => new object[] { fc });
 
     [Theory]
@@ -25,6 +24,7 @@ public class FrameworkTests
     public void BlockReadFromItsRecordWritesItBackUnchanged(UMSR_BLOCKFUNCTION_CODE fc)
     {
         umsrBlock created = umsrBlockFactory.GetBlock(null, 7, fc);
+        Assert.IsNotType<umsrBlock>(created);
         byte[] record = created.GetBlockBytes();
 
         umsrBlock read = umsrBlockFactory.GetBlock(null, 7, record);
