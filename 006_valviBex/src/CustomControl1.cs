@@ -1,6 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
 
+// The default style of CustomControl1 is in Themes/Generic.xaml of this assembly.
+[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
+
 namespace valviBex
 {
     public class CustomControl1 : Control

@@ -1,6 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 
+// Der Standardstil von CustomControl1 steht in Themes/Generic.xaml dieser Assembly.
+[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
 
 namespace xSimCtrl
 {

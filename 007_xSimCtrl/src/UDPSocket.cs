@@ -6,12 +6,32 @@ using valleLia.Log;
 
 namespace valleLia.WIN.InitLib
 {
+    public class UDPSocketEventArgs : EventArgs
+    {
+        public UDPSocketEventArgs(byte[] datagram)
+        {
+            Datagram = datagram;
+        }
+
+        public byte[] Datagram { get; }
+
+        /// <summary>
+        /// Die Antwort des Handlers; sie geht als ein Datagramm an den Absender zurück.
+        /// </summary>
+        public byte[] Reply { get; set; }
+    }
+
     /// <summary>
-    /// UDP-Server auf ip:port. Er nimmt die Datagramme an und protokolliert sie; eine Antwort
-    /// schickt er nicht, denn nichts verbindet ihn mit einer Befehlsverarbeitung.
+    /// UDP-Server auf ip:port. Er meldet jedes Datagramm mit Received und schickt die Antwort
+    /// (Reply) als ein Datagramm ohne Längenpräfix an den Absender zurück, wie NetUDPInterface sie
+    /// liest.
     /// </summary>
     public class UDPSocket
     {
+        public delegate void UDPSocketEventDlgt(object sender, UDPSocketEventArgs e);
+
+        public event UDPSocketEventDlgt Received;
+
         private Socket socket;
 
         public void Server(string ipaddr, int port)
@@ -39,6 +59,18 @@ namespace valleLia.WIN.InitLib
                 {
                     int cnt = udpSocket.ReceiveFrom(buffer, ref sender);
                     Logging.Log("UDP " + sender + ": " + BitConverter.ToString(buffer, 0, cnt));
+                    byte[] datagram = new byte[cnt];
+                    Buffer.BlockCopy(buffer, 0, datagram, 0, cnt);
+                    UDPSocketEventArgs e = new UDPSocketEventArgs(datagram);
+                    try
+                    {
+                        if (Received != null) Received(this, e);
+                    }
+                    catch (Exception err)
+                    {
+                        Logging.getInstance().LogError("UDPSocket " + sender + ": " + err.Message);
+                    }
+                    if (e.Reply != null && e.Reply.Length > 0) udpSocket.SendTo(e.Reply, sender);
                 }
             }
             catch (ObjectDisposedException)

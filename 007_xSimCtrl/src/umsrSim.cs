@@ -28,6 +28,8 @@ namespace xSimCtrl
         private SendFunction func;
         private static Socket tcpsoc;
         private static SendFunction tcpsendfunc;
+        private static byte[] udpreply;
+        private static SendFunction udpsendfunc;
         [DllImport("xSimDll.dll")]
         public static extern void system_init();
         [DllImport("xSimDll.dll")]
@@ -98,7 +100,7 @@ namespace xSimCtrl
             {
                 umsrBlock mb = mblocks[c];
                 if (mb.BlockCode == UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIN) this.SimIOList.Add(new SimIO() { typ = SimIOType.Din, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, DigiInState = mb.DigiStateIn, DigiStateAddr = (uint)(c * 200 + 60) });
-                if (mb.BlockCode == UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOG_IOS) this.AnalogList.Add(new SimIO() { typ = SimIOType.Ain, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, AnalogValue = 0, AnalogInAddr = (uint)(c * 200 + 80) });
+                if (mb.FunctionCode == UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_ANALOGIN) this.AnalogList.Add(new SimIO() { typ = SimIOType.Ain, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, AnalogValue = 0, AnalogInAddr = (uint)(c * 200 + 80) });
                 if (mb.BlockCode == UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITAL_OUT) this.DigtalOutList.Add(new SimIO() { typ = SimIOType.Dout, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, DigiInState = mb.DigiStateIn, DigiStateAddr = (uint)(c * 200 + 60) });
             }
         }
@@ -155,7 +157,7 @@ namespace xSimCtrl
             {
                 umsrBlock mb = mblocks[c];
                 if (mb.BlockCode == UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIN) this.SimIOList.Add(new SimIO() { typ = SimIOType.Din, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, DigiInState = mb.DigiStateIn, DigiStateAddr = (uint)(c * 200 + 60) });
-                if (mb.BlockCode == UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOG_IOS) this.AnalogList.Add(new SimIO() { typ = SimIOType.Ain, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, AnalogValue = 0, AnalogInAddr = (uint)(c * 200 + 80) });
+                if (mb.FunctionCode == UMSR_BLOCKFUNCTION_CODE.UMSR_BLOCKFUNCTION_CODE_ANALOG_IOS_ANALOGIN) this.AnalogList.Add(new SimIO() { typ = SimIOType.Ain, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, AnalogValue = 0, AnalogInAddr = (uint)(c * 200 + 80) });
                 if (mb.BlockCode == UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITAL_OUT) this.DigtalOutList.Add(new SimIO() { typ = SimIOType.Dout, Id = c, SymbolFile = mb.SymbolFile, Name = mb.NameOrIdText, DigiInState = mb.DigiStateIn, DigiStateAddr = (uint)(c * 200 + 60) });
             }
         }
@@ -333,6 +335,7 @@ namespace xSimCtrl
 
             if (s != null) s.Close();
             s = new UDPSocket();
+            s.Received += new UDPSocket.UDPSocketEventDlgt(OnDatagram);
             s.Server(ipaddr, 216);
         }
         public void StopServer()
@@ -376,6 +379,33 @@ namespace xSimCtrl
             byte[] tmp = new byte[len];
             Buffer.BlockCopy(output1, 0, tmp, 0, len);
             tcpsoc.Send(tmp, SocketFlags.None);
+        }
+
+        /// <summary>
+        /// A datagram holds one command with its 4-byte length prefix, as for TCP. The reply is
+        /// collected by udpsend and goes back as one datagram.
+        /// </summary>
+        private static void OnDatagram(Object sender, UDPSocketEventArgs e)
+        {
+            byte[] rec = e.Datagram;
+
+            if (udpsendfunc == null) udpsendfunc = new SendFunction(udpsend);
+
+            if (rec.Length > 4) rec = rec.Skip(4).Take(rec.Length - 4).ToArray();
+            udpreply = new byte[0];
+            ExceCommand(udpsendfunc, rec, (ushort)rec.Length);
+            e.Reply = udpreply;
+        }
+
+        private static unsafe void udpsend(IntPtr output, ushort len)
+        {
+            byte[] output1 = new byte[len];
+            byte* o1 = (byte*)output.ToPointer();
+            for (int c = 0; c < len; c++)
+            {
+                output1[c] += *o1++;
+            }
+            udpreply = udpreply.Concat(output1).ToArray();
         }
         #endregion
         #region test
