@@ -21,6 +21,9 @@ using valleLia.umsrSystem;
 
 namespace mitedex
 {
+#if WINDOWS
+	[WinRT.WinRTExposedType(typeof(WinRT.CL_AppVtableClasses.mitedex_Find_umsr_DevisesWinRTTypeDetails))]
+#endif
 	public partial class CL_Device_Page : ContentPage
 	{
 		#region PublicProperties

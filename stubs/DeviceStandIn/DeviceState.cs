@@ -1,8 +1,9 @@
 // Device stand-in (stubs/DeviceStandIn): the state of a stand-in for the embedded controller device,
 // which cannot be had here, and its answers to the frames that valleLia's Commands sends
-// (['@', AccessCode u16 LE, code, payload], shared/notes/protocol.md). Every answer is made from the
-// state below: reads return its bytes, writes change them. Errors are "error<n>": 1 bad frame or
-// access code, 2 file missing, 3 address or length out of range, 4 unknown command.
+// (['@', AccessCode u16 LE, code, payload], see 003_valleLia/src/Command/Commands.cs and README.md).
+// Every answer is made from the state below: reads return its bytes, writes change them. Errors are
+// "error<n>": 1 bad frame or access code, 2 file missing, 3 address or length out of range, 4 unknown
+// command.
 using System.Text;
 using valleLia.Config;
 

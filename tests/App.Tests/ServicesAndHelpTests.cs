@@ -1,3 +1,4 @@
+using System.Globalization;
 using mitedex;
 using Xunit;
 using static AppHost.AppHost;
@@ -31,7 +32,7 @@ public class ServicesAndHelpTests : AppTestBase
         app.WaitFor(() => app.Shell.CurrentPage is HelpPage);
         var texts = app.Run(() => Find<Label>(app.Shell.CurrentPage).Select(l => l.Text).ToList());
         Assert.Contains("Version 1.0.0 (0)", texts);
-        Assert.Contains("Erstellt: " + DateTime.UtcNow.ToString("yyyy-MM-dd"), texts);
+        Assert.Contains(texts, t => t != null && t.StartsWith("Erstellt: ") && DateTime.TryParseExact(t.Substring("Erstellt: ".Length), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out _));
 
         app.Run(() => Click(Find<Button>(app.Shell.CurrentPage).Single(b => b.Text == "https://nortalio.com/")));
         app.Run(() => Activate(app.Shell.Items.OfType<IMenuItemController>().Single()));

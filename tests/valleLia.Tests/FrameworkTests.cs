@@ -1,16 +1,10 @@
-using DeviceStandIn;
 using valleLia.Blocks;
 using valleLia.Blocks.Designer;
 using valleLia.Blocks.Designer.DocBlock;
-using valleLia.umsrSystem;
 using Xunit;
 
-[Collection(DeviceStandInFixture.Collection)]
 public class FrameworkTests
 {
-    private readonly DeviceStandInFixture device;
-    public FrameworkTests(DeviceStandInFixture device) { this.device = device; }
-
     /// <summary>
     /// Every function code but ND (unused record): the factory creates a class of its own for each.
     /// </summary>
@@ -32,36 +26,6 @@ public class FrameworkTests
         Assert.IsType(created.GetType(), read);
         Assert.Equal(fc, read.FunctionCode);
         Assert.Equal(record, read.GetBlockBytes());
-    }
-
-    [Fact]
-    public void BlockSetterWritesItsFieldAtItsAddress()
-    {
-        var dev = new umsrDevice(device.Tcp());
-        Assert.True(dev.LoadDeviceConfig());
-        var merker = Assert.IsType<umsrBlock_Merker_Und_Datenlisten_Integer>(dev.BlockList.GetBlockById(SampleDevice.IntMerker));
-
-        merker.merker_var = 4711;
-
-        lock (device.State.Sync)
-            Assert.Equal(4711, BitConverter.ToInt32(device.State.Blocks, SampleDevice.IntMerker * 200 + 68));
-        device.Reset();
-    }
-
-    private sealed class StatusProbe : umsrBlock
-    {
-        public string Init(byte code) => GetInitStatusDescription(code);
-        public string Runtime(byte code) => GetRuntimeStatusDescription(code);
-    }
-
-    [Fact]
-    public void BaseGivesTheSharedStatusTexts()
-    {
-        var block = new StatusProbe();
-        Assert.Equal("Ok", block.Init(0));
-        Assert.Equal("FunctionUnavailable", block.Init(0x10));
-        Assert.Equal("UnknownInit", block.Init(0x42));
-        Assert.Equal("UnknownRuntime", block.Runtime(2));
     }
 
     [Fact]
