@@ -636,7 +636,7 @@ namespace mitedex
 			var selected = await DisplayActionSheetAsync(title, "Abbrechen", null, items.ToArray());
 			if (string.IsNullOrWhiteSpace(selected) || selected == "Abbrechen") return;
 			var index = items.IndexOf(selected);
-			if (index >= 0) await DeviceActions.RunAsync(() => SetPropertyValue(block, nameof(SwitchBlock.SelectVal), index));
+			if (index >= 0) await DeviceActions.RunAsync(() => SetPropertyValue(block, nameof(SwitchBlock.SelectVal), list.Cast<object>().ElementAt(index) is valleLia.ConstData.ConstData constant ? constant.Id : index));
 		}
 
 		private static void SetPropertyValue(object target, string propertyName, object value)

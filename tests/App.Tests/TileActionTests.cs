@@ -140,15 +140,24 @@ public class TileActionTests : AppTestBase
     [Fact]
     public void ConstantAndGlobalStateAreChosenOnTheDevice()
     {
-        ShowOnDevice(DesignerItemType.InGSMStateNr, IntMerker);
+        // Grenzwert moves to slot 2, behind Sollwert (slot 1) and the now unused slot 0
+        lock (State.Sync)
+        {
+            State.ConstData.AsSpan(0, 32).CopyTo(State.ConstData.AsSpan(64));
+            Array.Clear(State.ConstData, 0, 32);
+        }
+        ShowOnDevice(DesignerItemType.InGSMStateNr, IntMerker, flags: 1 << 5); // state 1 chosen
         var (app, page, tile) = OpenTile(DesignerItemType.InConst);
         app.Dialogs.Answer("Grenzwert = 100");
         app.Run(() => Touch(tile, 100, 60));
         app.WaitFor(() => DeviceInt(IntMerker) == 100, what: "the constant on the device");
+        Assert.Contains("Grenzwert = 100", app.Run(() => Draw(tile)));
 
         tile = app.Run(() => Find<CLDesignerItemView>(page).First(t => ((SwitchBlock)t.BindingContext).DesignerTyp == DesignerItemType.InGSMStateNr));
+        Assert.Contains("1: Betrieb", app.Run(() => Draw(tile)));
         app.Dialogs.Answer("0: Start (t->1)");
         app.Run(() => Touch(tile, 100, 60));
         app.WaitFor(() => { lock (State.Sync) return State.GsmState == 0 && State.GsmPrevState == 1; }, what: "the global state on the device");
+        Assert.Contains("0: Start (t->1)", app.Run(() => Draw(tile)));
     }
 }

@@ -371,6 +371,9 @@ namespace valleLia.Blocks.Designer
                 if (this.DesignerTyp == DesignerItemType.InConst)
                     if (this.SelectVal < Device.ConstDataList.Count)
                         return Device.ConstDataList[this.SelectVal].ToString();
+                if (this.DesignerTyp == DesignerItemType.InGSMStateNr)
+                    if (this.SelectVal < Device.gStateMachine.States.Count)
+                        return Device.gStateMachine.States[this.SelectVal].ToString();
                 return "n.d.";
             }
         }
