@@ -103,6 +103,9 @@ public class ServicesTests
         dev.BlockList[9] = new umsrBlock_Analog_Ios_RGB_Led(dev, 9);
         dev.BlockList[10] = new umsrBlock_I2C_Sensoren_VL53L4CD(dev, 10);
         dev.BlockList[11] = new umsrBlock_I2C_Sensoren_VL53L4CD(dev, 11);
+        dev.BlockList[SampleDevice.DigitalIn].GPIO_Config.Pinnr = 12;
+        dev.BlockList[SampleDevice.DigitalOut].GPIO_Config.Pinnr = 12;
+        dev.BlockList[SampleDevice.AnalogIn].GPIO_Config.Pinnr = 34;
         dev.BlockList.WriteBlockData();
         lock (device.State.Sync)
         {
@@ -115,8 +118,8 @@ public class ServicesTests
             .GroupBy(u => u.Gpio)
             .ToDictionary(g => g.Key, g => new GpioPinInfo(g.Key, (byte)GpioFirmwareState.Free, g));
 
-        Assert.Equal(new[] { 10, 21, 22 }, pins.Keys.OrderBy(p => p));
-        Assert.Equal(new[] { 10, 21 }, pins.Values.Where(p => p.HasConflict).Select(p => p.Gpio));
+        Assert.Equal(new[] { 10, 12, 21, 22, 34 }, pins.Keys.OrderBy(p => p));
+        Assert.Equal(new[] { 10, 12, 21 }, pins.Values.Where(p => p.HasConflict).Select(p => p.Gpio).OrderBy(p => p));
         Assert.Equal("Geteilt", pins[22].Status);
         device.Reset();
     }
@@ -143,6 +146,11 @@ public class ServicesTests
         var register = new ICRegDesc { Adresse = 0x4C };
         register.ReadRegisterValue(12);
         Assert.Equal(0x1234, register.Wert);
+        register.Wert = 0x4321;
+        register.WriteRegisterValue(12);
+        var readBack = new ICRegDesc { Adresse = 0x4C };
+        readBack.ReadRegisterValue(12);
+        Assert.Equal(0x4321, readBack.Wert);
 
         byte[] bytes = ATMCalibrationManager.CreateBinaryCalibrationData(ds);
         Assert.Equal(ATMCalibrationManager.GetDataBlockSize(), bytes.Length);
@@ -232,5 +240,18 @@ public class ServicesTests
         Assert.Equal(6, used.Count);
         Assert.All(used, b => Assert.NotEmpty(catalog.First(d => d.FunctionCode == b.FunctionCode).Desc));
         Assert.Equal("Digitaler Eingang", catalog.First(d => d.FunctionCode == used[0].FunctionCode).Desc);
+    }
+
+    [Fact]
+    public void InstalledFunctionsMakeTheirCatalogEntriesAvailable()
+    {
+        var installed = new Commands(device.Tcp()).umsr_SystemGetInstalledFunc();
+        var catalog = new BlockCatalog();
+        for (int i = 0; i + 1 < installed.Length; i += 2)
+            foreach (var entry in catalog)
+                entry.UpdateBlockAvailable(installed[i], installed[i + 1]);
+
+        var used = Load().BlockList.Where(b => b.IsBlockUse).Select(b => b.FunctionCode);
+        Assert.Equal(used.OrderBy(c => c), catalog.Where(d => d.BlockAvailable).Select(d => d.FunctionCode).Distinct().OrderBy(c => c));
     }
 }

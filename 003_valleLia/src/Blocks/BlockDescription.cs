@@ -54,9 +54,16 @@ namespace valleLia.Blocks
             return string.Format("{0}", Label);
         }
 
+        /// <summary>
+        /// Marks the entry available when bid and fid are its group and function code, as in
+        /// BlockID; any other pair leaves it as it is.
+        /// </summary>
         public void UpdateBlockAvailable(byte bid,byte fid)
         {
-
+            if ((byte)BlockCode == bid && (byte)FunctionCode == fid)
+            {
+                BlockAvailable = true;
+            }
         }
         public ushort BlockID
         {

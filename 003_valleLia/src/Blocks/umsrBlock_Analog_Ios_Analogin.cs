@@ -30,6 +30,8 @@ namespace valleLia.Blocks
         }
         public void SetDefaults()
         {
+            UseGPIOPin = true;
+            GPIOPinDesc = "GPIO-Nr für den analogen Eingang (ADC)";
             DataLength = 40;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOG_IOS;
             BlockName = "analoge Hardwareanschlüsse";

@@ -85,6 +85,8 @@ namespace valleLia.Blocks
         {
             // Size of this block's data in the device image. It must match the block's layout on
             // the device.
+            UseGPIOPin = true;
+            GPIOPinDesc = "GPIO-Nr für den digitalen Eingang";
             DataLength = 20;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIN;
             BlockName = "Digitale Eingänge";

@@ -117,6 +117,9 @@ namespace valleLia.Blocks
             // 200-byte steps, so this value stays below that stride.
             DataLength = 20;        // gesamt Datenlänge dieses Block
 
+            UseGPIOPin = true;
+            GPIOPinDesc = "GPIO-Nr für den digitalen Ausgang";
+
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITAL_OUT;
             BlockName = "Digitale Ausgänge";
             BlockLabel = "dO";

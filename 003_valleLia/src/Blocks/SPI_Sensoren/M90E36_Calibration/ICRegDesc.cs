@@ -55,8 +55,17 @@ namespace valleLia.Blocks.SPI_Sensoren.M90E36_Calibration
             }
         }
 
+        /// <summary>
+        /// Writes Wert to the register over the bus, as one 4-byte word; it throws when no device
+        /// has been set.
+        /// </summary>
         public void WriteRegisterValue(int kanalnr)
         {
+            if (ATM90e36_RegisterList.umsr_device == null || ATM90e36_RegisterList.umsr_device.commands == null)
+            {
+                throw new Exception("WriteRegisterValue ConfigError");
+            }
+            ATM90e36_RegisterList.umsr_device.commands.umsr_SystemSpi_Write_Registers((byte)kanalnr, Adresse, 1, 10, BitConverter.GetBytes((uint)_val));
         }
 
         public DateTime LastUpdateTime
