@@ -166,6 +166,12 @@ namespace mitedex
             {
                 Shell.Current.Items.Remove(item);
             }
+            // Aus der Liste löschen
+            var dev = devicelist.FirstOrDefault(d => d.FullName == titel);
+            if (dev != null)
+            {
+                devicelist.Remove(dev);
+            }
             UpdateSettings();
         }
 
