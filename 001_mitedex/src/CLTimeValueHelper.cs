@@ -48,19 +48,6 @@ public static class CLTimeValueHelper
         var mode = GetMode(block);
         if (mode == CLTimeMode.Unknown)
         {
-            // Fall back to the block's "InIntValueFormat".
-            try
-            {
-                var customFormat = block.GetType()
-                    .GetProperty("InIntValueFormat",
-                        System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance)
-                    ?.GetValue(block)?.ToString();
-                // The format text itself is returned here in place of the value.
-                if (!string.IsNullOrWhiteSpace(customFormat))
-                    return customFormat;
-            }
-            catch
-            { }
             return totalSeconds.ToString();
         }
         return Format(totalSeconds, mode);

@@ -119,6 +119,14 @@ public class TileActionTests : AppTestBase
     }
 
     [Fact]
+    public void SecondsWithoutATimeTypeShowTheValue()
+    {
+        ShowOnDevice(DesignerItemType.InTimeSecounds, IntMerker); // an int input, no time of day or week
+        var (app, _, tile) = OpenTile(DesignerItemType.InTimeSecounds);
+        Assert.Contains("42", app.Run(() => Draw(tile)));
+    }
+
+    [Fact]
     public void ColourIsSetOnTheDevice()
     {
         ShowOnDevice(DesignerItemType.InRGB, IntMerker);
