@@ -35,7 +35,7 @@ namespace mitedex
                 {
                     var color = colortools.IntToColor(item.IntValue);
                     colortools.ColorToHSL(color, out float h, out float s, out float l);
-                    var newColor = colortools.ColorFromHSL(newHue, s, l);
+                    var newColor = colortools.ColorFromHSL(newHue * 360.0, s, l);
                     return colortools.ColorToInt(newColor);
                 }
             }
