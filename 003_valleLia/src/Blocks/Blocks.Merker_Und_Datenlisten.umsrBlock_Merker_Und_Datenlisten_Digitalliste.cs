@@ -758,7 +758,7 @@ namespace valleLia.Blocks
                         case 7: { ba = System.BitConverter.GetBytes(DigiStateIn); wrOffs = DigiStateInAddrOffset; break; }
 
                     }
-                    if (ba != null)
+                    if (ba != null && Device != null && Device.commands != null)
                     {
                         // The device address is the block base Id * 200 plus the input-state
                         // offset, and the length follows the size of the DigiStateIn bytes
