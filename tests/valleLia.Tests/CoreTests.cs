@@ -1,4 +1,6 @@
 using DeviceStandIn;
+using valleLia.Blocks;
+using valleLia.Blocks.Designer;
 using valleLia.Command;
 using valleLia.Config;
 using valleLia.umsrSystem;
@@ -42,6 +44,19 @@ public class CoreTests
         Assert.Equal(SampleDevice.DesignerItems, dev.DesignerItems.Count);
         Assert.Equal("Grenzwert = 100", dev.ConstDataList[0].ToString());
         Assert.Equal("Betrieb", dev.gStateMachine.GetStateName(1));
+    }
+
+    [Fact]
+    public void ShowingAToggleOutputLeavesItsInputAlone()
+    {
+        var dev = new umsrDevice(device.Tcp());
+        Assert.True(dev.LoadDeviceConfig());
+        var toggle = new umsrBlock_Digitale_Grundfunktionen_Toggeln(dev, 7) { DigiStateOut = 1 };
+        dev.BlockList[7] = toggle;
+        var item = new SwitchBlock(dev, 0, DesignerItemType.OutIntValue) { BlockId = 7, ValSel = 0 };
+
+        Assert.Equal("1 ", item.InIntValueFormat);
+        Assert.Equal(0, toggle.DigiStateIn);
     }
 
     [Fact]

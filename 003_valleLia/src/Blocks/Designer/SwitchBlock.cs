@@ -496,7 +496,7 @@ namespace valleLia.Blocks.Designer
                     if (val == Int32.MaxValue || val == Int32.MinValue)
                         return "Out of Int32-Range";
                     else
-                        this.IntValue = val;
+                        _intVal = val;
                 }
                 if (this.DesignerTyp == DesignerItemType.InDTValue)
                 {
