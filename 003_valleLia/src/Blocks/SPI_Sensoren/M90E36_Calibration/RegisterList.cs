@@ -14,7 +14,7 @@ namespace valleLia.Blocks.SPI_Sensoren.M90E36_Calibration
 
         // INotifyPropertyChanged Implementierung hinzufügen
         public event PropertyChangedEventHandler PropertyChanged;
-        protected virtual void OnPropertyChanged(PropertyChangedEventArgs e)
+        protected override void OnPropertyChanged(PropertyChangedEventArgs e)
         {
             if (PropertyChanged != null)
                 PropertyChanged(this, e);
