@@ -3,8 +3,12 @@ using valleLia.Blocks.Logggen_Und_Kommunikation_;
 using valleLia.umsrSystem;
 using Xunit;
 
+[Collection(DeviceStandInFixture.Collection)]
 public class Blocks5Tests
 {
+    private readonly DeviceStandInFixture device;
+    public Blocks5Tests(DeviceStandInFixture device) { this.device = device; }
+
     [Fact]
     public void WertelisteInItsBitVariantShowsItsValueAsFourBytesOfBits()
     {
@@ -24,5 +28,20 @@ public class Blocks5Tests
 
         Assert.Equal(("Pumpe", 0x123, (byte)4, 0xC0A80114u, 0), (read.BlockName, read.CanId, read.SystemId, read.ETH_IP, read.IntervalMS));
         Assert.Contains("ETH_IP:192.168.1.20", text);
+    }
+
+    [Fact]
+    public void DisplayMessageWithUmlautsReadsBackFromTheDeviceAsWritten()
+    {
+        var block = new umsrBlock_Display_Message(new umsrDevice(device.Tcp()), 10);
+
+        block.message_var = "Hallo Welt";
+        block.message_var = "Grüße";
+
+        byte[] record;
+        lock (device.State.Sync)
+            record = device.State.Blocks[(10 * 200)..(11 * 200)];
+        Assert.Equal("Grüße", new umsrBlock_Display_Message(null, 10, record).message_var);
+        device.Reset();
     }
 }

@@ -606,21 +606,21 @@ namespace valleLia.Blocks
                     // early in the middle of the text.
                     value = value.Replace("\0", "");
                     int b = 80;
-                    // Short text gets one NUL added and only length+1 chars are sent. Example:
-                    // "Hello" becomes 6 chars and b = 6.
-                    if (b > value.Length)
+                    // Short text gets one NUL added and only its UTF-8 length+1 bytes are sent.
+                    // Example: "Hello" becomes 6 bytes and b = 6.
+                    if (b > Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + "\0";//place a null
-                        // b counts chars, while the payload below is UTF-8 bytes; the two match
-                        // only for single-byte characters.
-                        b= value.Length;//and trim
+                        // b counts the UTF-8 bytes of the payload below.
+                        b = Encoding.UTF8.GetByteCount(value);//and trim
                     }
                     else
                     {
-                        // Text of 80 or more chars is cut to 79 so that the NUL lands in the last
-                        // of the 80 slots, and b stays 80.
-                        value = value.Substring(0, 79);//borde break the last char
+                        // Text of 80 or more bytes is cut to at most 79 bytes so that the NUL fits
+                        // within the 80 slots.
+                        while (Encoding.UTF8.GetByteCount(value) > 79) value = value.Substring(0, value.Length - 1);
                         value = value + "\0";//Get possible text until null
+                        b = Encoding.UTF8.GetByteCount(value);
                     }
                     Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 84u, (uint)b, Encoding.UTF8.GetBytes(value));/* (Id * 200) + offset of variable*/
                     // The cached value is kept without the added NUL, so it matches what a read
