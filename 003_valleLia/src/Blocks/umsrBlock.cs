@@ -248,7 +248,7 @@ namespace valleLia.Blocks
 
 			BlockDataDetailsUpdate(ba, ref pos);
 
-			OnPropertyChanged(new PropertyChangedEventArgs("DigiStateIn"));
+			DigiInPropertyChanged();
 			OnPropertyChanged(new PropertyChangedEventArgs("DigiStateOut"));
 			OnPropertyChanged(new PropertyChangedEventArgs("BlockValueText"));
 			OnPropertyChanged(new PropertyChangedEventArgs("BlockParamText"));
