@@ -282,7 +282,7 @@ namespace valleLia.Blocks
                 {
                     // Sheet number 7 marks real I/O blocks that are in the schematic but not used;
                     // ClearBlock sets that number.
-                    if (this[i].IsBlockUse && this[i].IsRealIO && this[i].MetaInfo.BlattNummer == 7)
+                    if (this[i] != null && this[i].IsBlockUse && this[i].IsRealIO && this[i].MetaInfo.BlattNummer == 7)
                     {
                         UnUsedRealBlocks.Add(this[i]);
                     }
