@@ -19,12 +19,12 @@ namespace valleLia.Blocks
         /// Same BindingVar as the "im Intervall" output, with IsNot set: this output is the
         /// inverted bit 0 of DigiStateOut and is addressed by valsel 16, as in GetConValue.
         /// </summary>
-        public umsrBlockConnection NotIm_Intervall_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  ", IsNot = true, BindingVar = "DigiStateIOut", BindingConnectionVar = "NotIm_Intervall_OutConnection", CanInSet = true, InIndex = 16, IsIn = false, Label = "! im Intervall" };
+        public umsrBlockConnection NotIm_Intervall_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  ", IsNot = true, BindingVar = "DigiStateIOut", BindingConnectionVar = "NotIm_Intervall_Connection", CanInSet = true, InIndex = 16, IsIn = false, Label = "! im Intervall" };
         /// <summary>
         /// Output y is addressed by valsel 36, which matches the case labels in GetConValue,
         /// GetOutLabel and GetOutConnectionDataTyp.
         /// </summary>
-        public umsrBlockConnection Y_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y_OutConnection", Desc = "Ausgangswert", BindingVar = "y_var", InIndex = 36, IsIn = true, Label = "y" };
+        public umsrBlockConnection Y_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y_OutConnection", Desc = "Ausgangswert", BindingVar = "y_var", InIndex = 36, IsIn = false, Label = "y" };
 
         private float _x_var;
         /// <summary>
@@ -539,6 +539,10 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 case 0: return BlockConnectionDataTyp.dig_type;
+                case 1: return BlockConnectionDataTyp.float_type;
+                case 2: return BlockConnectionDataTyp.float_type;
+                case 3: return BlockConnectionDataTyp.float_type;
+                case 4: return BlockConnectionDataTyp.float_type;
                 case 16: return BlockConnectionDataTyp.dig_type;
                 default: return BlockConnectionDataTyp.No;
             }
