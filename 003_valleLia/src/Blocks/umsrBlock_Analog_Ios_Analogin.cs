@@ -411,15 +411,15 @@ namespace valleLia.Blocks
             }
         }
         /// <summary>
-        /// These labels use 1..3, while the value accessors use 0..2 for the same inputs.
+        /// These labels use 0..2, the same indices as the value accessors for these inputs.
         /// </summary>
         public override string GetInLabel(int valsel)
         {
             switch (valsel)
             {
-                case 1: return "a0";
-                case 2: return "a1";
-                case 3: return "a2";
+                case 0: return "a0";
+                case 1: return "a1";
+                case 2: return "a2";
                 default: return "";
             }
         }
@@ -512,7 +512,7 @@ namespace valleLia.Blocks
                     default:
                         break;
                 }
-                if (ba != null)
+                if (ba != null && Device != null && Device.commands != null)
                     Device.commands.umsr_BlockSetBlockConfig(Id * (UInt32)200 + (UInt32)adr, (UInt32)ba.Length, ba);
             }
             finally
@@ -581,8 +581,15 @@ namespace valleLia.Blocks
         }
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
-
-            return BlockConnectionDataTyp.No;
+            switch (valsel)
+            {
+                case 0:
+                case 1:
+                case 2:
+                    return BlockConnectionDataTyp.float_type;
+                default:
+                    return BlockConnectionDataTyp.No;
+            }
         }
         /// <summary>
         /// Rounds to MetaInfo.Format decimals, 3 by default, so 2.34567 shows as 2.346.
