@@ -77,7 +77,7 @@ namespace valleLia.Blocks
             Desc = "NICHT  Wert liegt über dem Intervall.",
             IsNot = true,
             BindingVar = "DigiStateIOut",
-            BindingConnectionVar = "NotIsover_OutConnection",
+            BindingConnectionVar = "NotIsover_Connection",
             CanInSet = true,
             InIndex = 0 + 16,
             IsIn = false,
@@ -103,7 +103,7 @@ namespace valleLia.Blocks
             Desc = "NICHT  Wert liegt unter dem Intervall.",
             IsNot = true,
             BindingVar = "DigiStateIOut",
-            BindingConnectionVar = "NotIsunder_OutConnection",
+            BindingConnectionVar = "NotIsunder_Connection",
             CanInSet = true,
             InIndex = 1 + 16,
             IsIn = false,
@@ -129,7 +129,7 @@ namespace valleLia.Blocks
             Desc = "NICHT  Wert liegt im Intervall",
             IsNot = true,
             BindingVar = "DigiStateIOut",
-            BindingConnectionVar = "NotIntervall_OutConnection",
+            BindingConnectionVar = "NotIntervall_Connection",
             CanInSet = true,
             InIndex = 2 + 16,
             IsIn = false,
@@ -148,7 +148,7 @@ namespace valleLia.Blocks
             Desc = "aktueller Überwachungswert",
             BindingVar = "y_var",
             InIndex = 33,
-            IsIn = true,
+            IsIn = false,
             Label = "y"
       
         };
@@ -619,7 +619,7 @@ namespace valleLia.Blocks
 			return BlockConnectionDataTyp.No;
 		}
 		/// <summary>
-		/// Only valsels 0 and 16 report a type; valsels 1 and 2 return No, although X and Intervall
+		/// Valsels 0 and 16 report the digital type; valsels 1 and 2 report float, as X and Intervall
 		/// are float inputs.
 		/// </summary>
 		public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
@@ -628,6 +628,8 @@ namespace valleLia.Blocks
 			{
 			case 0:; return BlockConnectionDataTyp.dig_type;
 			case 0 + 16:; return BlockConnectionDataTyp.dig_type;
+			case 1:; return BlockConnectionDataTyp.float_type;
+			case 2:; return BlockConnectionDataTyp.float_type;
 			}
 			return BlockConnectionDataTyp.No;
 		}
