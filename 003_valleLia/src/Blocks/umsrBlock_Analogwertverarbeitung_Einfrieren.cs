@@ -274,8 +274,8 @@ namespace valleLia.Blocks
 
 
    /// <summary>
-   /// The output connections are flagged IsIn = true, like the inputs; their InIndex values 32 and
-   /// 34 are the selectors that GetConValue and GetOutLabel switch on.
+   /// The InIndex values 32 and 34 of the output connections are the selectors that GetConValue
+   /// and GetOutLabel switch on.
    /// </summary>
    public umsrBlockConnection Pre_Y_OutConnection { get; set; } = new umsrBlockConnection
     {
@@ -285,7 +285,7 @@ namespace valleLia.Blocks
         Desc = "vorhergehender Ausgangswert",
         BindingVar = "pre_y_var",
         InIndex = 32,
-        IsIn = true,
+        IsIn = false,
     Label = "pre_y",
     };
 
@@ -297,7 +297,7 @@ namespace valleLia.Blocks
         Desc = "Ausgangswert",
         BindingVar = "y_var",
         InIndex = 34,
-        IsIn = true,
+        IsIn = false,
     Label = "y",
     };
 
@@ -508,8 +508,7 @@ namespace valleLia.Blocks
 
 
     /// <summary>
-    /// The label selectors are 0 and 2, not the 0 and 1 used by the value methods, so selector 1
-    /// gets an empty label.
+    /// The label selectors are 0 and 1, the same as used by the value methods.
     /// </summary>
     public override string GetInLabel(int valsel)
     {
@@ -523,7 +522,7 @@ namespace valleLia.Blocks
           {
             return "Set";
           }
-        case 2:
+        case 1:
           {
             return "x";
           }
@@ -814,7 +813,7 @@ namespace valleLia.Blocks
 
 
     /// <summary>
-    /// Only selectors 0 and 16 report digital; 1 is not listed, so the x input reports No.
+    /// Only selectors 0 and 16 report digital; selector 1 reports the x input as float.
     /// </summary>
     public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
     {
@@ -830,6 +829,10 @@ namespace valleLia.Blocks
         case 0:
           {
             return BlockConnectionDataTyp.dig_type;
+          }
+        case 1:
+          {
+            return BlockConnectionDataTyp.float_type;
           }
         case 16:
           {
