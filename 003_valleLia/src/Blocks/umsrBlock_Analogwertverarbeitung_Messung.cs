@@ -74,7 +74,7 @@ namespace valleLia.Blocks
             Desc = "Ausgangswert",
 
             BindingVar = "y_var",
-            InIndex = 33, IsIn = true,
+            InIndex = 33, IsIn = false,
             Label = "y",
 
         };
@@ -609,7 +609,7 @@ namespace valleLia.Blocks
 			
 			
 			
-            case 16: return BlockConnectionDataTyp.dig_type;
+            case 1: return BlockConnectionDataTyp.float_type;
 			
 			
 			
