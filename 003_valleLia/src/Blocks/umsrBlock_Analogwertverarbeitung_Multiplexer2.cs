@@ -88,7 +88,7 @@ namespace valleLia.Blocks
             Desc = "Ausgangswert",
 
             BindingVar = "out_var",
-            InIndex = 34, IsIn = true,
+            InIndex = 34, IsIn = false,
             Label = "Out",
 
         };
@@ -682,7 +682,8 @@ namespace valleLia.Blocks
 			
 			
 			
-            case 16: return BlockConnectionDataTyp.dig_type;
+            case 1: return BlockConnectionDataTyp.float_type;
+            case 2: return BlockConnectionDataTyp.float_type;
 			
 			
 			
