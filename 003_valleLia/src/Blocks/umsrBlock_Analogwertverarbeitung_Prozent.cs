@@ -85,7 +85,7 @@ namespace valleLia.Blocks
 				Desc = "NICHT  Der Wert ist über 100%.",
 				IsNot = true,
 				BindingVar = "DigiStateIOut",
-                BindingConnectionVar = "NotIsover100_OutConnection",
+                BindingConnectionVar = "NotIsover100_Connection",
 				CanInSet = true,
 				InIndex = 16,
 				IsIn = false,
@@ -111,7 +111,7 @@ namespace valleLia.Blocks
 				Desc = "NICHT  Der Wert ist unter 0%.",
 				IsNot = true,
 				BindingVar = "DigiStateIOut",
-                BindingConnectionVar = "NotIsunder0_OutConnection",
+                BindingConnectionVar = "NotIsunder0_Connection",
 				CanInSet = true,
 				InIndex = 17,
 				IsIn = false,
@@ -130,7 +130,7 @@ namespace valleLia.Blocks
 				Desc = "",
 				BindingVar = "y_var",
 				InIndex = 33,
-				IsIn = true,
+				IsIn = false,
 				Label = "y"
 
 			};
@@ -734,6 +734,10 @@ namespace valleLia.Blocks
 		{
 			switch (valsel)
 			{
+				case 0:
+				case 1:
+				case 2:
+					return BlockConnectionDataTyp.float_type;
 				default:
 					return BlockConnectionDataTyp.No;
 			}
