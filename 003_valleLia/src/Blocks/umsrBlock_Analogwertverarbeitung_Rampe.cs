@@ -95,7 +95,7 @@ namespace valleLia.Blocks
             Desc = "NICHT  Ist gesetzt, wenn die Rampe gerade angewendet wird.\nIst der Eingangswert gleich dem Ausgangswert schaltet dieser Ausgang auf 0.",
             IsNot = true,
             BindingVar = "DigiStateIOut",
-            BindingConnectionVar = "NotIsramp_OutConnection",
+            BindingConnectionVar = "NotIsramp_Connection",
             CanInSet = true,
             InIndex = 16,
             IsIn = false,
@@ -113,7 +113,7 @@ namespace valleLia.Blocks
             Desc = "Ausgangswert",
             BindingVar = "y_var",
             InIndex = 33,
-            IsIn = true,
+            IsIn = false,
             Label = "y"
         };
         /// <summary>
@@ -667,6 +667,10 @@ namespace valleLia.Blocks
             {
                 case 0:
                     return BlockConnectionDataTyp.dig_type;
+                case 1:
+                    return BlockConnectionDataTyp.float_type;
+                case 2:
+                    return BlockConnectionDataTyp.float_type;
                 case 16:
                     return BlockConnectionDataTyp.dig_type;
                 default:
