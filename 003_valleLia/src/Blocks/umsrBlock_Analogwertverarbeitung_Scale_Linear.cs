@@ -13,7 +13,7 @@ namespace valleLia.Blocks {
 		public umsrBlockConnection Signal_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue="0", Desc="Eingangssignal", BindingVar="signal_var", BindingConnectionVar="Signal_Connection", InIndex=0, IsIn=true, Label="signal" };
 		public umsrBlockConnection A0_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue="0", Desc="Offset", BindingVar="a0_var", BindingConnectionVar="A0_Connection", InIndex=1, IsIn=true, Label="a0" };
 		public umsrBlockConnection A1_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue="0", Desc="Verstärkung", BindingVar="a1_var", BindingConnectionVar="A1_Connection", InIndex=2, IsIn=true, Label="a1" };
-		public umsrBlockConnection Out_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue="0", BindingConnectionVar="Out_OutConnection", Desc="Ausgangssignal", BindingVar="out_var", InIndex=35, IsIn=true, Label="out" };
+		public umsrBlockConnection Out_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue="0", BindingConnectionVar="Out_OutConnection", Desc="Ausgangssignal", BindingVar="out_var", InIndex=35, IsIn=false, Label="out" };
 		#endregion Connections
 		#region Defaults
 
@@ -324,6 +324,7 @@ namespace valleLia.Blocks {
 		}
 
 		public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel) {
+			if (valsel >= 0 && valsel <= 2) return BlockConnectionDataTyp.float_type;
 			return BlockConnectionDataTyp.No;
 		}
 
