@@ -56,7 +56,7 @@ namespace valleLia.Blocks
         /// <summary>
         /// die Connectoion Out_OutConnection ..
         /// </summary>
-		public umsrBlockConnection Out_OutConnection { get; set; } = new umsrBlockConnection(){ DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Out_OutConnection", Desc = "Ausgangssignal", BindingVar = "out_var", InIndex = 35, IsIn = true, Label = "out"};
+		public umsrBlockConnection Out_OutConnection { get; set; } = new umsrBlockConnection(){ DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Out_OutConnection", Desc = "Ausgangssignal", BindingVar = "out_var", InIndex = 35, IsIn = false, Label = "out"};
 
         /// <summary>
         /// Variablenadr signal_var im UMSR-Memory
@@ -822,9 +822,14 @@ namespace valleLia.Blocks
         /// <returns>Typ des Connectors</returns>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
-			// There are no cases, so every valsel gives No.
+			// Cases 0 to 3 are the four float inputs. Every other valsel gives No.
 			switch (valsel)
 			{
+				case 0:
+				case 1:
+				case 2:
+				case 3:
+					return BlockConnectionDataTyp.float_type;
 				default:
 					break;
 			}
