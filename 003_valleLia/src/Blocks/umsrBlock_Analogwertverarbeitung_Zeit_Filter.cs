@@ -16,7 +16,7 @@ namespace valleLia.Blocks
     public umsrBlockConnection X_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", Desc = "Eingangswert", BindingVar = "x_var", BindingConnectionVar = "X_Connection", InIndex = 1, IsIn = true, Label = "x" };
     public umsrBlockConnection Param_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", Desc = "Filterlänge (0 .. 500)", BindingVar = "param_var", BindingConnectionVar = "Param_Connection", InIndex = 2, IsIn = true, Label = "param" };
     public umsrBlockConnection Time_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", Desc = "Aktualisierungsintervall in ms.", BindingVar = "time_var", BindingConnectionVar = "Time_Connection", InIndex = 3, IsIn = true, Label = "time" };
-    public umsrBlockConnection Y_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y_OutConnection", Desc = "Ausgangswert", BindingVar = "y_var", InIndex = 33, IsIn = true, Label = "y" };
+    public umsrBlockConnection Y_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Y_OutConnection", Desc = "Ausgangswert", BindingVar = "y_var", InIndex = 33, IsIn = false, Label = "y" };
     #endregion
 
     #region Blockinterne Variablen
@@ -458,8 +458,11 @@ namespace valleLia.Blocks
       {
         case 0:
           return BlockConnectionDataTyp.dig_type;
-        case 16:
-          return BlockConnectionDataTyp.dig_type;
+        case 1:
+          return BlockConnectionDataTyp.float_type;
+        case 2:
+        case 3:
+          return BlockConnectionDataTyp.int_type;
         default:
           return BlockConnectionDataTyp.No;
       }
