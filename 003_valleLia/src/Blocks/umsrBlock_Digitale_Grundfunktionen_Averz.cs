@@ -62,7 +62,7 @@ namespace valleLia.Blocks
             Desc = "NICHT  Ausgangswert",
             IsNot = true,
             BindingVar = "DigiStateIOut",
-            BindingConnectionVar = "NotOut_OutConnection",
+            BindingConnectionVar = "NotOut_Connection",
             CanInSet = true,
             InIndex = 16,
             IsIn = false,
@@ -80,7 +80,7 @@ namespace valleLia.Blocks
             Desc = "Restzeit",
             BindingVar = "t_out_var",
             InIndex = 33,
-            IsIn = true,
+            IsIn = false,
             Label = "t_out"
         };
         private int _time_var;
@@ -546,7 +546,7 @@ namespace valleLia.Blocks
             }
         }
         /// <summary>
-        /// Only digital input types are mapped. valsel 1 (time) falls to No.
+        /// Digital inputs map to dig_type and valsel 1 (time) maps to int_type.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
@@ -554,6 +554,8 @@ namespace valleLia.Blocks
             {
                 case 0:
                     return BlockConnectionDataTyp.dig_type;
+                case 1:
+                    return BlockConnectionDataTyp.int_type;
                 case 16:
                     return BlockConnectionDataTyp.dig_type;
                 default:
