@@ -73,7 +73,7 @@ namespace valleLia.Blocks
             Desc = "NICHT  ",
             IsNot = true,
             BindingVar = "DigiStateIOut",
-            BindingConnectionVar = "NotOut_OutConnection",
+            BindingConnectionVar = "NotOut_Connection",
             CanInSet = true,
             InIndex = 16,
             IsIn = false,
@@ -91,7 +91,7 @@ namespace valleLia.Blocks
             Desc = "Restzeit",
             BindingVar = "t_out_var",
             InIndex = 34,
-            IsIn = true,
+            IsIn = false,
             Label = "t_out"
         };
         private int _time_on_var;
@@ -607,7 +607,7 @@ namespace valleLia.Blocks
             }
         }
         /// <summary>
-        /// Only digital inputs are mapped. The time inputs at valsel 1 and 2 return No.
+        /// The digital input maps to dig_type and the time inputs at valsel 1 and 2 to int_type.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
@@ -615,6 +615,9 @@ namespace valleLia.Blocks
             {
                 case 0:
                     return BlockConnectionDataTyp.dig_type;
+                case 1:
+                case 2:
+                    return BlockConnectionDataTyp.int_type;
                 case 16:
                     return BlockConnectionDataTyp.dig_type;
                 default:
