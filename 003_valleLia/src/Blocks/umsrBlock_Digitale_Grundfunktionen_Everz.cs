@@ -64,15 +64,15 @@ namespace valleLia.Blocks
             Desc = "NICHT  Ausgangswert",
             IsNot = true,
             BindingVar = "DigiStateIOut",
-            BindingConnectionVar = "NotOut_OutConnection",
+            BindingConnectionVar = "NotOut_Connection",
             CanInSet = true,
             InIndex = 16,
             IsIn = false,
             Label = "! out"
         };
         /// <summary>
-        /// The remaining time is an output, but it is declared with IsIn = true and valsel 33. The
-        /// GetConValue and GetOutLabel switches must keep using 33 to match it.
+        /// The remaining time is an output with valsel 33. The GetConValue and GetOutLabel
+        /// switches must keep using 33 to match it.
         /// </summary>
         public umsrBlockConnection T_Out_OutConnection { get; set; } = new umsrBlockConnection()
         {
@@ -82,7 +82,7 @@ namespace valleLia.Blocks
             Desc = "Restzeit",
             BindingVar = "t_out_var",
             InIndex = 33,
-            IsIn = true,
+            IsIn = false,
             Label = "t_out"
         };
 
@@ -530,13 +530,14 @@ namespace valleLia.Blocks
         }
 
         /// <summary>
-        /// Only valsel 0 and 16 are recognised here. The time input (valsel 1) reports No.
+        /// Valsel 0 and 16 report dig_type. The time input (valsel 1) reports int_type.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
             switch (valsel)
             {
                 case 0: return BlockConnectionDataTyp.dig_type;
+                case 1: return BlockConnectionDataTyp.int_type;
                 case 16: return BlockConnectionDataTyp.dig_type;
                 default: break;
             }
