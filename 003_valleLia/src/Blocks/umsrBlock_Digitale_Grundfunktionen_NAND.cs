@@ -101,7 +101,7 @@ namespace valleLia.Blocks
             Desc = "NICHT  Ausgangswert",
             IsNot = true,
             BindingVar = "DigiStateIOut",
-            BindingConnectionVar = "NotOut_OutConnection",
+            BindingConnectionVar = "NotOut_Connection",
             CanInSet = true,
             InIndex = 16,
             IsIn = false,
@@ -119,7 +119,7 @@ namespace valleLia.Blocks
             Desc = "Das Eingangsmuster wird als Binärzahl betrachtet und als Zahl ausgegeben.",
             BindingVar = "bin_var",
             InIndex = 32,
-            IsIn = true,
+            IsIn = false,
             Label = "bin"
         };
 
