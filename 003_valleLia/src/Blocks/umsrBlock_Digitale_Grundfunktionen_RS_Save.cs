@@ -203,7 +203,7 @@ namespace valleLia.Blocks
             }
 
             sw = BitConverter.ToUInt16(ba, pos);
-            pos += 4;
+            pos += 2;
 
             if (_save_state_var != sw)
             {
