@@ -15,12 +15,12 @@ namespace valleLia.Blocks {
     public umsrBlockConnection Reset_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Setzt die Zeit zurück und den Ausgangswert auf 0.", BindingVar = "DigiStateIn_Bit1",BindingConnectionVar="Reset_Connection", InIndex = 1, IsIn = true, Label = "reset" };
     public umsrBlockConnection Time_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", Desc = "Zeit in ms", BindingVar = "time_var",BindingConnectionVar="Time_Connection", InIndex = 2, IsIn = true, Label = "time" };
     public umsrBlockConnection Out_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Ausgangswert", BindingVar = "DigiStateIOut",BindingConnectionVar="Out_OutConnection", InIndex = 0, IsIn = false, Label = "out" };
-    public umsrBlockConnection NotOut_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  Ausgangswert", IsNot=true, BindingVar = "DigiStateIOut",BindingConnectionVar="NotOut_OutConnection", CanInSet = true, InIndex = 16, IsIn = false, Label = "! out" };
+    public umsrBlockConnection NotOut_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  Ausgangswert", IsNot=true, BindingVar = "DigiStateIOut",BindingConnectionVar="NotOut_Connection", CanInSet = true, InIndex = 16, IsIn = false, Label = "! out" };
     /// <summary>
     /// The remaining-time output has the value selector 0x21 in GetOutLabel and GetConValue, but
     /// its InIndex is 33, which is the decimal form of 0x21.
     /// </summary>
-    public umsrBlockConnection T_Out_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0",BindingConnectionVar="T_Out_OutConnection", Desc = "Restzeit", BindingVar = "t_out_var", InIndex = 33, IsIn = true, Label = "t_out" };
+    public umsrBlockConnection T_Out_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0",BindingConnectionVar="T_Out_OutConnection", Desc = "Restzeit", BindingVar = "t_out_var", InIndex = 33, IsIn = false, Label = "t_out" };
 
     private int _time_var;
 		private int _t_out_var;
@@ -389,8 +389,7 @@ namespace valleLia.Blocks {
       return BlockConnectionDataTyp.No;
     }
     /// <summary>
-    /// The valsel keys here follow an output-style pattern and do not include input 2 (time), so
-    /// GetInConnectionDataTyp(2) returns No.
+    /// Inputs 0 (in) and 1 (reset) are digital and input 2 (time) is an integer.
     /// </summary>
     public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel) {
       switch (valsel) {
@@ -398,6 +397,7 @@ namespace valleLia.Blocks {
       case 0x10: return BlockConnectionDataTyp.dig_type;
       case 0x01: return BlockConnectionDataTyp.dig_type;
       case 0x11: return BlockConnectionDataTyp.dig_type;
+      case 0x02: return BlockConnectionDataTyp.int_type;
       }
       return BlockConnectionDataTyp.No;
     }
