@@ -43,7 +43,7 @@ namespace valleLia.Blocks
         /// The inverted output reads the same bit 0 of DigiStateOut under selector 16, and it is
         /// hidden from the diagram.
         /// </summary>
-        public umsrBlockConnection NotOut_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Inverted: " + API_Strings.BF_digitale_grundfunktionen__TOGGELN__dout__OUT_Desc, ShowDiagramLine = false, IsNot = true, BindingVar = "DigiStateOut_Bit16", BindingConnectionVar = "NotOut_OutConnection", CanInSet = true, InIndex = 16, IsIn = false, Label = "", var_mem_offset_addr = 60, ConID = 16 };
+        public umsrBlockConnection NotOut_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Inverted: " + API_Strings.BF_digitale_grundfunktionen__TOGGELN__dout__OUT_Desc, ShowDiagramLine = false, IsNot = true, BindingVar = "DigiStateOut_Bit16", BindingConnectionVar = "NotOut_Connection", CanInSet = true, InIndex = 16, IsIn = false, Label = "", var_mem_offset_addr = 60, ConID = 16 };
 
 
         public umsrBlock_Digitale_Grundfunktionen_Toggeln(umsrDevice dev)
