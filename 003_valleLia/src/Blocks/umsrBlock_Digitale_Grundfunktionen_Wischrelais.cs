@@ -17,7 +17,7 @@ namespace valleLia.Blocks {
     /// </summary>
     public umsrBlockConnection Time_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "500", Desc = "Zeit in ms", BindingVar = "time_var",BindingConnectionVar="Time_Connection", InIndex = 1, IsIn = true, Label = "time" };
     public umsrBlockConnection Out_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Ausgangsimpuls", BindingVar = "DigiStateIOut",BindingConnectionVar="Out_OutConnection", InIndex = 0, IsIn = false, Label = "out" };
-    public umsrBlockConnection NotOut_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  Ausgangsimpuls", IsNot=true, BindingVar = "DigiStateIOut",BindingConnectionVar="NotOut_OutConnection", CanInSet = true, InIndex = 16, IsIn = false, Label = "! out" };
+    public umsrBlockConnection NotOut_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  Ausgangsimpuls", IsNot=true, BindingVar = "DigiStateIOut",BindingConnectionVar="NotOut_Connection", CanInSet = true, InIndex = 16, IsIn = false, Label = "! out" };
 
     /// <summary>
     /// Starts at 500. If the values differ, the setter sends the new value to the device, but
@@ -324,12 +324,12 @@ namespace valleLia.Blocks {
       return BlockConnectionDataTyp.No;
     }
     /// <summary>
-    /// The keys 0x00 and 0x10 do not include input 1 (time), so GetInConnectionDataTyp(1) returns
-    /// No.
+    /// Input 0 (in) is digital and input 1 (time) is an integer.
     /// </summary>
     public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel) {
       switch (valsel) {
       case 0x00: return BlockConnectionDataTyp.dig_type;
+      case 1: return BlockConnectionDataTyp.int_type;
       case 0x10: return BlockConnectionDataTyp.dig_type;
       }
       return BlockConnectionDataTyp.No;
