@@ -79,12 +79,12 @@ namespace valleLia.Blocks
         /// The ConID 16 of this output matches valsel 0x0010 in GetConValue, which returns the
         /// inverse of bit 0 of DigiStateOut.
         /// </summary>
-        public umsrBlockConnection NotIs_Visible_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Inverted: " + API_Strings.BF_display__ARC_DIAGRAMM__dout__IS_VISIBLE_Desc, ShowDiagramLine = false, IsNot = true, BindingVar = "DigiStateOut_Bit16", BindingConnectionVar = "NotIs_Visible_OutConnection", InIndex = 16, IsIn = false, CanInSet = true, Label = "", var_mem_offset_addr = 60, ConID = 16 };
+        public umsrBlockConnection NotIs_Visible_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Inverted: " + API_Strings.BF_display__ARC_DIAGRAMM__dout__IS_VISIBLE_Desc, ShowDiagramLine = false, IsNot = true, BindingVar = "DigiStateOut_Bit16", BindingConnectionVar = "NotIs_Visible_Connection", InIndex = 16, IsIn = false, CanInSet = true, Label = "", var_mem_offset_addr = 60, ConID = 16 };
         /// <summary>
         /// The ConID 37 of this output matches valsel 37 in GetConValue and
         /// GetOutConnectionDataTyp.
         /// </summary>
-        public umsrBlockConnection Bg_Color_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "16777215", BindingConnectionVar = "Bg_Color_OutConnection", Desc = API_Strings.BF_display__ARC_DIAGRAMM__nout__BG_COLOR__Desc, BindingVar = "bg_color_var", InIndex = 37, IsIn = true, Label = "bg color", var_mem_offset_addr = 88, ConID = 37 };
+        public umsrBlockConnection Bg_Color_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "16777215", BindingConnectionVar = "Bg_Color_OutConnection", Desc = API_Strings.BF_display__ARC_DIAGRAMM__nout__BG_COLOR__Desc, BindingVar = "bg_color_var", InIndex = 37, IsIn = false, Label = "bg color", var_mem_offset_addr = 88, ConID = 37 };
         /// <summary>
         /// This value is kept in the memory image at offset 92 but has no input connection. It is
         /// read and written only with the block image or through its own property.
