@@ -315,8 +315,7 @@ namespace valleLia.Blocks
             ConID = 19
         };
         /// <summary>
-        /// Numeric output with ConID 37, which GetConValue serves from bg_color_var. It is flagged
-        /// IsIn although it is listed among the outputs.
+        /// Numeric output with ConID 37, which GetConValue serves from bg_color_var.
         /// </summary>
         public umsrBlockConnection Bg_Color_OutConnection { get; set; } = new umsrBlockConnection()
         {
@@ -326,7 +325,7 @@ namespace valleLia.Blocks
             Desc = API_Strings.BF_display__DEFAULT__nout__BG_COLOR__Desc,
             BindingVar = "bg_color_var",
             InIndex = 37,
-            IsIn = true,
+            IsIn = false,
             Label = "bg color",
             var_mem_offset_addr = 88,
             ConID = 37
@@ -1118,20 +1117,21 @@ namespace valleLia.Blocks
                     value = value.Replace("\0", "");
                     int len_str_1 = 20;
                     // A shorter text is sent with one NUL appended. For example, "Temp" (4 chars)
-                    // is sent as 5 bytes at Id * 200 + 96. A text of 20 or more chars is cut to 19
-                    // chars plus NUL, so the 20-byte field always ends in a terminator.
-                    if (len_str_1 > value.Length)
+                    // is sent as 5 bytes at Id * 200 + 96. A text of 20 or more UTF-8 bytes is cut
+                    // to at most 19 bytes, on a character boundary, plus NUL, so the 20-byte field
+                    // always ends in a terminator.
+                    if (len_str_1 > Encoding.UTF8.GetByteCount(value))
                     {
                         value += '\0';
-                        len_str_1 = value.Length;
+                        len_str_1 = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 19) + "\0";
-                        len_str_1 = 20;
+                        while (Encoding.UTF8.GetByteCount(value) > 19) value = value.Substring(0, value.Length - 1);
+                        value += "\0";
+                        len_str_1 = Encoding.UTF8.GetByteCount(value);
                     }
-                    // The length passed is the char count, and the buffer is the UTF-8 encoding of
-                    // the same text.
+                    // The length passed is the UTF-8 byte count of the text in the buffer.
                     Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 96, (uint)len_str_1, Encoding.UTF8.GetBytes(value));
                     // The local copy keeps the text without its terminator, so it compares equal
                     // to what BlockDataDetailsUpdate produces when it reads it back.
@@ -1154,18 +1154,19 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int len_str_1 = 5;
-                    // The 5-byte field works like the title: 4 chars or fewer gets a NUL appended,
-                    // and anything longer is cut to 4 chars plus NUL. For example, "Grad C"
-                    // becomes "Grad" plus NUL, written at Id * 200 + 116.
-                    if (len_str_1 > value.Length)
+                    // The 5-byte field works like the title: 4 UTF-8 bytes or fewer gets a NUL
+                    // appended, and anything longer is cut to at most 4 bytes plus NUL. For
+                    // example, "Grad C" becomes "Grad" plus NUL, written at Id * 200 + 116.
+                    if (len_str_1 > Encoding.UTF8.GetByteCount(value))
                     {
                         value += '\0';
-                        len_str_1 = value.Length;
+                        len_str_1 = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 4) + "\0";
-                        len_str_1 = 5;
+                        while (Encoding.UTF8.GetByteCount(value) > 4) value = value.Substring(0, value.Length - 1);
+                        value += "\0";
+                        len_str_1 = Encoding.UTF8.GetByteCount(value);
                     }
                     Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 116, (uint)len_str_1, Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", "");
@@ -1187,15 +1188,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int len_str_1 = 20;
-                    if (len_str_1 > value.Length)
+                    if (len_str_1 > Encoding.UTF8.GetByteCount(value))
                     {
                         value += '\0';
-                        len_str_1 = value.Length;
+                        len_str_1 = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 19) + "\0";
-                        len_str_1 = 20;
+                        while (Encoding.UTF8.GetByteCount(value) > 19) value = value.Substring(0, value.Length - 1);
+                        value += "\0";
+                        len_str_1 = Encoding.UTF8.GetByteCount(value);
                     }
                     Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 121, (uint)len_str_1, Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", "");
@@ -1217,15 +1219,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int len_str_1 = 5;
-                    if (len_str_1 > value.Length)
+                    if (len_str_1 > Encoding.UTF8.GetByteCount(value))
                     {
                         value += '\0';
-                        len_str_1 = value.Length;
+                        len_str_1 = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 4) + "\0";
-                        len_str_1 = 5;
+                        while (Encoding.UTF8.GetByteCount(value) > 4) value = value.Substring(0, value.Length - 1);
+                        value += "\0";
+                        len_str_1 = Encoding.UTF8.GetByteCount(value);
                     }
                     Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 141, (uint)len_str_1, Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", "");
@@ -1247,15 +1250,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int len_str_1 = 5;
-                    if (len_str_1 > value.Length)
+                    if (len_str_1 > Encoding.UTF8.GetByteCount(value))
                     {
                         value += '\0';
-                        len_str_1 = value.Length;
+                        len_str_1 = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 4) + "\0";
-                        len_str_1 = 5;
+                        while (Encoding.UTF8.GetByteCount(value) > 4) value = value.Substring(0, value.Length - 1);
+                        value += "\0";
+                        len_str_1 = Encoding.UTF8.GetByteCount(value);
                     }
                     Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 146, (uint)len_str_1, Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", "");
@@ -1277,15 +1281,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int len_str_1 = 5;
-                    if (len_str_1 > value.Length)
+                    if (len_str_1 > Encoding.UTF8.GetByteCount(value))
                     {
                         value += '\0';
-                        len_str_1 = value.Length;
+                        len_str_1 = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 4) + "\0";
-                        len_str_1 = 5;
+                        while (Encoding.UTF8.GetByteCount(value) > 4) value = value.Substring(0, value.Length - 1);
+                        value += "\0";
+                        len_str_1 = Encoding.UTF8.GetByteCount(value);
                     }
                     Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 151, (uint)len_str_1, Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", "");
@@ -1307,15 +1312,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int len_str_1 = 5;
-                    if (len_str_1 > value.Length)
+                    if (len_str_1 > Encoding.UTF8.GetByteCount(value))
                     {
                         value += '\0';
-                        len_str_1 = value.Length;
+                        len_str_1 = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 4) + "\0";
-                        len_str_1 = 5;
+                        while (Encoding.UTF8.GetByteCount(value) > 4) value = value.Substring(0, value.Length - 1);
+                        value += "\0";
+                        len_str_1 = Encoding.UTF8.GetByteCount(value);
                     }
                     Device.commands.umsr_BlockSetBlockConfig(Id * 200u + 156, (uint)len_str_1, Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", "");
