@@ -90,7 +90,7 @@ namespace valleLia.Blocks
             ShowDiagramLine=false,
             IsNot = true,
             BindingVar = "DigiStateOut_Bit16",
-            BindingConnectionVar = "NotIs_Visible_OutConnection",
+            BindingConnectionVar = "NotIs_Visible_Connection",
             CanInSet=true,
             InIndex = 16,
             IsIn = false,
