@@ -945,16 +945,19 @@ namespace valleLia.Blocks
 						value = value.Replace("\0", "");
 						int msglen = 8;
 						// When the label is shorter than the 8-byte slot, one NUL terminator is
-						// appended and the length sent becomes the character count plus one. For
-						// example, "Temp" is sent as "Temp\0" with length 5.
-						if (msglen > value.Length)
+						// appended and the length sent becomes the UTF-8 byte count plus one. For
+						// example, "Temp" is sent as "Temp\0" with length 5. A longer label is cut
+						// to at most 7 bytes plus NUL.
+						if (msglen > System.Text.Encoding.UTF8.GetByteCount(value))
 						{
 							value += "\0";
-							msglen = value.Length;
+							msglen = System.Text.Encoding.UTF8.GetByteCount(value);
 						}
                         else
                         {
-                            value = value.Substring(0, 4) + "\0";
+                            while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                            value += "\0";
+                            msglen = System.Text.Encoding.UTF8.GetByteCount(value);
                         }
                         // Label1 lives at offset 108 in the block's 200-address window. Each
                         // following label is 8 further on, from 116 up to label8 at 164.
@@ -983,14 +986,16 @@ namespace valleLia.Blocks
                     {
 						value = value.Replace("\0", "");
 						int msglen = 8;
-						if (msglen > value.Length)
+						if (msglen > System.Text.Encoding.UTF8.GetByteCount(value))
 						{
 							value += "\0";
-							msglen = value.Length;
+							msglen = System.Text.Encoding.UTF8.GetByteCount(value);
 						}
                         else
                         {
-                            value = value.Substring(0, 4) + "\0";
+                            while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                            value += "\0";
+                            msglen = System.Text.Encoding.UTF8.GetByteCount(value);
                         }
                         Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 116), (uint)(msglen), System.Text.Encoding.UTF8.GetBytes(value));
 						value = value.Replace("\0", "");
@@ -1015,14 +1020,16 @@ namespace valleLia.Blocks
                     {
 						value = value.Replace("\0", "");
 						int msglen = 8;
-						if (msglen > value.Length)
+						if (msglen > System.Text.Encoding.UTF8.GetByteCount(value))
 						{
 							value += "\0";
-							msglen = value.Length;
+							msglen = System.Text.Encoding.UTF8.GetByteCount(value);
 						}
                         else
                         {
-                            value = value.Substring(0, 4) + "\0";
+                            while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                            value += "\0";
+                            msglen = System.Text.Encoding.UTF8.GetByteCount(value);
                         }
                         Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 124), (uint)(msglen), System.Text.Encoding.UTF8.GetBytes(value));
 						value = value.Replace("\0", "");
@@ -1047,14 +1054,16 @@ namespace valleLia.Blocks
                     {
 						value = value.Replace("\0", "");
 						int msglen = 8;
-						if (msglen > value.Length)
+						if (msglen > System.Text.Encoding.UTF8.GetByteCount(value))
 						{
 							value += "\0";
-							msglen = value.Length;
+							msglen = System.Text.Encoding.UTF8.GetByteCount(value);
 						}
                         else
                         {
-                            value = value.Substring(0, 4) + "\0";
+                            while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                            value += "\0";
+                            msglen = System.Text.Encoding.UTF8.GetByteCount(value);
                         }
                         Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 132), (uint)(msglen), System.Text.Encoding.UTF8.GetBytes(value));
 						value = value.Replace("\0", "");
@@ -1079,14 +1088,16 @@ namespace valleLia.Blocks
                     {
 						value = value.Replace("\0", "");
 						int msglen = 8;
-						if (msglen > value.Length)
+						if (msglen > System.Text.Encoding.UTF8.GetByteCount(value))
 						{
 							value += "\0";
-							msglen = value.Length;
+							msglen = System.Text.Encoding.UTF8.GetByteCount(value);
 						}
                         else
                         {
-                            value = value.Substring(0, 4) + "\0";
+                            while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                            value += "\0";
+                            msglen = System.Text.Encoding.UTF8.GetByteCount(value);
                         }
                         Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 140), (uint)(msglen), System.Text.Encoding.UTF8.GetBytes(value));
 						value = value.Replace("\0", "");
@@ -1111,14 +1122,16 @@ namespace valleLia.Blocks
                     {
 						value = value.Replace("\0", "");
 						int msglen = 8;
-						if (msglen > value.Length)
+						if (msglen > System.Text.Encoding.UTF8.GetByteCount(value))
 						{
 							value += "\0";
-							msglen = value.Length;
+							msglen = System.Text.Encoding.UTF8.GetByteCount(value);
 						}
                         else
                         {
-                            value = value.Substring(0, 4) + "\0";
+                            while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                            value += "\0";
+                            msglen = System.Text.Encoding.UTF8.GetByteCount(value);
                         }
                         Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 148), (uint)(msglen), System.Text.Encoding.UTF8.GetBytes(value));
 						value = value.Replace("\0", "");
@@ -1143,14 +1156,16 @@ namespace valleLia.Blocks
                     {
 						value = value.Replace("\0", "");
 						int msglen = 8;
-						if (msglen > value.Length)
+						if (msglen > System.Text.Encoding.UTF8.GetByteCount(value))
 						{
 							value += "\0";
-							msglen = value.Length;
+							msglen = System.Text.Encoding.UTF8.GetByteCount(value);
 						}
                         else
                         {
-                            value = value.Substring(0, 4) + "\0";
+                            while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                            value += "\0";
+                            msglen = System.Text.Encoding.UTF8.GetByteCount(value);
                         }
                         Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 156), (uint)(msglen), System.Text.Encoding.UTF8.GetBytes(value));
 						value = value.Replace("\0", "");
@@ -1175,14 +1190,16 @@ namespace valleLia.Blocks
                     {
 						value = value.Replace("\0", "");
 						int msglen = 8;
-						if (msglen > value.Length)
+						if (msglen > System.Text.Encoding.UTF8.GetByteCount(value))
 						{
 							value += "\0";
-							msglen = value.Length;
+							msglen = System.Text.Encoding.UTF8.GetByteCount(value);
 						}
                         else
                         {
-                            value = value.Substring(0, 4) + "\0";
+                            while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                            value += "\0";
+                            msglen = System.Text.Encoding.UTF8.GetByteCount(value);
                         }
                         Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 164), (uint)(msglen), System.Text.Encoding.UTF8.GetBytes(value));
 						value = value.Replace("\0", "");
