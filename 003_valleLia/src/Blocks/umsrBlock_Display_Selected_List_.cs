@@ -837,7 +837,7 @@ namespace valleLia.Blocks
                 OnPropertyChanged(new PropertyChangedEventArgs("label8_var"));
             }
             val_si = BitConverter.ToInt16(ba, pos);
-            pos += 4;
+            pos += 2;
             if (_preselect_var != val_si)
             {
                 _preselect_var = val_si;
@@ -1111,14 +1111,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int l = 8;
-                    if (l > value.Length)
+                    if (l > System.Text.Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + '\0';
-                        l = value.Length;
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 4) + '\0';
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                        value = value + '\0';
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200) + 112, (uint)l, System.Text.Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", "");
@@ -1135,14 +1137,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int l = 8;
-                    if (l > value.Length)
+                    if (l > System.Text.Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + '\0';
-                        l = value.Length;
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 4) + '\0';
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                        value = value + '\0';
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200) + 120, (uint)l, System.Text.Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", "");
@@ -1159,14 +1163,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int l = 8;
-                    if (l > value.Length)
+                    if (l > System.Text.Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + '\0';
-                        l = value.Length;
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 4) + '\0';
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                        value = value + '\0';
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200) + 128, (uint)l, System.Text.Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", "");
@@ -1183,14 +1189,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int l = 8;
-                    if (l > value.Length)
+                    if (l > System.Text.Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + '\0';
-                        l = value.Length;
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 4) + '\0';
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                        value = value + '\0';
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200) + 136, (uint)l, System.Text.Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", "");
@@ -1207,14 +1215,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int l = 8;
-                    if (l > value.Length)
+                    if (l > System.Text.Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + '\0';
-                        l = value.Length;
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 4) + '\0';
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                        value = value + '\0';
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200) + 144, (uint)l, System.Text.Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", "");
@@ -1231,14 +1241,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int l = 8;
-                    if (l > value.Length)
+                    if (l > System.Text.Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + '\0';
-                        l = value.Length;
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 4) + '\0';
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                        value = value + '\0';
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200) + 152, (uint)l, System.Text.Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", "");
@@ -1255,14 +1267,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int l = 8;
-                    if (l > value.Length)
+                    if (l > System.Text.Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + '\0';
-                        l = value.Length;
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 4) + '\0';
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                        value = value + '\0';
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200) + 160, (uint)l, System.Text.Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", "");
@@ -1279,14 +1293,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int l = 8;
-                    if (l > value.Length)
+                    if (l > System.Text.Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + '\0';
-                        l = value.Length;
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 4) + '\0';
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 7) value = value.Substring(0, value.Length - 1);
+                        value = value + '\0';
+                        l = System.Text.Encoding.UTF8.GetByteCount(value);
                     }
                     Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200) + 168, (uint)l, System.Text.Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", "");
