@@ -805,10 +805,10 @@ if (Device != null)
 {if (Device.commands != null)
 {	var a= value.Replace("\0", "" );
 	int strLen = 10;
-	// Shorter than 10 chars: a NUL is appended and length+1 is sent, so "Temp" sends "Temp\0", 5
-	// bytes. Otherwise it is cut to 9 chars plus NUL, so "LongLabelText" sends "LongLabel\0", 10
+	// Up to 9 UTF-8 bytes: a NUL is appended and the byte count+1 is sent, so "Temp" sends "Temp\0", 5
+	// bytes. Otherwise it is cut to at most 9 UTF-8 bytes plus NUL, so "LongLabelText" sends "LongLabel\0", 10
 	// bytes.
-	if (strLen > a.Length ) { a += "\0"; strLen = a.Length;} else a= a.Substring(0,9)+"\0";
+	while (System.Text.Encoding.UTF8.GetByteCount(a) > 9) a = a.Substring(0, a.Length - 1); a += "\0"; strLen = System.Text.Encoding.UTF8.GetByteCount(a);
 Device.commands.umsr_BlockSetBlockConfig((uint)Id*200+108, (uint)strLen, System.Text.Encoding.UTF8.GetBytes( a));
 // What is stored locally is the sent text without its terminator, so after a device write the
 // property shows the truncated text the device holds.
@@ -833,7 +833,7 @@ if (Device != null)
 {if (Device.commands != null)
 {	var a= value.Replace("\0", "" );
 	int strLen = 10;
-	if (strLen > a.Length ) { a += "\0"; strLen = a.Length;} else a= a.Substring(0,9)+"\0";
+	while (System.Text.Encoding.UTF8.GetByteCount(a) > 9) a = a.Substring(0, a.Length - 1); a += "\0"; strLen = System.Text.Encoding.UTF8.GetByteCount(a);
 Device.commands.umsr_BlockSetBlockConfig((uint)Id*200+118, (uint)strLen, System.Text.Encoding.UTF8.GetBytes( a));
 value = a.Replace("\0","");
 };
@@ -856,7 +856,7 @@ if (Device != null)
 {if (Device.commands != null)
 {	var a= value.Replace("\0", "" );
 	int strLen = 10;
-	if (strLen > a.Length ) { a += "\0"; strLen = a.Length;} else a= a.Substring(0,9)+"\0";
+	while (System.Text.Encoding.UTF8.GetByteCount(a) > 9) a = a.Substring(0, a.Length - 1); a += "\0"; strLen = System.Text.Encoding.UTF8.GetByteCount(a);
 Device.commands.umsr_BlockSetBlockConfig((uint)Id*200+128, (uint)strLen, System.Text.Encoding.UTF8.GetBytes( a));
 value = a.Replace("\0","");
 };
@@ -879,7 +879,7 @@ if (Device != null)
 {if (Device.commands != null)
 {	var a= value.Replace("\0", "" );
 	int strLen = 10;
-	if (strLen > a.Length ) { a += "\0"; strLen = a.Length;} else a= a.Substring(0,9)+"\0";
+	while (System.Text.Encoding.UTF8.GetByteCount(a) > 9) a = a.Substring(0, a.Length - 1); a += "\0"; strLen = System.Text.Encoding.UTF8.GetByteCount(a);
 Device.commands.umsr_BlockSetBlockConfig((uint)Id*200+138, (uint)strLen, System.Text.Encoding.UTF8.GetBytes( a));
 value = a.Replace("\0","");
 };
@@ -902,7 +902,7 @@ if (Device != null)
 {if (Device.commands != null)
 {	var a= value.Replace("\0", "" );
 	int strLen = 10;
-	if (strLen > a.Length ) { a += "\0"; strLen = a.Length;} else a= a.Substring(0,9)+"\0";
+	while (System.Text.Encoding.UTF8.GetByteCount(a) > 9) a = a.Substring(0, a.Length - 1); a += "\0"; strLen = System.Text.Encoding.UTF8.GetByteCount(a);
 Device.commands.umsr_BlockSetBlockConfig((uint)Id*200+148, (uint)strLen, System.Text.Encoding.UTF8.GetBytes( a));
 value = a.Replace("\0","");
 };
@@ -925,7 +925,7 @@ if (Device != null)
 {if (Device.commands != null)
 {	var a= value.Replace("\0", "" );
 	int strLen = 10;
-	if (strLen > a.Length ) { a += "\0"; strLen = a.Length;} else a= a.Substring(0,9)+"\0";
+	while (System.Text.Encoding.UTF8.GetByteCount(a) > 9) a = a.Substring(0, a.Length - 1); a += "\0"; strLen = System.Text.Encoding.UTF8.GetByteCount(a);
 Device.commands.umsr_BlockSetBlockConfig((uint)Id*200+158, (uint)strLen, System.Text.Encoding.UTF8.GetBytes( a));
 value = a.Replace("\0","");
 };
@@ -948,7 +948,7 @@ if (Device != null)
 {if (Device.commands != null)
 {	var a= value.Replace("\0", "" );
 	int strLen = 10;
-	if (strLen > a.Length ) { a += "\0"; strLen = a.Length;} else a= a.Substring(0,9)+"\0";
+	while (System.Text.Encoding.UTF8.GetByteCount(a) > 9) a = a.Substring(0, a.Length - 1); a += "\0"; strLen = System.Text.Encoding.UTF8.GetByteCount(a);
 Device.commands.umsr_BlockSetBlockConfig((uint)Id*200+168, (uint)strLen, System.Text.Encoding.UTF8.GetBytes( a));
 value = a.Replace("\0","");
 };
@@ -971,7 +971,7 @@ if (Device != null)
 {if (Device.commands != null)
 {	var a= value.Replace("\0", "" );
 	int strLen = 10;
-	if (strLen > a.Length ) { a += "\0"; strLen = a.Length;} else a= a.Substring(0,9)+"\0";
+	while (System.Text.Encoding.UTF8.GetByteCount(a) > 9) a = a.Substring(0, a.Length - 1); a += "\0"; strLen = System.Text.Encoding.UTF8.GetByteCount(a);
 Device.commands.umsr_BlockSetBlockConfig((uint)Id*200+178, (uint)strLen, System.Text.Encoding.UTF8.GetBytes( a));
 value = a.Replace("\0","");
 };
