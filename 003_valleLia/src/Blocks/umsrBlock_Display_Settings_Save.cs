@@ -1455,20 +1455,22 @@ namespace valleLia.Blocks
                             // copy to var
                             value = value.Replace("\0", ""); //store without \0
                             int len = 20;
-                            if (len > value.Length)
+                            if (len > Encoding.UTF8.GetByteCount(value))
                             {
                                 // Shorter labels get one terminator appended and send only their
-                                // own length plus one. Example: "Label 1" has 7 characters and is
+                                // own encoded length plus one. Example: "Label 1" has 7 bytes and is
                                 // sent as 8, leaving the rest of the 20-byte field as it was.
                                 value = value + '\0';
-                                len = value.Length;
+                                len = Encoding.UTF8.GetByteCount(value);
                             }
                             else
                             {
-                                // Labels of 20 or more characters are cut to 19 and closed with a
-                                // terminator, so at most 20 go out. Example: a 25-character label
-                                // is sent as its first 19 characters plus '\0', with len 20.
-                                value = value.Substring(0, 19) + '\0';
+                                // Labels of 20 or more encoded bytes are cut to at most 19 bytes and
+                                // closed with a terminator, so at most 20 go out. Example: a
+                                // 25-character ASCII label is sent as its first 19 characters plus '\0', with len 20.
+                                while (Encoding.UTF8.GetByteCount(value) > 19) value = value.Substring(0, value.Length - 1);
+                                value = value + '\0';
+                                len = Encoding.UTF8.GetByteCount(value);
                             }
 
                             // Offset 112 starts the first 20-byte label. Labels 2 and 3 follow at
@@ -1510,14 +1512,16 @@ namespace valleLia.Blocks
                             // copy to var
                             value = value.Replace("\0", ""); //store without \0
                             int len = 20;
-                            if (len > value.Length)
+                            if (len > Encoding.UTF8.GetByteCount(value))
                             {
                                 value = value + '\0';
-                                len = value.Length;
+                                len = Encoding.UTF8.GetByteCount(value);
                             }
                             else
                             {
-                                value = value.Substring(0, 19) + '\0';
+                                while (Encoding.UTF8.GetByteCount(value) > 19) value = value.Substring(0, value.Length - 1);
+                                value = value + '\0';
+                                len = Encoding.UTF8.GetByteCount(value);
                             }
 
                             Device.commands.umsr_BlockSetBlockConfig(((uint)(Id*200 + 132)), (uint)len,
@@ -1554,14 +1558,16 @@ namespace valleLia.Blocks
                             // copy to var
                             value = value.Replace("\0", ""); //store without \0
                             int len = 20;
-                            if (len > value.Length)
+                            if (len > Encoding.UTF8.GetByteCount(value))
                             {
                                 value = value + '\0';
-                                len = value.Length;
+                                len = Encoding.UTF8.GetByteCount(value);
                             }
                             else
                             {
-                                value = value.Substring(0, 19) + '\0';
+                                while (Encoding.UTF8.GetByteCount(value) > 19) value = value.Substring(0, value.Length - 1);
+                                value = value + '\0';
+                                len = Encoding.UTF8.GetByteCount(value);
                             }
 
                             Device.commands.umsr_BlockSetBlockConfig(((uint)(Id*200 + 152)), (uint)len,
