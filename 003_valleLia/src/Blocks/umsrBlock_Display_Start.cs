@@ -43,7 +43,7 @@ namespace valleLia.Blocks
         /// GetConValue answers it from bit 0 negated.
         /// </summary>
         public umsrBlockConnection NotIs_Visible_Connection { get; set; } = new umsrBlockConnection()
-        { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Inverted: " + @API_Strings.BF_display__START__dout__IS_VISIBLE_Desc, ShowDiagramLine = false, IsNot = true, BindingVar = "DigiStateOut_Bit16", BindingConnectionVar = "NotIs_Visible_OutConnection", CanInSet = true, InIndex = 16, IsIn = false, Label = "", var_mem_offset_addr = 0x3C, ConID = 0x00000010 };
+        { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Inverted: " + @API_Strings.BF_display__START__dout__IS_VISIBLE_Desc, ShowDiagramLine = false, IsNot = true, BindingVar = "DigiStateOut_Bit16", BindingConnectionVar = "NotIs_Visible_Connection", CanInSet = true, InIndex = 16, IsIn = false, Label = "", var_mem_offset_addr = 0x3C, ConID = 0x00000010 };
 
 
         #endregion
