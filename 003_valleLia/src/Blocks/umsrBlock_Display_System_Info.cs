@@ -66,7 +66,7 @@ case 0xF6: return API_Strings.BF_display__SYSTEM_INFO__Status_PLATFORM_NOT_SUPPO
         ///</summary>
         public umsrBlockConnection NotIs_Visible_Connection { get; set; } = new umsrBlockConnection
                     {
-                        DataType = BlockConnectionDataTyp.dig_type,DefaultValue = "0", Desc = "Inverted: " + API_Strings.BF_display__SYSTEM_INFO__dout__IS_VISIBLE_Desc,ShowDiagramLine = false,IsNot = true,BindingVar = "DigiStateOut_Bit16",BindingConnectionVar = "NotIs_Visible_OutConnection",CanInSet = true,InIndex = 16,IsIn = false,Label = "", var_mem_offset_addr = 0x3C,ConID = 0x10
+                        DataType = BlockConnectionDataTyp.dig_type,DefaultValue = "0", Desc = "Inverted: " + API_Strings.BF_display__SYSTEM_INFO__dout__IS_VISIBLE_Desc,ShowDiagramLine = false,IsNot = true,BindingVar = "DigiStateOut_Bit16",BindingConnectionVar = "NotIs_Visible_Connection",CanInSet = true,InIndex = 16,IsIn = false,Label = "", var_mem_offset_addr = 0x3C,ConID = 0x10
                     };
 
         public umsrBlock_Display_System_Info(umsrDevice dev):base(dev)
