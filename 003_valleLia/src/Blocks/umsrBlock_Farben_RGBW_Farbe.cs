@@ -44,7 +44,7 @@ namespace valleLia.Blocks
         /// The output uses ConID 34 as its InIndex, and this value is the valsel that GetConValue
         /// and GetOutConnectionDataTyp switch on.
         /// </summary>
-        public umsrBlockConnection Rgbw_Color_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", BindingConnectionVar = "Rgbw_Color_OutConnection", Desc = API_Strings.BF_farben__RGBW_FARBE__nout__RGBW_COLOR__Desc, BindingVar = "rgbw_color_var", InIndex = 34, IsIn = true, Label = "rgbw color", var_mem_offset_addr = 76, ConID = 34, };
+        public umsrBlockConnection Rgbw_Color_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", BindingConnectionVar = "Rgbw_Color_OutConnection", Desc = API_Strings.BF_farben__RGBW_FARBE__nout__RGBW_COLOR__Desc, BindingVar = "rgbw_color_var", InIndex = 34, IsIn = false, Label = "rgbw color", var_mem_offset_addr = 76, ConID = 34, };
 
         /// <summary>
         /// These offsets have to match the literal addresses used by the property setters and the
