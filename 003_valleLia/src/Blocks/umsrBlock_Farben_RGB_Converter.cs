@@ -37,7 +37,7 @@ namespace valleLia.Blocks
         /// As on the other block, InIndex equals ConID 33, and that value is the valsel used by
         /// GetConValue.
         /// </summary>
-        public umsrBlockConnection Y_Color_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", BindingConnectionVar = "Y_Color_OutConnection", Desc = API_Strings.BF_farben__RGB_CONVERTER__nout__Y_COLOR__Desc, BindingVar = "y_color_var", InIndex = 33, IsIn = true, Label = "y color", var_mem_offset_addr = 72, ConID = 33, };
+        public umsrBlockConnection Y_Color_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", BindingConnectionVar = "Y_Color_OutConnection", Desc = API_Strings.BF_farben__RGB_CONVERTER__nout__Y_COLOR__Desc, BindingVar = "y_color_var", InIndex = 33, IsIn = false, Label = "y color", var_mem_offset_addr = 72, ConID = 33, };
         /// <summary>
         /// rgbswap is an editable internal setting and not a wired input, so it never appears in
         /// the connection lists or in SetInConValue.
