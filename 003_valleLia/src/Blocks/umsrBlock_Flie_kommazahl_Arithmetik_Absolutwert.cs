@@ -47,7 +47,7 @@ namespace valleLia.Blocks
             Desc = "Ausgangswert",
             BindingVar = nameof(y_var),
             InIndex = 33,
-            IsIn = true,
+            IsIn = false,
             Label = "y"
         };
 
@@ -468,6 +468,8 @@ namespace valleLia.Blocks
         {
             switch (valsel)
             {
+                case 0:
+                    return BlockConnectionDataTyp.float_type;
                 default:
                     break;
             }
