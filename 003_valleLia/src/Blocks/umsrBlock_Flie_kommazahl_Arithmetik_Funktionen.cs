@@ -38,7 +38,7 @@ namespace valleLia.Blocks
             Desc = "Ausgangswert",
             BindingVar = "y_var",
             InIndex = 33,
-            IsIn = true,
+            IsIn = false,
             Label = "y"
         };
         private float _x_var;
@@ -191,6 +191,10 @@ namespace valleLia.Blocks
         }
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
+            if (valsel == 0)
+            {
+                return BlockConnectionDataTyp.float_type;
+            }
             return BlockConnectionDataTyp.No;
         }
         public override string GetBlockValueText()
