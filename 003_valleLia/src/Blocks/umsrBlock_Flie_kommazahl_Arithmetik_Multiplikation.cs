@@ -55,7 +55,7 @@ namespace valleLia.Blocks
             Desc = "Produkt",
             BindingVar = "y_var",
             InIndex = 34,
-            IsIn = true,
+            IsIn = false,
             Label = "y"
         };
 
@@ -555,10 +555,12 @@ namespace valleLia.Blocks
             }
         }
         /// <summary>
-        /// Inputs always report type No, whatever the selector.
+        /// Inputs x1 and x2 (selectors 0 and 1) report float; other selectors report No.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
+            if (valsel == 0 || valsel == 1)
+                return BlockConnectionDataTyp.float_type;
             return BlockConnectionDataTyp.No;
         }
 
