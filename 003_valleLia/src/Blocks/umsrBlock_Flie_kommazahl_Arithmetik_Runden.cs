@@ -44,7 +44,7 @@ namespace valleLia.Blocks
             Desc = "gerundeter Wert",
             BindingVar = "y_var",
             InIndex = 33,
-            IsIn = true,
+            IsIn = false,
             Label = "y"
         };
         public umsrBlockConnection Scale_OutConnection { get; set; } = new umsrBlockConnection //init from block code
@@ -55,7 +55,7 @@ namespace valleLia.Blocks
             Desc = "eingestellter Genauigkeitsfaktor",
             BindingVar = "scale_var",
             InIndex = 34,
-            IsIn = true,
+            IsIn = false,
             Label = "scale"
         };
 
@@ -499,7 +499,15 @@ namespace valleLia.Blocks
         }
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
-            return BlockConnectionDataTyp.No;
+            switch (valsel)
+            {
+                case 0:
+                    return BlockConnectionDataTyp.float_type;
+
+                default:
+
+                    return BlockConnectionDataTyp.No;
+            }
         }
 
 
