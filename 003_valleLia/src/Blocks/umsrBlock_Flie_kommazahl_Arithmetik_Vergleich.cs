@@ -25,21 +25,21 @@ namespace valleLia.Blocks
         public umsrBlockConnection X2_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", Desc = "Vergleichswert 2", BindingVar = "x2_var", BindingConnectionVar = "X2_Connection", InIndex = 1, IsIn = true, Label = "x2" };
 
         public umsrBlockConnection Kleiner_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Vergleichswert 'x1' < Vergleichswert 'x2' ", BindingVar = "DigiStateIOut", BindingConnectionVar = "Kleiner_OutConnection", InIndex = 0, IsIn = false, Label = "kleiner" };
-        public umsrBlockConnection NotKleiner_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  Vergleichswert 'x1' < Vergleichswert 'x2' ", IsNot = true, BindingVar = "DigiStateIOut", BindingConnectionVar = "NotKleiner_OutConnection", CanInSet = true, InIndex = 16, IsIn = false, Label = "! kleiner" };
+        public umsrBlockConnection NotKleiner_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  Vergleichswert 'x1' < Vergleichswert 'x2' ", IsNot = true, BindingVar = "DigiStateIOut", BindingConnectionVar = "NotKleiner_Connection", CanInSet = true, InIndex = 16, IsIn = false, Label = "! kleiner" };
         public umsrBlockConnection Kl_Gleich_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Vergleichswert 'x1' <= Vergleichswert 'x2' ", BindingVar = "DigiStateIOut", BindingConnectionVar = "Kl_Gleich_OutConnection", InIndex = 1, IsIn = false, Label = "kl gleich" };
-        public umsrBlockConnection NotKl_Gleich_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  Vergleichswert 'x1' <= Vergleichswert 'x2' ", IsNot = true, BindingVar = "DigiStateIOut", BindingConnectionVar = "NotKl_Gleich_OutConnection", CanInSet = true, InIndex = 17, IsIn = false, Label = "! kl gleich" };
+        public umsrBlockConnection NotKl_Gleich_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  Vergleichswert 'x1' <= Vergleichswert 'x2' ", IsNot = true, BindingVar = "DigiStateIOut", BindingConnectionVar = "NotKl_Gleich_Connection", CanInSet = true, InIndex = 17, IsIn = false, Label = "! kl gleich" };
         public umsrBlockConnection Gleich_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Vergleichswert 'x1' == Vergleichswert 'x2' ", BindingVar = "DigiStateIOut", BindingConnectionVar = "Gleich_OutConnection", InIndex = 2, IsIn = false, Label = "gleich" };
-        public umsrBlockConnection NotGleich_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  Vergleichswert 'x1' == Vergleichswert 'x2' ", IsNot = true, BindingVar = "DigiStateIOut", BindingConnectionVar = "NotGleich_OutConnection", CanInSet = true, InIndex = 18, IsIn = false, Label = "! gleich" };
+        public umsrBlockConnection NotGleich_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  Vergleichswert 'x1' == Vergleichswert 'x2' ", IsNot = true, BindingVar = "DigiStateIOut", BindingConnectionVar = "NotGleich_Connection", CanInSet = true, InIndex = 18, IsIn = false, Label = "! gleich" };
         public umsrBlockConnection Gr_Gleich_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Vergleichswert 'x1' >= Vergleichswert 'x2' ", BindingVar = "DigiStateIOut", BindingConnectionVar = "Gr_Gleich_OutConnection", InIndex = 3, IsIn = false, Label = "gr gleich" };
-        public umsrBlockConnection NotGr_Gleich_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  Vergleichswert 'x1' >= Vergleichswert 'x2' ", IsNot = true, BindingVar = "DigiStateIOut", BindingConnectionVar = "NotGr_Gleich_OutConnection", CanInSet = true, InIndex = 19, IsIn = false, Label = "! gr gleich" };
+        public umsrBlockConnection NotGr_Gleich_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  Vergleichswert 'x1' >= Vergleichswert 'x2' ", IsNot = true, BindingVar = "DigiStateIOut", BindingConnectionVar = "NotGr_Gleich_Connection", CanInSet = true, InIndex = 19, IsIn = false, Label = "! gr gleich" };
         public umsrBlockConnection Größer_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Vergleichswert 'x1' > Vergleichswert 'x2' ", BindingVar = "DigiStateIOut", BindingConnectionVar = "Größer_OutConnection", InIndex = 4, IsIn = false, Label = "größer" };
-        public umsrBlockConnection NotGrößer_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  Vergleichswert 'x1' > Vergleichswert 'x2' ", IsNot = true, BindingVar = "DigiStateIOut", BindingConnectionVar = "NotGrößer_OutConnection", CanInSet = true, InIndex = 20, IsIn = false, Label = "! größer" };
+        public umsrBlockConnection NotGrößer_Connection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  Vergleichswert 'x1' > Vergleichswert 'x2' ", IsNot = true, BindingVar = "DigiStateIOut", BindingConnectionVar = "NotGrößer_Connection", CanInSet = true, InIndex = 20, IsIn = false, Label = "! größer" };
 
         /// <summary>
         /// Selector 34 has to match the "delta" case in GetOutLabel, GetConValue and
         /// GetOutConnectionDataTyp.
         /// </summary>
-        public umsrBlockConnection Delta_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Delta_OutConnection", Desc = "Delta von Vergleichswert x1 und Vergleichswert x2 (x1 - x2)", BindingVar = "delta_var", InIndex = 34, IsIn = true, Label = "delta" };
+        public umsrBlockConnection Delta_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Delta_OutConnection", Desc = "Delta von Vergleichswert x1 und Vergleichswert x2 (x1 - x2)", BindingVar = "delta_var", InIndex = 34, IsIn = false, Label = "delta" };
 
         /// <summary>
         /// Byte offsets inside this block's memory area on the device. The absolute address is Id *
@@ -527,6 +527,8 @@ namespace valleLia.Blocks
 
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
+            if (valsel == 0 || valsel == 1)
+                return BlockConnectionDataTyp.float_type;
             return BlockConnectionDataTyp.No;
         }
 
