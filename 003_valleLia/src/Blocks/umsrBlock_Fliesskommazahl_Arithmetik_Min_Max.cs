@@ -39,18 +39,18 @@ namespace valleLia.Blocks
          /// the inverted forms of those same bits.
          /// </summary>
          public umsrBlockConnection Min_Set_OutConnection { get;set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc="Minimum", BindingVar="DigiStateIOut", BindingConnectionVar="Min_Set_OutConnection", InIndex=0, IsIn=false, Label="min set"};
-         public umsrBlockConnection NotMin_Set_Connection { get;set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc="NICHT  Minimum", IsNot=true, BindingVar="DigiStateIOut", BindingConnectionVar="NotMin_Set_OutConnection", CanInSet=true, InIndex=16, IsIn=false, Label="! min set"};
+         public umsrBlockConnection NotMin_Set_Connection { get;set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc="NICHT  Minimum", IsNot=true, BindingVar="DigiStateIOut", BindingConnectionVar="NotMin_Set_Connection", CanInSet=true, InIndex=16, IsIn=false, Label="! min set"};
          public umsrBlockConnection Max_Set_OutConnection { get;set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc="Maximum", BindingVar="DigiStateIOut", BindingConnectionVar="Max_Set_OutConnection", InIndex=1, IsIn=false, Label="max set"};
-         public umsrBlockConnection NotMax_Set_Connection { get;set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc="NICHT  Maximum", IsNot=true, BindingVar="DigiStateIOut", BindingConnectionVar="NotMax_Set_OutConnection", CanInSet=true, InIndex=17, IsIn=false, Label="! max set"};
+         public umsrBlockConnection NotMax_Set_Connection { get;set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc="NICHT  Maximum", IsNot=true, BindingVar="DigiStateIOut", BindingConnectionVar="NotMax_Set_Connection", CanInSet=true, InIndex=17, IsIn=false, Label="! max set"};
 
          /// <summary>
          /// Float outputs use valsel 33 to 36. GetConValue, GetOutLabel and GetOutConnectionDataTyp
          /// switch on these same numbers.
          /// </summary>
-         public umsrBlockConnection Min_OutConnection { get;set; }= new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar="Min_OutConnection", Desc="Minimum des Eingangswertes seit dem letzten Reset.", BindingVar="min_var", InIndex=33, IsIn=true, Label="min"};
-         public umsrBlockConnection Max_OutConnection { get;set; }= new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar="Max_OutConnection", Desc="Maximum des Eingangswertes seit dem letzten Reset.", BindingVar="max_var", InIndex=34, IsIn=true, Label="max"};
-         public umsrBlockConnection Delta_OutConnection { get;set; }= new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar="Delta_OutConnection", Desc="Differenz des Minimum- und Maximumwertes", BindingVar="delta_var", InIndex=35, IsIn=true, Label="delta"};
-         public umsrBlockConnection Mean_OutConnection { get;set; }= new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar="Mean_OutConnection", Desc="Mittelwert des Minimum- und Maximumwertes", BindingVar="mean_var", InIndex=36, IsIn=true, Label="mean"};
+         public umsrBlockConnection Min_OutConnection { get;set; }= new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar="Min_OutConnection", Desc="Minimum des Eingangswertes seit dem letzten Reset.", BindingVar="min_var", InIndex=33, IsIn=false, Label="min"};
+         public umsrBlockConnection Max_OutConnection { get;set; }= new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar="Max_OutConnection", Desc="Maximum des Eingangswertes seit dem letzten Reset.", BindingVar="max_var", InIndex=34, IsIn=false, Label="max"};
+         public umsrBlockConnection Delta_OutConnection { get;set; }= new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar="Delta_OutConnection", Desc="Differenz des Minimum- und Maximumwertes", BindingVar="delta_var", InIndex=35, IsIn=false, Label="delta"};
+         public umsrBlockConnection Mean_OutConnection { get;set; }= new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar="Mean_OutConnection", Desc="Mittelwert des Minimum- und Maximumwertes", BindingVar="mean_var", InIndex=36, IsIn=false, Label="mean"};
 /// <summary>
 /// Byte offsets of the five floats inside this block's memory, 4 bytes apart. The setters repeat
 /// these numbers as literals, so a change here must be made there too.
@@ -734,6 +734,8 @@ public override void InitBlockDetails(byte id, byte[] ba, ref int pos)
                         return BlockConnectionDataTyp.dig_type;
                 case 16:
                         return BlockConnectionDataTyp.dig_type;
+                case 1:
+                        return BlockConnectionDataTyp.float_type;
                 default:
                         return BlockConnectionDataTyp.No;
                 }
