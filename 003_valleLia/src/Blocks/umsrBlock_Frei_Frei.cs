@@ -41,7 +41,7 @@ namespace valleLia.Blocks
             InitByExtCode();
         }
 
-        public void SetDefaults()
+        public override void SetDefaults()
         {
             // Record size for this block type in the device image.
             DataLength = 8; //aus branotro - umsrBlock - UMSR_BLOCK_DATA_LENGTH 
