@@ -37,7 +37,9 @@ namespace valleLia.Blocks
                 OnPropertyChanged("Pinnr" );
                 OnPropertyChanged("Mode" );
                 OnPropertyChanged("Speed");
-                OnPropertyChanged("Pull" );}
+                OnPropertyChanged("Pull" );
+                OnPropertyChanged("ADC_Select");
+                OnPropertyChanged("Interrupt_Typ");}
         }
 
         [Description("Portnummer 0: GPIOA, 1: GPIOB, ...")]
