@@ -73,7 +73,7 @@ namespace valleLia.Blocks
         /// Selector 33 leaves a gap after the inverse bit outputs at 16 to 31; the getters,
         /// GetOutLabel and GetOutConnectionDataTyp all key on the same number.
         /// </summary>
-        public umsrBlockConnection Y_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.intBin_type, DefaultValue = "0", BindingConnectionVar = nameof(Y_OutConnection), Desc = "Wert", BindingVar = "y_var", InIndex = 33, IsIn = true, Label = "y" };
+        public umsrBlockConnection Y_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.intBin_type, DefaultValue = "0", BindingConnectionVar = nameof(Y_OutConnection), Desc = "Wert", BindingVar = "y_var", InIndex = 33, IsIn = false, Label = "y" };
 
         #endregion
         #region InternVariables
@@ -979,12 +979,12 @@ namespace valleLia.Blocks
         }
  
         /// <summary>
-        /// Every selector reports the type No, including x1.
+        /// x1 (selector 0) reports int_type; every other selector reports No.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel) {
             switch(valsel) {
                 case 0: 
-                    return  BlockConnectionDataTyp.No; //"x1"
+                    return  BlockConnectionDataTyp.int_type; //"x1"
             }
             return  BlockConnectionDataTyp.No; //""
         }
