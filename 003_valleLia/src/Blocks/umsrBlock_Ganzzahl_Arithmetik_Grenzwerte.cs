@@ -426,7 +426,7 @@ namespace valleLia.Blocks
             Desc = "Ausgabewert innerhalb der Grenzen von Minimum- und Maximumwert.",
             BindingVar = "y_var",
             InIndex = 35,
-            IsIn = true,
+            IsIn = false,
             Label = "y"
         };
 
@@ -798,6 +798,7 @@ namespace valleLia.Blocks
 
 		public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
 		{
+			if (valsel >= 0 && valsel <= 2) return BlockConnectionDataTyp.int_type;
 			return BlockConnectionDataTyp.No;
 		}
 
