@@ -102,7 +102,7 @@ public class umsrBlock_Ganzzahl_Arithmetik_Min_Max : umsrBlock
 											Desc ="Minimum des Eingangswertes seit dem letzten Reset.",  
 											BindingVar = "min_var",  
 											InIndex = (int)BlockOut_Ganzzahl_Arithmetik_Min_Max.Min, 
-											IsIn = true, 
+											IsIn = false, 
 											Label = "min"
 										};
 
@@ -114,7 +114,7 @@ public class umsrBlock_Ganzzahl_Arithmetik_Min_Max : umsrBlock
 											Desc ="Maximum des Eingangswertes seit dem letzten Reset.",  
 											BindingVar = "max_var",  
 											InIndex = (int)BlockOut_Ganzzahl_Arithmetik_Min_Max.Max, 
-											IsIn = true, 
+											IsIn = false, 
 											Label = "max"
 										};
 
@@ -126,7 +126,7 @@ public class umsrBlock_Ganzzahl_Arithmetik_Min_Max : umsrBlock
 											Desc ="Differenz des Minimum- und Maximumwertes",  
 											BindingVar = "delta_var",  
 											InIndex = (int)BlockOut_Ganzzahl_Arithmetik_Min_Max.Delta, 
-											IsIn = true, 
+											IsIn = false, 
 											Label = "delta"
 										};
 
@@ -138,7 +138,7 @@ public class umsrBlock_Ganzzahl_Arithmetik_Min_Max : umsrBlock
 											Desc ="Mittelwert des Minimum- und Maximumwertes",  
 											BindingVar = "mean_var",  
 											InIndex = (int)BlockOut_Ganzzahl_Arithmetik_Min_Max.Mean, 
-											IsIn = true, 
+											IsIn = false, 
 											Label = "mean"
 										};
 
@@ -612,7 +612,7 @@ public class umsrBlock_Ganzzahl_Arithmetik_Min_Max : umsrBlock
 					    addr = x1_var_memaddr;
 	    				break;
 	    		}
-	    		if (b != null) Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + addr), (uint)(b.Length), b);
+	    		if ((b != null) && (Device != null) && (Device.commands != null)) Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + addr), (uint)(b.Length), b);
 	    	}
 	    	finally
 	    	{
