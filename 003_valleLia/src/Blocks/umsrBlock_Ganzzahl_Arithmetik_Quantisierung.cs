@@ -63,7 +63,7 @@ namespace valleLia.Blocks
 			// Ausgang
 			DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0",
 			BindingConnectionVar = "Y_OutConnection", Desc = "Ausgabewert",
-			BindingVar = "y_var", InIndex = 34, IsIn = true, Label = "y"
+			BindingVar = "y_var", InIndex = 34, IsIn = false, Label = "y"
 		};
 
 		public umsrBlockConnection Intervallnr_OutConnection { get; set; } = new umsrBlockConnection()
@@ -71,7 +71,7 @@ namespace valleLia.Blocks
 			// Ausgang
 			DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0",
 			BindingConnectionVar = "Intervallnr_OutConnection", Desc = "Nummer des Intervalls = x1 / Intervall",
-			BindingVar = "intervallnr_var", InIndex = 35, IsIn = true, Label = "intervallNr"
+			BindingVar = "intervallnr_var", InIndex = 35, IsIn = false, Label = "intervallNr"
 		};
 
 		/// <summary>
@@ -411,8 +411,8 @@ namespace valleLia.Blocks
 		public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
 		{
 			switch (valsel) {
-				case   0: return BlockConnectionDataTyp.No;
-				case   1: return BlockConnectionDataTyp.No;
+				case   0: return BlockConnectionDataTyp.int_type;
+				case   1: return BlockConnectionDataTyp.int_type;
 			}
 			return BlockConnectionDataTyp.No;
 		}
