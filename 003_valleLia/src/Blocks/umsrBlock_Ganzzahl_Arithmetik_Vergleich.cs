@@ -194,7 +194,7 @@ namespace valleLia.Blocks
             Desc = "Delta von Vergleichswert x1 und Vergleichswert x2 (x1 - x2)",
             BindingVar="delta_var",
             InIndex = 34,
-            IsIn = true,
+            IsIn = false,
             Label="delta"
         };
 
@@ -750,10 +750,11 @@ namespace valleLia.Blocks
         }
 
         /// <summary>
-        /// Reports No for every valsel, including the x1 and x2 inputs.
+        /// The x1 and x2 inputs (valsel 0 and 1) report int_type; any other valsel reports No.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
+            if (valsel == 0 || valsel == 1) return BlockConnectionDataTyp.int_type;
             return BlockConnectionDataTyp.No;
         }
 
