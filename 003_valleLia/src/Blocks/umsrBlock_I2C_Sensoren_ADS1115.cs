@@ -1037,7 +1037,7 @@ namespace valleLia.Blocks
             }
 
             adcparam_var_new = BitConverter.ToUInt16(ba, pos);
-            pos += 4;
+            pos += 2;
             if (_adcparam_var != adcparam_var_new)
             {
                 _adcparam_var = adcparam_var_new;
