@@ -590,7 +590,7 @@ public override void BlockDataDetailsUpdate(byte[] ba, ref int pos)
         OnPropertyChanged(new PropertyChangedEventArgs("waittime_var"));
     }
 	newValBu2u = (ushort)BitConverter.ToUInt16(ba, pos);
-	pos += 4;
+	pos += 2;
     if (_adcparam_var != newValBu2u)
     {
         _adcparam_var = newValBu2u;
