@@ -806,7 +806,7 @@ namespace valleLia.Blocks
             Desc = "Der gemessene Abstand in mm.", 
             BindingVar = "distance_var", 
             InIndex = 36, 
-            IsIn = true, 
+            IsIn = false, 
             Label = "distance" 
         } ;
         #endregion
@@ -821,7 +821,7 @@ namespace valleLia.Blocks
             Desc = "Status bzw. Diagnosewert entsprechend den Einstellungen.", 
             BindingVar = "status_var", 
             InIndex = 37, 
-            IsIn = true, 
+            IsIn = false, 
             Label = "status" 
         } ;
         #endregion
@@ -836,7 +836,7 @@ namespace valleLia.Blocks
             Desc = "Der berechnete Offset-Wert nach dem Kalibrieren. ", 
             BindingVar = "offset_var", 
             InIndex = 42, 
-            IsIn = true, 
+            IsIn = false, 
             Label = "Offset" 
         } ;
         #endregion
@@ -1377,7 +1377,7 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 // Indices 16 to 21 are the +16 counterparts of digital inputs 0 to 5. The numeric
-                // inputs 6 to 9 are not listed here and return No.
+                // inputs 6 to 9 return the integer type.
                 case 0: return BlockConnectionDataTyp.dig_type;
                 case 16: return BlockConnectionDataTyp.dig_type;
                 case 1: return BlockConnectionDataTyp.dig_type;
@@ -1390,6 +1390,10 @@ namespace valleLia.Blocks
                 case 20: return BlockConnectionDataTyp.dig_type;
                 case 5: return BlockConnectionDataTyp.dig_type;
                 case 21: return BlockConnectionDataTyp.dig_type;
+                case 6: return BlockConnectionDataTyp.int_type;
+                case 7: return BlockConnectionDataTyp.int_type;
+                case 8: return BlockConnectionDataTyp.int_type;
+                case 9: return BlockConnectionDataTyp.int_type;
                 default: return BlockConnectionDataTyp.No;
             }
         }
