@@ -197,7 +197,7 @@ namespace valleLia.Blocks
                             Desc            = API_Strings.BF_logggen_und_kommunikation___CANBUS_SEND__nout__COUNTER__Desc,
                             BindingVar      = "counter_var",
             InIndex = 36,
-            IsIn = true,
+            IsIn = false,
             Label = "counter",
             var_mem_offset_addr =84,
             ConID=36,
