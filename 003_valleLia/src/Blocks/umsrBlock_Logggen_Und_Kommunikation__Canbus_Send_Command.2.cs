@@ -238,7 +238,7 @@ namespace valleLia.Blocks
             Desc = API_Strings.BF_logggen_und_kommunikation___CANBUS_SEND_COMMAND__nout__COUNTER__Desc,
             BindingVar = "counter_var",
             InIndex = 34,
-            IsIn = true,
+            IsIn = false,
             Label = "counter",
             var_mem_offset_addr = 76,
             ConID = 34,
