@@ -83,24 +83,24 @@ namespace valleLia.Blocks
                 {
 
                     // Before sending, embedded NULs are stripped and one terminating NUL is
-                    // appended. Text of 10 or more characters is cut to 9 plus NUL, so at most 10
-                    // characters are sent.
+                    // appended. Text of 10 or more UTF-8 bytes is cut to at most 9 bytes plus NUL, so
+                    // at most 10 bytes are sent.
                     value = value.Replace("\0", ""); ;
                     int maxLen = 10;
-                    // For short text, the length sent is the character count plus the NUL. For
-                    // example, "Pump" becomes "Pump\0", 5 characters.
-                    if (value.Length < maxLen)
+                    // For short text, the length sent is the UTF-8 byte count plus the NUL. For
+                    // example, "Pump" becomes "Pump\0", 5 bytes.
+                    if (Encoding.UTF8.GetByteCount(value) < maxLen)
                     {
                         value = value + "\0";
-                        maxLen = value.Length;
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     int temp = Id * 200 + 80;
-                    // The byte count uses characters, not UTF-8 bytes. With multi-byte characters,
-                    // only the first maxLen bytes of the encoding are covered.
                     Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
                     // The NUL is removed again, so the stored value holds no terminator. This also
                     // keeps later equality checks with device reads consistent.
@@ -127,14 +127,16 @@ namespace valleLia.Blocks
 
                     value = value.Replace("\0", ""); ;
                     int maxLen = 10;
-                    if (value.Length < maxLen)
+                    if (Encoding.UTF8.GetByteCount(value) < maxLen)
                     {
                         value = value + "\0";
-                        maxLen = value.Length;
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     int temp = Id * 200 + 90;
                     Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
@@ -161,14 +163,16 @@ namespace valleLia.Blocks
 
                     value = value.Replace("\0", ""); ;
                     int maxLen = 10;
-                    if (value.Length < maxLen)
+                    if (Encoding.UTF8.GetByteCount(value) < maxLen)
                     {
                         value = value + "\0";
-                        maxLen = value.Length;
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     int temp = Id * 200 + 100;
                     Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
@@ -195,14 +199,16 @@ namespace valleLia.Blocks
 
                     value = value.Replace("\0", ""); ;
                     int maxLen = 10;
-                    if (value.Length < maxLen)
+                    if (Encoding.UTF8.GetByteCount(value) < maxLen)
                     {
                         value = value + "\0";
-                        maxLen = value.Length;
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     int temp = Id * 200 + 110;
                     Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
@@ -229,14 +235,16 @@ namespace valleLia.Blocks
 
                     value = value.Replace("\0", ""); ;
                     int maxLen = 10;
-                    if (value.Length < maxLen)
+                    if (Encoding.UTF8.GetByteCount(value) < maxLen)
                     {
                         value = value + "\0";
-                        maxLen = value.Length;
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     int temp = Id * 200 + 120;
                     Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
@@ -263,14 +271,16 @@ namespace valleLia.Blocks
 
                     value = value.Replace("\0", ""); ;
                     int maxLen = 10;
-                    if (value.Length < maxLen)
+                    if (Encoding.UTF8.GetByteCount(value) < maxLen)
                     {
                         value = value + "\0";
-                        maxLen = value.Length;
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     int temp = Id * 200 + 130;
                     Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
@@ -297,14 +307,16 @@ namespace valleLia.Blocks
 
                     value = value.Replace("\0", ""); ;
                     int maxLen = 10;
-                    if (value.Length < maxLen)
+                    if (Encoding.UTF8.GetByteCount(value) < maxLen)
                     {
                         value = value + "\0";
-                        maxLen = value.Length;
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     int temp = Id * 200 + 140;
                     Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
@@ -331,14 +343,16 @@ namespace valleLia.Blocks
 
                     value = value.Replace("\0", ""); ;
                     int maxLen = 10;
-                    if (value.Length < maxLen)
+                    if (Encoding.UTF8.GetByteCount(value) < maxLen)
                     {
                         value = value + "\0";
-                        maxLen = value.Length;
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        maxLen = Encoding.UTF8.GetByteCount(value);
                     }
                     int temp = Id * 200 + 150;
                     Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
