@@ -90,7 +90,7 @@ namespace valleLia.Blocks
 				, Desc = "Eingangswerte 1 bis 5"
 				, BindingVar = "wert_1_var"
 				, InIndex = 33
-				, IsIn = true
+				, IsIn = false
 				, Label = "Wert 1"
 			 }; 
 		/// <summary>Eigenschaft Wert_2_OutConnection: Wert 2</summary>
@@ -101,7 +101,7 @@ namespace valleLia.Blocks
 				, Desc = ""
 				, BindingVar = "wert_2_var"
 				, InIndex = 34
-				, IsIn = true
+				, IsIn = false
 				, Label = "Wert 2"
 			 }; 
 		/// <summary>Eigenschaft Wert_3_OutConnection: Wert 3</summary>
@@ -112,7 +112,7 @@ namespace valleLia.Blocks
 				, Desc = ""
 				, BindingVar = "wert_3_var"
 				, InIndex = 35
-				, IsIn = true
+				, IsIn = false
 				, Label = "Wert 3"
 			 }; 
 		/// <summary>Eigenschaft Wert_4_OutConnection: Wert 4</summary>
@@ -123,7 +123,7 @@ namespace valleLia.Blocks
 				, Desc = ""
 				, BindingVar = "wert_4_var"
 				, InIndex = 36
-				, IsIn = true
+				, IsIn = false
 				, Label = "Wert 4"
 			 }; 
 		/// <summary>Eigenschaft Wert_5_OutConnection: Wert 5</summary>
@@ -134,7 +134,7 @@ namespace valleLia.Blocks
 				, Desc = ""
 				, BindingVar = "wert_5_var"
 				, InIndex = 37
-				, IsIn = true
+				, IsIn = false
 				, Label = "Wert 5"
 			 }; 
              			/// <summary>
@@ -277,6 +277,7 @@ namespace valleLia.Blocks
 				// echoed back through umsr_BlockSetBlockConfig.
 				_time_var = tmp_1;
 				OnPropertyChanged(new PropertyChangedEventArgs("time_var"));
+				OnPropertyChanged(new PropertyChangedEventArgs("time_var_text"));
 			}
 			
 			tmp_2 = BitConverter.ToSingle(ba, pos); pos += 4;
@@ -837,7 +838,7 @@ namespace valleLia.Blocks
 			switch (valsel)
 			{
 				case 0x00: return BlockConnectionDataTyp.dig_type; //"Read_Connection"
-				case 0x10: return BlockConnectionDataTyp.dig_type;
+				case 0x01: return BlockConnectionDataTyp.intDT_type; //"Time_Connection"
 			default: break;
 			}
 			return BlockConnectionDataTyp.No;
