@@ -783,6 +783,11 @@ namespace valleLia.Blocks
         {
             switch (valsel)
             {
+                case 0: return BlockConnectionDataTyp.float_type;
+                case 1: return BlockConnectionDataTyp.float_type;
+                case 2: return BlockConnectionDataTyp.float_type;
+                case 3: return BlockConnectionDataTyp.float_type;
+                case 4: return BlockConnectionDataTyp.float_type;
                 default: return BlockConnectionDataTyp.No;
             }
         }
