@@ -1078,23 +1078,24 @@ namespace valleLia.Blocks
 
                 if (Device != null && Device.commands != null)
                 {
-                    // Before sending to the device the label is reduced to at most 19 characters
+                    // Before sending to the device the label is reduced to at most 19 UTF-8 bytes
                     // plus a terminating NUL, so the write never exceeds the 20-byte field at
                     // offset 112; for example "Tank" is sent as 5 bytes.
                     value = value.Replace("\0", "");
                     int len = 20;
 
-                    if (len > value.Length)
+                    if (len > Encoding.UTF8.GetByteCount(value))
                     {
                         value += '\0';
-                        len = value.Length;
+                        len = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        // Labels of 20 or more characters are cut to 19 and NUL-terminated, while
-                        // len stays 20. Because the length is counted in characters, multi-byte
-                        // UTF-8 text can still encode to more than 20 bytes.
-                        value = value.Substring(0, 19) + '\0';
+                        // Labels of 20 or more encoded bytes are cut to at most 19 bytes on a
+                        // character boundary and NUL-terminated; len is the encoded byte count.
+                        while (Encoding.UTF8.GetByteCount(value) > 19) value = value.Substring(0, value.Length - 1);
+                        value += '\0';
+                        len = Encoding.UTF8.GetByteCount(value);
                     }
 
 
