@@ -154,9 +154,9 @@ namespace valleLia.Blocks
             if (_merker_var != value)
             {
             _merker_var =  value;
-            // Only merker_var is notified here, not merker_var_text, so a bound time text is not
-            // refreshed by device updates.
+            // merker_var_text is derived from merker_var, so both are notified.
             OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("merker_var"));
+            OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs("merker_var_text"));
             }
 
         }
@@ -414,7 +414,7 @@ namespace valleLia.Blocks
                         break;
                 }
 
-                if (tba != null)
+                if (tba != null && Device != null && Device.commands != null)
                     Device.commands.umsr_BlockSetBlockConfig((UInt32)Id * 200 + (UInt32)addr, (UInt32)tba.Length, tba);
             }
             finally
