@@ -579,7 +579,7 @@ namespace valleLia.Blocks
             Desc = Resources.API_Strings.BF_merker_und_datenlisten__INT_TO_DIGITALLISTE__nout__Y__Desc,
             BindingVar = "y_var",
             InIndex = (int)BlockConnectionOutIndex.e_INT_TO_DIGITALLISTE_nout_Y,
-            IsIn = true,
+            IsIn = false,
             Label = "y",
 			var_mem_offset_addr = 68,
             ConID = 32
@@ -991,7 +991,7 @@ namespace valleLia.Blocks
 					memaddr = x_var_memaddr;
 					break;
 				}
-				if (ba != null)
+				if (ba != null && Device != null && Device.commands != null)
 				{
 					// The same address rule as the setters: id times 200 plus offset, with a
 					// length of 4 bytes.
