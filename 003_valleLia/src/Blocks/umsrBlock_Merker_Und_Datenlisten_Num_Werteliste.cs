@@ -796,24 +796,24 @@ case 34: return "select";
             switch (valsel)
             {
 case 0: return "default";
-case 2: return "select";
-case 3: return "in0";
-case 4: return "in1";
-case 5: return "in2";
-case 6: return "in3";
-case 7: return "in4";
-case 8: return "in5";
-case 9: return "in6";
-case 10: return "in7";
-case 11: return "in8";
-case 12: return "in9";
-case 13: return "in10";
-case 14: return "in11";
-case 15: return "in12";
-case 16: return "in13";
-case 17: return "in14";
-case 18: return "in15";
-case 19: return "index";
+case 1: return "select";
+case 2: return "in0";
+case 3: return "in1";
+case 4: return "in2";
+case 5: return "in3";
+case 6: return "in4";
+case 7: return "in5";
+case 8: return "in6";
+case 9: return "in7";
+case 10: return "in8";
+case 11: return "in9";
+case 12: return "in10";
+case 13: return "in11";
+case 14: return "in12";
+case 15: return "in13";
+case 16: return "in14";
+case 17: return "in15";
+case 18: return "index";
                 default: return "";
             }
         }
@@ -935,7 +935,7 @@ case In_in15: b = BitConverter.GetBytes(in15_var); addr = in15_var_memaddr; brea
 case In_index: b = BitConverter.GetBytes(index_var); addr = index_var_memaddr; break;
 }
                 // An unknown valsel leaves b null, so nothing is sent.
-                if (b != null)
+                if (b != null && Device != null && Device.commands != null)
                 {
                     Device.commands.umsr_BlockSetBlockConfig((uint)Id * 200 + (uint)addr, (uint)b.Length, b);
                 }
@@ -982,6 +982,9 @@ case 34: return BlockConnectionDataTyp.int_type;
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel) {
             switch (valsel) {
 case 1: return BlockConnectionDataTyp.int_type;
+case In_index: return BlockConnectionDataTyp.int_type;
+case In_default: case In_in0: case In_in1: case In_in2: case In_in3: case In_in4: case In_in5: case In_in6: case In_in7:
+case In_in8: case In_in9: case In_in10: case In_in11: case In_in12: case In_in13: case In_in14: case In_in15: return BlockConnectionDataTyp.float_type;
                 default: return BlockConnectionDataTyp.No;
             }
         }
