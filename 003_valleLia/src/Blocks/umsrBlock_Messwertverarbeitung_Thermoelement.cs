@@ -86,7 +86,7 @@ namespace valleLia.Blocks
 		{
 			DataType = BlockConnectionDataTyp.float_type,
 			DefaultValue = "0", BindingConnectionVar = "T_C_OutConnection",
-			Desc = valleLia.Resources.API_Strings.BF_messwertverarbeitung__THERMOELEMENT__nout__T_C__Desc, BindingVar = "t_c_var", InIndex = 34, IsIn = true, Label = "T [°C]",
+			Desc = valleLia.Resources.API_Strings.BF_messwertverarbeitung__THERMOELEMENT__nout__T_C__Desc, BindingVar = "t_c_var", InIndex = 34, IsIn = false, Label = "T [°C]",
 			var_mem_offset_addr = 76, ConID = 34
 		};
 
