@@ -845,8 +845,11 @@ namespace valleLia.Blocks
                     return BlockConnectionDataTyp.No;
                 case 0:
                     return BlockConnectionDataTyp.dig_type;
-                case 16:
-                    return BlockConnectionDataTyp.dig_type;
+                case 1:
+                case 2:
+                case 3:
+                case 4:
+                    return BlockConnectionDataTyp.float_type;
             }
         }
 
