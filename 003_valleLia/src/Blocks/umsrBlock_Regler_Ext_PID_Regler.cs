@@ -1053,14 +1053,14 @@ namespace valleLia.Blocks
             case 3:return "use holdback";
             case 4:return "Ist";
             case 5:return "Soll";
-            case 7:return "Intervall";
-            case 8:return "P";
-            case 9:return "I";
-            case 10:return "D";
-            case 17:return "holdback";
-            case 18:return "ramp";
-            case 19:return "y min";
-            case 20:return "y max";
+            case 6:return "Intervall";
+            case 7:return "P";
+            case 8:return "I";
+            case 9:return "D";
+            case 10:return "holdback";
+            case 11:return "ramp";
+            case 12:return "y min";
+            case 13:return "y max";
 
 
             }
@@ -1188,7 +1188,7 @@ namespace valleLia.Blocks
                 }
 
                 // A valsel outside 0-13 leaves ba null, and nothing is written.
-                if (ba != null)
+                if ((ba != null) && (Device != null) && (Device.commands != null))
                 {
                     Device.commands.umsr_BlockSetBlockConfig((uint)Id * (uint)200 + (uint)memaddr, (uint)ba.Length, ba);
                 }
@@ -1305,8 +1305,8 @@ namespace valleLia.Blocks
             return BlockConnectionDataTyp.No;
         }
         /// <summary>
-        /// Only the digital indices are typed here. Every other valsel, including the numeric
-        /// inputs 4-13, returns No.
+        /// The digital indices report dig_type, the numeric inputs 4-13 their connection type
+        /// (Intervall at 6 int, the others float). Every other valsel returns No.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
@@ -1320,6 +1320,8 @@ namespace valleLia.Blocks
             case 18:return BlockConnectionDataTyp.dig_type;
             case 3:return BlockConnectionDataTyp.dig_type;
             case 19:return BlockConnectionDataTyp.dig_type;
+            case 6:return BlockConnectionDataTyp.int_type;
+            case 4: case 5: case 7: case 8: case 9: case 10: case 11: case 12: case 13:return BlockConnectionDataTyp.float_type;
 
 
             }
