@@ -463,7 +463,7 @@ namespace valleLia.Blocks
             Desc="Ausgangswert",
             BindingVar = "y_var",
             InIndex = 35,
-            IsIn = true,
+            IsIn = false,
             Label = "y",
             
         };
@@ -727,6 +727,10 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 case 0: return (BlockConnectionDataTyp.dig_type);
+                case 1: return (BlockConnectionDataTyp.float_type);
+                case 2: return (BlockConnectionDataTyp.int_type);
+                case 3: return (BlockConnectionDataTyp.float_type);
+                case 4: return (BlockConnectionDataTyp.float_type);
                 case 16: return (BlockConnectionDataTyp.dig_type);
                 default: break;
             }
