@@ -268,7 +268,7 @@ namespace valleLia.Blocks
 
 			BindingVar = "set_var",
 			InIndex = 38,
-			IsIn = true,
+			IsIn = false,
 			Label = "set"
 		};
 		//Seg.Nr.
@@ -281,7 +281,7 @@ namespace valleLia.Blocks
 
 			BindingVar = "seg_nr_var",
 			InIndex = 39,
-			IsIn = true,
+			IsIn = false,
 			Label = "seg nr"
 		};
 		#endregion
@@ -1315,20 +1315,26 @@ namespace valleLia.Blocks
 		{
 			switch (valsel)
 			{
-				// Only the digital selectors report dig_type here. Every other selector, including
-				// the numeric inputs 3 to 8, falls through to No.
+				// The digital inputs 0 to 2 report dig_type and the numeric inputs 3 to 8 report
+				// their own type. Every other selector falls through to No.
 				case 0:
 					return BlockConnectionDataTyp.dig_type;
-				case 16:
-					return BlockConnectionDataTyp.dig_type;
+				case 3:
+					return BlockConnectionDataTyp.float_type;
 				case 1:
 					return BlockConnectionDataTyp.dig_type;
-				case 17:
-					return BlockConnectionDataTyp.dig_type;
+				case 4:
+					return BlockConnectionDataTyp.float_type;
 				case 2:
 					return BlockConnectionDataTyp.dig_type;
-				case 18:
-					return BlockConnectionDataTyp.dig_type;
+				case 5:
+					return BlockConnectionDataTyp.int_type;
+				case 6:
+					return BlockConnectionDataTyp.float_type;
+				case 7:
+					return BlockConnectionDataTyp.int_type;
+				case 8:
+					return BlockConnectionDataTyp.float_type;
 				default:
 					return BlockConnectionDataTyp.No;
 			}
