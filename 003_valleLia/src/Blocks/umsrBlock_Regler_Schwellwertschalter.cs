@@ -34,8 +34,8 @@ namespace valleLia.Blocks
 		/// line appears both as input (InIndex 2) and as output (InIndex 33), and both are bound to
 		/// the same line_var.
 		/// </summary>
-		public umsrBlockConnection Line_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "10", BindingConnectionVar = "Line_OutConnection", Desc = "Vergleichswert", BindingVar = "line_var", InIndex = 33, IsIn = true, Label = "line" };
-		public umsrBlockConnection Diff_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Diff_OutConnection", Desc = "Abweichung vom Vergleichswert.", BindingVar = "diff_var", InIndex = 34, IsIn = true, Label = "diff" };
+		public umsrBlockConnection Line_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "10", BindingConnectionVar = "Line_OutConnection", Desc = "Vergleichswert", BindingVar = "line_var", InIndex = 33, IsIn = false, Label = "line" };
+		public umsrBlockConnection Diff_OutConnection { get; set; } = new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Diff_OutConnection", Desc = "Abweichung vom Vergleichswert.", BindingVar = "diff_var", InIndex = 34, IsIn = false, Label = "diff" };
 		private float _in_var;
 		private float _diff_var;
 		/// <summary>
@@ -681,13 +681,15 @@ namespace valleLia.Blocks
 		public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
 		{
             // Reports dig_type for 0 and for 16, although 16 is an output index. Input 1 (in)
-            // falls to No even though it is float_type.
+            // reports float_type.
             switch (valsel)
             {
 				case 0:
 					return BlockConnectionDataTyp.dig_type;
 				case 16:
 					return BlockConnectionDataTyp.dig_type;
+				case 1:
+					return BlockConnectionDataTyp.float_type;
 				case 2:
 					return BlockConnectionDataTyp.float_type;
                 default:
