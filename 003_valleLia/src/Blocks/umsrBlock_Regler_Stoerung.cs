@@ -120,7 +120,7 @@ namespace valleLia.Blocks
             Desc = "Ausgangssignal",
             BindingVar = "y_var",
             InIndex = 35,
-            IsIn = true,
+            IsIn = false,
             Label = "y"
         };
 
@@ -727,6 +727,10 @@ namespace valleLia.Blocks
                     return BlockConnectionDataTyp.dig_type;
                 case 16:
                     return BlockConnectionDataTyp.dig_type;
+                case 1:
+                case 2:
+                case 3:
+                    return BlockConnectionDataTyp.float_type;
             }
 
 
