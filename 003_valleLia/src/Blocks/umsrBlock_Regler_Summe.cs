@@ -89,7 +89,7 @@ namespace valleLia.Blocks
             Desc = "",
             BindingVar = "y_var",
             InIndex = 37,
-            IsIn = true,
+            IsIn = false,
             Label = "y",
         };
 
@@ -632,10 +632,11 @@ namespace valleLia.Blocks
         }
 
         /// <summary>
-        /// Always reports No, whatever the selector.
+        /// Reports float_type for selectors 0 to 4 and No for any other selector.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
+			if(valsel >= 0 && valsel <= 4) return BlockConnectionDataTyp.float_type;
 			return BlockConnectionDataTyp.No;
         }
 
