@@ -40,7 +40,7 @@ namespace valleLia.Blocks
 																				   , BindingConnectionVar="Kp_OutConnection"
 																				   , Desc = "Verstärkungsfaktor / Proportionalbeiwert"
 																				   , BindingVar = "kp_var"
-																				   , InIndex = 32, IsIn = true
+																				   , InIndex = 32, IsIn = false
 																				   , Label = "Kp"
 																				   };
 		public umsrBlockConnection Ki_OutConnection { get; set; } =	new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type
@@ -48,7 +48,7 @@ namespace valleLia.Blocks
 																				   , BindingConnectionVar="Ki_OutConnection"
 																				   , Desc = "Integrierbeiwert"
 																				   , BindingVar = "ki_var"
-																				   , InIndex = 35, IsIn = true
+																				   , InIndex = 35, IsIn = false
 																				   , Label = "Ki"
 																				   };
 		public umsrBlockConnection Kd_OutConnection { get; set; } =	new umsrBlockConnection { DataType = BlockConnectionDataTyp.float_type
@@ -56,7 +56,7 @@ namespace valleLia.Blocks
 																				   , BindingConnectionVar="Kd_OutConnection"
 																				   , Desc = "Differenzierbeiwert"
 																				   , BindingVar = "kd_var"
-																				   , InIndex = 36, IsIn = true
+																				   , InIndex = 36, IsIn = false
 																				   , Label = "Kd"
 																				   };
 
@@ -564,6 +564,8 @@ namespace valleLia.Blocks
 		public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel) {
 			switch(valsel) {
 						case 0: return BlockConnectionDataTyp.float_type;
+						case 1: return BlockConnectionDataTyp.float_type;
+						case 2: return BlockConnectionDataTyp.float_type;
 						default: return BlockConnectionDataTyp.No;
 			}
 		}
