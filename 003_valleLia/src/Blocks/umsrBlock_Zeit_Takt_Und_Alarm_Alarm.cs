@@ -126,9 +126,10 @@ public umsrBlock_Zeit_Takt_Und_Alarm_Alarm(umsrSystem.umsrDevice dev) : base(dev
             if (_time1_var != tmpx)
             {
                 // The backing field is set directly, so a value read from the device is not
-                // written back to it. Only time1_var is raised here, not time1_var_text.
+                // written back to it. Both time1_var and time1_var_text are raised here.
                 _time1_var = tmpx;
                 OnPropertyChanged(new PropertyChangedEventArgs("time1_var"));
+                OnPropertyChanged(new PropertyChangedEventArgs("time1_var_text"));
             }
         }
 
@@ -359,7 +360,7 @@ default: return "";
                     }
                     // The device address is Id * 200 plus the field offset. For example, block 2
                     // with offset 68 gives 468.
-                    if (tba != null)
+                    if (tba != null && Device != null && Device.commands != null)
                         Device.commands.umsr_BlockSetBlockConfig(Id * 200u + (UInt32)addr, (uint)tba.Length, tba);
                 }
                 finally
@@ -448,9 +449,10 @@ public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
 {
 switch (valsel)
 {
-// time1 (selector 1) is not listed here, so it reports No even though its connection is declared
+// time1 (selector 1) reports the type its connection is declared with,
 // intDT_type.
 case 0: return BlockConnectionDataTyp.dig_type;
+case 1: return BlockConnectionDataTyp.intDT_type;
 case 16: return BlockConnectionDataTyp.dig_type;
 default: return BlockConnectionDataTyp.No;
 }
