@@ -121,7 +121,7 @@ namespace valleLia.Blocks
 			Desc = "Restzeit bis zum nächsten Toggeln", //description
 			BindingVar = "restzeit_var",          //the internal vabiable (the internal variablename to which this connection is bound to)
 			InIndex = 33,
-			IsIn = true,
+			IsIn = false,
 			Label = "restzeit",
 		};
 		#endregion Out connections
@@ -635,6 +635,8 @@ namespace valleLia.Blocks
 				case 16: return BlockConnectionDataTyp.dig_type;
 				case 1: return BlockConnectionDataTyp.dig_type;
 				case 17: return BlockConnectionDataTyp.dig_type;
+				case 2: return BlockConnectionDataTyp.int_type;
+				case 3: return BlockConnectionDataTyp.int_type;
 
 				default:
 					return BlockConnectionDataTyp.No;
