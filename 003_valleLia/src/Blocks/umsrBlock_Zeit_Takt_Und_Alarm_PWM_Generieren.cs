@@ -27,8 +27,8 @@ namespace valleLia.Blocks
     public umsrBlockConnection NotSignal_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  Signalwert", IsNot =true, BindingVar = "DigiStateIOut", BindingConnectionVar = "NotSignal_OutConnection", CanInSet = true, InIndex = 16, IsIn = false, Label = "! signal" };
 
 
-    public umsrBlockConnection On_Time_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", BindingConnectionVar ="On_Time_OutConnection", Desc = "PWM-Zeit für eingeschaltetes Signal", BindingVar = "on_time_var", InIndex = 34, IsIn = true, Label = "on time" };
-    public umsrBlockConnection Off_Time_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", BindingConnectionVar = "Off_Time_OutConnection", Desc = "PWM-Zeit für ausgeschaltetes Signal", BindingVar = "off_time_var", InIndex = 35, IsIn = true, Label = "off time" };
+    public umsrBlockConnection On_Time_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", BindingConnectionVar ="On_Time_OutConnection", Desc = "PWM-Zeit für eingeschaltetes Signal", BindingVar = "on_time_var", InIndex = 34, IsIn = false, Label = "on time" };
+    public umsrBlockConnection Off_Time_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", BindingConnectionVar = "Off_Time_OutConnection", Desc = "PWM-Zeit für ausgeschaltetes Signal", BindingVar = "off_time_var", InIndex = 35, IsIn = false, Label = "off time" };
 
 
     #endregion
@@ -726,6 +726,12 @@ namespace valleLia.Blocks
 
         case 0:
           return BlockConnectionDataTyp.dig_type;
+
+        case 1:
+          return BlockConnectionDataTyp.float_type;
+
+        case 2:
+          return BlockConnectionDataTyp.float_type;
 
         case 16:
           return BlockConnectionDataTyp.dig_type;
