@@ -160,7 +160,7 @@ namespace valleLia.Blocks
             Desc = Resources.API_Strings.BF_zeit_takt_und_alarm__RANDOM_PULSE__nout__COUNTDOWN_MS__Desc,
             BindingVar = "countdown_ms_var",
             InIndex = 34,
-            IsIn = true,
+            IsIn = false,
             Label = "countdown [ms]",
             var_mem_offset_addr = 76,
             ConID = 34
