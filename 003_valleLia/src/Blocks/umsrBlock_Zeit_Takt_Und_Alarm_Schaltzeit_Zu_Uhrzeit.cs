@@ -145,6 +145,7 @@ namespace valleLia.Blocks
             {
                 _indt_var = newval;
                 OnPropertyChanged(new PropertyChangedEventArgs("indt_var"));  
+                OnPropertyChanged(new PropertyChangedEventArgs("indt_var_text"));
             }
 
             
@@ -670,7 +671,7 @@ namespace valleLia.Blocks
 
             }
             // Only valsel 0 fills buf. Any other selector leaves it null, and nothing is sent.
-            if (buf != null)
+            if (buf != null && Device != null && Device.commands != null)
             {
                 // The address is built from the same Id*200 scheme as the property setters, with
                 // the offset taken from the *_memaddr field.
@@ -840,9 +841,9 @@ namespace valleLia.Blocks
 
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
-            // No input selector is mapped here, so this always returns No.
             switch (valsel)
             {
+                case 0: return BlockConnectionDataTyp.intDT_type;
             }
              return BlockConnectionDataTyp.No;
         }
