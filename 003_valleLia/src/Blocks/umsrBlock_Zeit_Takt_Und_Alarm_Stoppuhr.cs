@@ -444,7 +444,7 @@ namespace valleLia.Blocks
                 case 0: return "enable";
                 case 1: return "pause";
                 case 2: return "reset";
-                case 4: return "comp";
+                case 3: return "comp";
 
                 default: return "";
 
@@ -562,7 +562,7 @@ namespace valleLia.Blocks
                         break;
                 }
                 // An unknown valsel leaves ba null, and nothing is sent.
-                if (ba != null) Device.commands.umsr_BlockSetBlockConfig(Id * 200 + (uint)last, (uint)ba.Length, ba);
+                if (ba != null && Device != null && Device.commands != null) Device.commands.umsr_BlockSetBlockConfig(Id * 200 + (uint)last, (uint)ba.Length, ba);
             }
             finally
             {
@@ -596,7 +596,7 @@ namespace valleLia.Blocks
                 Desc = "NICHT  Dieser Ausgang ist eingeschaltet, wenn die Zeit über dem Vergleichswert liegt.",
                 IsNot = true,
                 BindingVar = "DigiStateIOut",
-                BindingConnectionVar = "NotOverflow_OutConnection",
+                BindingConnectionVar = "NotOverflow_Connection",
                 CanInSet = true,
                 InIndex = 16,
                 IsIn = false,
@@ -706,11 +706,12 @@ namespace valleLia.Blocks
                 case 17: return BlockConnectionDataTyp.dig_type;
                 case 2: return BlockConnectionDataTyp.dig_type;
                 case 18: return BlockConnectionDataTyp.dig_type;
+                case 3: return BlockConnectionDataTyp.int_type;
                 default:
                     break;
             }
-            // Each of 0, 1 and 2 is paired with the same value plus 16 and reports digital. Every
-            // other valsel reports No.
+            // Each of 0, 1 and 2 is paired with the same value plus 16 and reports digital. Valsel
+            // 3 reports int. Every other valsel reports No.
             return BlockConnectionDataTyp.No;
         }
         #endregion
