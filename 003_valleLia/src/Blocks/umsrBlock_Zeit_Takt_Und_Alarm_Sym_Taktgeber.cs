@@ -102,7 +102,7 @@ namespace valleLia.Blocks
             BindingVar = "restzeit_var",
 
             InIndex = 33,
-            IsIn = true,
+            IsIn = false,
             Label = "restzeit"
         };
 
@@ -775,6 +775,8 @@ namespace valleLia.Blocks
                     return BlockConnectionDataTyp.dig_type;
                 case 17:
                     return BlockConnectionDataTyp.dig_type;
+                case 2:
+                    return BlockConnectionDataTyp.int_type;
                 default:
                     break;
             }
