@@ -22,7 +22,7 @@ namespace valleLia.Blocks
         /// GetOutConnectionDataTyp all key on the same 32, so a change here must be made in all of
         /// them.
         /// </summary>
-        public umsrBlockConnection Time_OutConnection { get; set; } = new umsrBlockConnection{DataType = BlockConnectionDataTyp.int_type,DefaultValue = "0",BindingConnectionVar = "Time_OutConnection",Desc = "Wert entsprechend der Auswahl in den Einstellungen.",BindingVar = "time_var",InIndex = 32,IsIn = true,Label = "time"};
+        public umsrBlockConnection Time_OutConnection { get; set; } = new umsrBlockConnection{DataType = BlockConnectionDataTyp.int_type,DefaultValue = "0",BindingConnectionVar = "Time_OutConnection",Desc = "Wert entsprechend der Auswahl in den Einstellungen.",BindingVar = "time_var",InIndex = 32,IsIn = false,Label = "time"};
 
         /// <summary>
         /// Offset of time_var inside this block's config window. The setter uses the literal 68
