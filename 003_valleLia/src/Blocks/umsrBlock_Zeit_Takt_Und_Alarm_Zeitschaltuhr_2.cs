@@ -157,6 +157,7 @@ namespace valleLia.Blocks
             {
                 _time1_var = valin;
                 OnPropertyChanged(new PropertyChangedEventArgs("time1_var"));
+                OnPropertyChanged(new PropertyChangedEventArgs("time1_var_text"));
             }
 
 
@@ -166,6 +167,7 @@ namespace valleLia.Blocks
             {
                 _time2_var = valin;
                 OnPropertyChanged(new PropertyChangedEventArgs("time2_var"));
+                OnPropertyChanged(new PropertyChangedEventArgs("time2_var_text"));
             }
 
         }
@@ -480,7 +482,7 @@ namespace valleLia.Blocks
                     default:
                         return;
                 }
-                if (ba != null)
+                if (ba != null && Device != null && Device.commands != null)
                     Device.commands.umsr_BlockSetBlockConfig(Id * 200 + memaddr, (uint)(ba.Length), ba);
             }
             finally
@@ -573,6 +575,8 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 case 0: return BlockConnectionDataTyp.dig_type;
+                case 1: return BlockConnectionDataTyp.intDT_type;
+                case 2: return BlockConnectionDataTyp.intDT_type;
                 case 16: return BlockConnectionDataTyp.dig_type;
                 default:
                     return BlockConnectionDataTyp.No;
