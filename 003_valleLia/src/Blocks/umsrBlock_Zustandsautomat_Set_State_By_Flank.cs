@@ -525,7 +525,7 @@ public class umsrBlock_Zustandsautomat_Set_State_By_Flank : umsrBlock
                     addr = isstate_var_memaddr;
                     break;
             }
-            if (ba != null)
+            if ((ba != null) && (Device != null) && (Device.commands != null))
                 Device.commands.umsr_BlockSetBlockConfig((uint)Id * 200 + (uint)addr, (uint)ba.Length, ba);
         }
         finally
@@ -579,7 +579,7 @@ public class umsrBlock_Zustandsautomat_Set_State_By_Flank : umsrBlock
 
     /// <summary>
     /// Accepts 16 and 17 as digital alongside 0 and 1, even though the input list declares indices
-    /// 0 to 4.
+    /// 0 to 4; 2 to 4 report their connections' types.
     /// </summary>
     public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
     {
@@ -589,6 +589,9 @@ public class umsrBlock_Zustandsautomat_Set_State_By_Flank : umsrBlock
             case 16: return BlockConnectionDataTyp.dig_type;
             case 1: return BlockConnectionDataTyp.dig_type;
             case 17: return BlockConnectionDataTyp.dig_type;
+            case 2: return BlockConnectionDataTyp.intBlockID_type;
+            case 3: return BlockConnectionDataTyp.int_type;
+            case 4: return BlockConnectionDataTyp.intBin_type;
         }
         return BlockConnectionDataTyp.No;
     }
