@@ -117,7 +117,7 @@ namespace valleLia.Blocks
                 Desc = "0 wenn kein Zustandwechsel ansteht, sonst die Zeit rückwärts bis zum nächsten Zustandwechsel.",
                 BindingVar = "resttime_var",
                 InIndex = 35,
-                IsIn = true,
+                IsIn = false,
                 Label = "resttime"
             };
 
@@ -1002,6 +1002,10 @@ namespace valleLia.Blocks
             {
                 case 0: return BlockConnectionDataTyp.dig_type;
                 case 16: return BlockConnectionDataTyp.dig_type;
+                case 1: return BlockConnectionDataTyp.intBlockID_type;
+                case 2: return BlockConnectionDataTyp.int_type;
+                case 3: return BlockConnectionDataTyp.intBin_type;
+                case 4: return BlockConnectionDataTyp.int_type;
                 default: return BlockConnectionDataTyp.No;
 
             }
