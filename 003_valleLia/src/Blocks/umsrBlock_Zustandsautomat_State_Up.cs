@@ -306,7 +306,7 @@ namespace valleLia.Blocks
         /// </summary>
         public umsrBlockConnection NotIsset_Connection {get; set;} = new umsrBlockConnection 
         {
-          DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  ", IsNot = true, BindingVar = "DigiStateIOut", BindingConnectionVar = "NotIsset_OutConnection", CanInSet = true, InIndex = 16,IsIn = false,Label = "! isSet"
+          DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "NICHT  ", IsNot = true, BindingVar = "DigiStateIOut", BindingConnectionVar = "NotIsset_Connection", CanInSet = true, InIndex = 16,IsIn = false,Label = "! isSet"
         };
 
         /// <summary>
@@ -603,8 +603,8 @@ namespace valleLia.Blocks
         }
   
         /// <summary>
-        /// Only valsel 0 is a typed input here; 1 and 2 return No even though they are numeric
-        /// inputs.
+        /// Each input reports the type of its connection: set (0) is digital, stateVar (1) a
+        /// block id and isStates (2) a bit mask.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
@@ -614,6 +614,10 @@ namespace valleLia.Blocks
               return BlockConnectionDataTyp.dig_type;
             case 16 :
               return BlockConnectionDataTyp.dig_type;
+            case 1 :
+              return BlockConnectionDataTyp.intBlockID_type;
+            case 2 :
+              return BlockConnectionDataTyp.intBin_type;
             default :
               return BlockConnectionDataTyp.No;
           }
