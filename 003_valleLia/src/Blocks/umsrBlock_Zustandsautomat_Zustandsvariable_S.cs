@@ -1920,19 +1920,21 @@ namespace valleLia.Blocks
                     value = value.Replace("\0", "");
                     int length = 10;
                     // The device field is 10 bytes wide and must end with a NUL. A shorter name
-                    // gets one NUL appended and only that many characters are sent. For example,
+                    // gets one NUL appended and only that many UTF-8 bytes are sent. For example,
                     // "Pump" becomes "Pump\0" with length 5.
-                    if (length > value.Length)
+                    if (length > Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + "\0";
-                        length = value.Length;
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        // A name of 10 or more characters keeps only its first 9 and gets a
-                        // terminator, so exactly 10 are sent. For example, "ABCDEFGHIJKL" becomes
-                        // "ABCDEFGHI\0".
-                        value = value.Substring(0, 0 + 9) + "\0";
+                        // A name of 10 or more UTF-8 bytes keeps at most its first 9 bytes and gets
+                        // a terminator, so at most 10 bytes are sent. For example, "ABCDEFGHIJKL"
+                        // becomes "ABCDEFGHI\0".
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     // Name fields are 10 bytes apart, starting at 88: cState 88, State1 98, and so
                     // on up to State8 168. For example, Id 2 puts State1 at 2 * 200 + 98 = 498.
@@ -1965,17 +1967,19 @@ namespace valleLia.Blocks
                 if (Device != null && Device.commands != null)
                 {
                     // Same 10-byte, NUL-terminated rule as cstate_var: NULs are removed, then the
-                    // name is terminated, or cut to 9 characters plus a NUL.
+                    // name is terminated, or cut to at most 9 UTF-8 bytes plus a NUL.
                     value = value.Replace("\0", "");
                     int length = 10;
-                    if (length > value.Length)
+                    if (length > Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + "\0";
-                        length = value.Length;
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 0 + 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     // The State1 name lives at offset 98, which is the same as state1_var_memaddr.
                     Device.commands.umsr_BlockSetBlockConfig(
@@ -2005,14 +2009,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int length = 10;
-                    if (length > value.Length)
+                    if (length > Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + "\0";
-                        length = value.Length;
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 0 + 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     // The State2 name lives at offset 108, which is the same as
                     // state2_var_memaddr.
@@ -2043,14 +2049,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int length = 10;
-                    if (length > value.Length)
+                    if (length > Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + "\0";
-                        length = value.Length;
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 0 + 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     // The State3 name lives at offset 118, which is the same as
                     // state3_var_memaddr.
@@ -2081,14 +2089,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int length = 10;
-                    if (length > value.Length)
+                    if (length > Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + "\0";
-                        length = value.Length;
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 0 + 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     // The State4 name lives at offset 128, which is the same as
                     // state4_var_memaddr.
@@ -2119,14 +2129,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int length = 10;
-                    if (length > value.Length)
+                    if (length > Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + "\0";
-                        length = value.Length;
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 0 + 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     // The State5 name lives at offset 138, which is the same as
                     // state5_var_memaddr.
@@ -2157,14 +2169,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int length = 10;
-                    if (length > value.Length)
+                    if (length > Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + "\0";
-                        length = value.Length;
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 0 + 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     // The State6 name lives at offset 148, which is the same as
                     // state6_var_memaddr.
@@ -2195,14 +2209,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int length = 10;
-                    if (length > value.Length)
+                    if (length > Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + "\0";
-                        length = value.Length;
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 0 + 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     // The State7 name lives at offset 158, which is the same as
                     // state7_var_memaddr.
@@ -2233,14 +2249,16 @@ namespace valleLia.Blocks
                 {
                     value = value.Replace("\0", "");
                     int length = 10;
-                    if (length > value.Length)
+                    if (length > Encoding.UTF8.GetByteCount(value))
                     {
                         value = value + "\0";
-                        length = value.Length;
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     else
                     {
-                        value = value.Substring(0, 0 + 9) + "\0";
+                        while (Encoding.UTF8.GetByteCount(value) > 9) value = value.Substring(0, value.Length - 1);
+                        value = value + "\0";
+                        length = Encoding.UTF8.GetByteCount(value);
                     }
                     // The State8 name lives at offset 168, which is the same as
                     // state8_var_memaddr.
