@@ -166,7 +166,7 @@ namespace valleLia.Blocks
             Desc = "Aktueller Zählwert",
             BindingVar = "cnt_var",
             InIndex = 0x23,
-            IsIn = true,
+            IsIn = false,
             Label = "cnt",
         };
         public umsrBlockConnection Resttime_OutConnection { get; set; } = new umsrBlockConnection()
@@ -177,7 +177,7 @@ namespace valleLia.Blocks
             Desc = "Restzeit in ms bis zum nächsten Zählimpuls",
             BindingVar = "resttime_var",
             InIndex = 0x24,
-            IsIn = true,
+            IsIn = false,
             Label = "resttime",
         };
 
@@ -768,7 +768,7 @@ namespace valleLia.Blocks
                         valSelOffs = comp_var_memaddr;
                         break;
                 }
-                if (con != null)
+                if (con != null && Device != null && Device.commands != null)
                     Device.commands.umsr_BlockSetBlockConfig((UInt32)(Id * 200 + valSelOffs), (uint)con.Length, con);
             }
             finally
@@ -915,6 +915,12 @@ namespace valleLia.Blocks
                     return BlockConnectionDataTyp.dig_type;
                 case 0x11: // NotReset
                     return BlockConnectionDataTyp.dig_type;
+                case 2: // interval-IN
+                    return BlockConnectionDataTyp.int_type;
+                case 3: // max-IN
+                    return BlockConnectionDataTyp.int_type;
+                case 4: // comp-IN
+                    return BlockConnectionDataTyp.int_type;
             }
             return BlockConnectionDataTyp.No;
         }
