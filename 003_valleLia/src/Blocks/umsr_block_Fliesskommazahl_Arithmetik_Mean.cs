@@ -24,9 +24,9 @@ public class umsrBlock_Fließkommazahl_Arithmetik_Mean : umsrBlock
     /// InIndex 32, 33 and 36 are the value selectors used by GetConValue, GetOutLabel and
     /// GetOutConnectionDataTyp; changing one means changing all of them.
     /// </summary>
-    public umsrBlockConnection Max_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Max_OutConnection", Desc = "Liefert den größeren Eingangswert.  ", BindingVar = "max_var", InIndex = 32, IsIn = true, Label = "max" };
-    public umsrBlockConnection Mean_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Mean_OutConnection", Desc = "Liefert den Mittelwert der beiden Eingänge.", BindingVar = "mean_var", InIndex = 33, IsIn = true, Label = "mean" };
-    public umsrBlockConnection Min_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Min_OutConnection", Desc = "Liefert den kleineren Eingangswert.  ", BindingVar = "min_var", InIndex = 36, IsIn = true, Label = "min" };
+    public umsrBlockConnection Max_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Max_OutConnection", Desc = "Liefert den größeren Eingangswert.  ", BindingVar = "max_var", InIndex = 32, IsIn = false, Label = "max" };
+    public umsrBlockConnection Mean_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Mean_OutConnection", Desc = "Liefert den Mittelwert der beiden Eingänge.", BindingVar = "mean_var", InIndex = 33, IsIn = false, Label = "mean" };
+    public umsrBlockConnection Min_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Min_OutConnection", Desc = "Liefert den kleineren Eingangswert.  ", BindingVar = "min_var", InIndex = 36, IsIn = false, Label = "min" };
 
 
 
@@ -479,16 +479,15 @@ public class umsrBlock_Fließkommazahl_Arithmetik_Mean : umsrBlock
 
 
     /// <summary>
-    /// These selectors (2, 3) differ from the 0 and 1 used by the value accessors for the same
-    /// inputs.
+    /// These selectors (0, 1) are the same as those used by the value accessors for the inputs.
     /// </summary>
     public override string GetInLabel(int valsel)
     {
         switch (valsel)
         {
-            case 2:
+            case 0:
                 return "x1";
-            case 3:
+            case 1:
                 return "x2";
             default:
                 return ("");
@@ -689,11 +688,11 @@ public class umsrBlock_Fließkommazahl_Arithmetik_Mean : umsrBlock
     }
 
     /// <summary>
-    /// Always reports No, for every input selector.
+    /// x1 and x2 (selectors 0 and 1) report float_type; any other selector reports No.
     /// </summary>
     public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
     {
-
+        if (valsel == 0 || valsel == 1) return (BlockConnectionDataTyp.float_type);
         return (BlockConnectionDataTyp.No);
 
     }
