@@ -53,7 +53,7 @@ namespace valleLia.Blocks
             Desc = "aktueller Zählwert",
             BindingVar = "cnt_var",
             InIndex = 32,
-            IsIn = true,
+            IsIn = false,
             Label = "cnt"
         };
 
