@@ -351,9 +351,9 @@ namespace valleLia.Command
 
             CheckResult(res);
 
-            // This gives the reply as hex pairs joined by dashes, not as text. For example, bytes
-            // 0x41 0x42 become "41-42".
-            return BitConverter.ToString(res, 0);
+            // The reply is read as UTF-8 text, as the device search reads it, without any trailing
+            // zero bytes. For example, bytes 0x41 0x42 become "AB".
+            return Encoding.UTF8.GetString(res).TrimEnd('\0');
         }
 
         /// <summary>
