@@ -114,6 +114,9 @@ namespace valleLia.Interface
 
             while(   ++rwcount <= 3)
             {
+                response = "";
+                Decoder utf8Decoder = Encoding.UTF8.GetDecoder();
+                char[] cData = new char[Encoding.UTF8.GetMaxCharCount(rData.Length)];
                 try
                 {
                     using (Socket s = ConnectSocket(server, port))
@@ -134,9 +137,10 @@ namespace valleLia.Interface
                                 // mit "UTF8" für hexa wt=3 ist 100 % eben, am besten 4 und mit 7,8 ist 100%
                                 if (utf8)
                                 {
-                                    // Each chunk is decoded on its own, so a multi-byte UTF-8
-                                    // character split across two reads decodes wrongly.
-                                    response += System.Text.Encoding.UTF8.GetString(rData, 0, bytes);
+                                    // The decoder keeps state, so a multi-byte UTF-8
+                                    // character split across two reads decodes correctly.
+                                    int chars = utf8Decoder.GetChars(rData, 0, bytes, cData, 0, bytes == 0);
+                                    response += new string(cData, 0, chars);
                                 }
                                 else
                                 {
@@ -185,6 +189,8 @@ namespace valleLia.Interface
                     using (Socket s = ConnectSocket(server, port))
                     {
                         string response = "";
+                        Decoder utf8Decoder = Encoding.UTF8.GetDecoder();
+                        char[] cData = new char[Encoding.UTF8.GetMaxCharCount(rData.Length)];
                         try
                         {
                             // maximale Nachrichtenlänge 32000-1000
@@ -198,7 +204,8 @@ namespace valleLia.Interface
                                 // mit "UTF8" für hexa wt=3 ist 100 % eben, am besten 4 und mit 7,8 ist 100%
                                 if (utf8)
                                 {
-                                    response += System.Text.Encoding.UTF8.GetString(rData, 0, bytes);
+                                    int chars = utf8Decoder.GetChars(rData, 0, bytes, cData, 0, bytes == 0);
+                                    response += new string(cData, 0, chars);
                                 }
                                 else
                                 {
@@ -244,6 +251,8 @@ namespace valleLia.Interface
             int rwcount = 0;
 
             byte[] rData = new byte[1024];
+            Decoder utf8Decoder = Encoding.UTF8.GetDecoder();
+            char[] cData = new char[Encoding.UTF8.GetMaxCharCount(rData.Length)];
 
             try
             {
@@ -256,7 +265,8 @@ namespace valleLia.Interface
                             bytes = s.Receive(rData, rData.Length, 0);
                             if (utf8)
                             {
-                                response += System.Text.Encoding.UTF8.GetString(rData, 0, bytes);
+                                int chars = utf8Decoder.GetChars(rData, 0, bytes, cData, 0, bytes == 0);
+                                response += new string(cData, 0, chars);
                             }
                             else
                             {
