@@ -97,6 +97,7 @@ namespace valleLia.Interface
             }
             // The try block is entered only once the lock is held, so the finally block always
             // balances the TryEnter.
+            UdpClient udpClientB = null;
             try
             {
                
@@ -107,7 +108,6 @@ namespace valleLia.Interface
                 // followed by the command bytes.
                 sendbytes = BitConverter.GetBytes((uint)(rb.Length + 4));
                 byte[] send = AppendTwoByteArrays(sendbytes, rb, rb.Length);
-                UdpClient udpClientB;
 
                 // With both timeouts set to 3 s, a lost datagram or a silent device ends in a
                 // SocketException. The catch block then turns it into null and a disconnected
@@ -140,6 +140,8 @@ namespace valleLia.Interface
             }
             finally
             {
+                if (udpClientB != null)
+                    udpClientB.Close();
                 System.Threading.Monitor.Exit(lockob);
             }
         }
