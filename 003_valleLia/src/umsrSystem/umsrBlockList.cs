@@ -29,6 +29,7 @@ namespace valleLia.umsrSystem
             Device.commands.umsr_04_DigitalAusgang(0, 7);
 
             byte[] ba = Device.commands.umsr_BlockGetDesignerBlocksConfig(0, 2000);
+            SwitchBlockList.Clear();
             byte[] baTmp;
             // A trailing partial record shorter than 20 bytes is skipped.
             for (int i = 0; i < (ba.Length / 20); i++)
