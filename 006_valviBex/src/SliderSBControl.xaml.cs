@@ -92,6 +92,15 @@ namespace valviBex
                     // against these properties, not the outer DataContext.
                     maingrid.DataContext = this;
 
+                    for (int i = Menu.Items.Count - 1; i >= 0; i--)
+                    {
+                        if (Menu.Items[i] is MenuItem old && old.Tag is InputInterval)
+                        {
+                            old.Click -= Mi_Click;
+                            Menu.Items.RemoveAt(i);
+                        }
+                    }
+
                     foreach (InputInterval iIntv in IOIntervalList.list)
                     {
                         MenuItem mi = new MenuItem();
