@@ -311,7 +311,7 @@ namespace valviBex
 
 		private void SetAllBtn_Click(object sender, RoutedEventArgs e)
 		{
-			States = 0x7FFF;
+			States = -1;
 		}
 
 		private void BitCB0_ToolTipOpening(object sender, ToolTipEventArgs e)
@@ -324,6 +324,7 @@ namespace valviBex
         /// </summary>
         private void UserControl_MouseLeave(object sender, MouseEventArgs e)
         {
+            if (!AutoShow) return;
             if (UintVal < (1U << 24)) SP2431.Visibility = Visibility.Collapsed;
             if (UintVal < (1U << 16)) SP1623.Visibility = Visibility.Collapsed;
             if (UintVal < (1U << 8)) SP815.Visibility = Visibility.Collapsed;
