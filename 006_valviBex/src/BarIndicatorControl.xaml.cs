@@ -100,6 +100,15 @@ namespace valviBex
                     maingrid.DataContext = this;
                     // One menu entry per known range. Each entry keeps its range in Tag for the
                     // click handler.
+                    for (int i = Menu.Items.Count - 1; i >= 0; i--)
+                    {
+                        if (Menu.Items[i] is MenuItem old && old.Tag is InputInterval)
+                        {
+                            old.Click -= Mi_Click;
+                            Menu.Items.RemoveAt(i);
+                        }
+                    }
+
                     foreach (InputInterval interval in IOIntervalList.list)
                     {
                         MenuItem mi = new MenuItem();

@@ -159,6 +159,15 @@ namespace valviBex
                 try
                 {
                     maingrid.DataContext = this;
+                    for (int i = Menu.Items.Count - 1; i >= 0; i--)
+                    {
+                        if (Menu.Items[i] is MenuItem old && old.Tag is InputInterval)
+                        {
+                            old.Click -= Mi_Click;
+                            Menu.Items.RemoveAt(i);
+                        }
+                    }
+
                     foreach (InputInterval interval in IOIntervalList.list)
                     {
                         MenuItem mi = new MenuItem();
