@@ -734,19 +734,21 @@ namespace valleLia.Blocks
             // the computed length.
             value = value.Replace("\0", "");
             // Field titel_1_var holds 20 bytes at offset 84. A shorter text is sent with one
-            // terminating NUL, e.g. "Temp" goes as 5 bytes. A text of 20 or more characters is cut
-            // to 19 plus NUL so the field always ends in a terminator.
+            // terminating NUL, e.g. "Temp" goes as 5 bytes. A text of 20 or more UTF-8 bytes is cut
+            // to at most 19 bytes plus NUL so the field always ends in a terminator.
             int sl = 20;
-            if (sl > value.Length)
+            if (sl > Encoding.UTF8.GetByteCount(value))
             {
               value += "\0";
-              sl = value.Length;
+              sl = Encoding.UTF8.GetByteCount(value);
             }
             else
-              value = value.Substring(0, 19) + '\0';
+            {
+              while (Encoding.UTF8.GetByteCount(value) > 19) value = value.Substring(0, value.Length - 1);
+              value += "\0";
+              sl = Encoding.UTF8.GetByteCount(value);
+            }
 
-            // sl counts characters, while the byte array is UTF-8. A non-ASCII character makes the
-            // array longer than sl, so the length passed and the bytes given can differ.
             Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 84), (uint)sl, Encoding.UTF8.GetBytes(value));
             // The NUL is only needed on the wire; the cached value is stored without it so later
             // comparisons with decoded device text match.
@@ -777,16 +779,20 @@ namespace valleLia.Blocks
           if (Device.commands != null)
           {
             value = value.Replace("\0", "");
-            // einheit_1_var is a 5-byte field at offset 104. Up to 4 characters go with a NUL,
-            // e.g. "kW" is sent as 3 bytes; longer texts are cut to 4 characters plus NUL.
+            // einheit_1_var is a 5-byte field at offset 104. Up to 4 UTF-8 bytes go with a NUL,
+            // e.g. "kW" is sent as 3 bytes; longer texts are cut to at most 4 bytes plus NUL.
             int sl = 5;
-            if (sl > value.Length)
+            if (sl > Encoding.UTF8.GetByteCount(value))
             {
               value += "\0";
-              sl = value.Length;
+              sl = Encoding.UTF8.GetByteCount(value);
             }
             else
-              value = value.Substring(0, 4) + '\0';
+            {
+              while (Encoding.UTF8.GetByteCount(value) > 4) value = value.Substring(0, value.Length - 1);
+              value += "\0";
+              sl = Encoding.UTF8.GetByteCount(value);
+            }
 
             Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 104), (uint)sl, Encoding.UTF8.GetBytes(value));
             value = value.Replace("\0", "");
@@ -819,13 +825,17 @@ namespace valleLia.Blocks
             // titel_2_var is 20 bytes at offset 109, with the same 19-character-plus-NUL limit as
             // title 1.
             int sl = 20;
-            if (sl > value.Length)
+            if (sl > Encoding.UTF8.GetByteCount(value))
             {
               value += "\0";
-              sl = value.Length;
+              sl = Encoding.UTF8.GetByteCount(value);
             }
             else
-              value = value.Substring(0, 19) + '\0';
+            {
+              while (Encoding.UTF8.GetByteCount(value) > 19) value = value.Substring(0, value.Length - 1);
+              value += "\0";
+              sl = Encoding.UTF8.GetByteCount(value);
+            }
 
             Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 109), (uint)sl, Encoding.UTF8.GetBytes(value));
             value = value.Replace("\0", "");
@@ -855,15 +865,19 @@ namespace valleLia.Blocks
           if (Device.commands != null)
           {
             value = value.Replace("\0", "");
-            // einheit_2_var is 5 bytes at offset 129, limited to 4 characters plus NUL.
+            // einheit_2_var is 5 bytes at offset 129, limited to 4 UTF-8 bytes plus NUL.
             int sl = 5;
-            if (sl > value.Length)
+            if (sl > Encoding.UTF8.GetByteCount(value))
             {
               value += "\0";
-              sl = value.Length;
+              sl = Encoding.UTF8.GetByteCount(value);
             }
             else
-              value = value.Substring(0, 4) + '\0';
+            {
+              while (Encoding.UTF8.GetByteCount(value) > 4) value = value.Substring(0, value.Length - 1);
+              value += "\0";
+              sl = Encoding.UTF8.GetByteCount(value);
+            }
 
             Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 129), (uint)sl, Encoding.UTF8.GetBytes(value));
             value = value.Replace("\0", "");
@@ -893,15 +907,19 @@ namespace valleLia.Blocks
           if (Device.commands != null)
           {
             value = value.Replace("\0", "");
-            // io1_var is 5 bytes at offset 134, limited to 4 characters plus NUL.
+            // io1_var is 5 bytes at offset 134, limited to 4 UTF-8 bytes plus NUL.
             int sl = 5;
-            if (sl > value.Length)
+            if (sl > Encoding.UTF8.GetByteCount(value))
             {
               value += "\0";
-              sl = value.Length;
+              sl = Encoding.UTF8.GetByteCount(value);
             }
             else
-              value = value.Substring(0, 4) + '\0';
+            {
+              while (Encoding.UTF8.GetByteCount(value) > 4) value = value.Substring(0, value.Length - 1);
+              value += "\0";
+              sl = Encoding.UTF8.GetByteCount(value);
+            }
 
             Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 134), (uint)sl, Encoding.UTF8.GetBytes(value));
             value = value.Replace("\0", "");
@@ -931,15 +949,19 @@ namespace valleLia.Blocks
           if (Device.commands != null)
           {
             value = value.Replace("\0", "");
-            // io2_var is 5 bytes at offset 139, limited to 4 characters plus NUL.
+            // io2_var is 5 bytes at offset 139, limited to 4 UTF-8 bytes plus NUL.
             int sl = 5;
-            if (sl > value.Length)
+            if (sl > Encoding.UTF8.GetByteCount(value))
             {
               value += "\0";
-              sl = value.Length;
+              sl = Encoding.UTF8.GetByteCount(value);
             }
             else
-              value = value.Substring(0, 4) + '\0';
+            {
+              while (Encoding.UTF8.GetByteCount(value) > 4) value = value.Substring(0, value.Length - 1);
+              value += "\0";
+              sl = Encoding.UTF8.GetByteCount(value);
+            }
 
             Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 139), (uint)sl, Encoding.UTF8.GetBytes(value));
             value = value.Replace("\0", "");
@@ -969,15 +991,19 @@ namespace valleLia.Blocks
           if (Device.commands != null)
           {
             value = value.Replace("\0", "");
-            // io3_var is 5 bytes at offset 144, limited to 4 characters plus NUL.
+            // io3_var is 5 bytes at offset 144, limited to 4 UTF-8 bytes plus NUL.
             int sl = 5;
-            if (sl > value.Length)
+            if (sl > Encoding.UTF8.GetByteCount(value))
             {
               value += "\0";
-              sl = value.Length;
+              sl = Encoding.UTF8.GetByteCount(value);
             }
             else
-              value = value.Substring(0, 4) + '\0';
+            {
+              while (Encoding.UTF8.GetByteCount(value) > 4) value = value.Substring(0, value.Length - 1);
+              value += "\0";
+              sl = Encoding.UTF8.GetByteCount(value);
+            }
 
             Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 144), (uint)sl, Encoding.UTF8.GetBytes(value));
             value = value.Replace("\0", "");

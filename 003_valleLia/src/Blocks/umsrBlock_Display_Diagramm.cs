@@ -694,14 +694,16 @@ namespace valleLia.Blocks
 						value = value.Replace("\0", "");
 						var len = 20;
 						// Shorter than 20: append one NUL and send length + 1, for example "Temp"
-						// gives "Temp\0" and len 5. At 20 or more: keep 19 characters plus NUL and
-						// send 20.
-						if (len > value.Length) {
+						// gives "Temp\0" and len 5. At 20 or more UTF-8 bytes: keep at most 19 bytes
+						// plus NUL and send their count.
+						if (len > Encoding.UTF8.GetByteCount(value)) {
 								value += "\0";
-								len =  value.Length;
+								len =  Encoding.UTF8.GetByteCount(value);
 						}
 						else {
-								value = value.Substring(0, 20 - 1) + "\0";
+								while (Encoding.UTF8.GetByteCount(value) > 20 - 1) value = value.Substring(0, value.Length - 1);
+								value += "\0";
+								len = Encoding.UTF8.GetByteCount(value);
 						}
 						this.Device.commands.umsr_BlockSetBlockConfig((uint)((((this.Id * 200)
 									+ 104)))
@@ -726,15 +728,17 @@ namespace valleLia.Blocks
 					if ((((this.Device != null) 
 						        && (this.Device.commands != null)))) {
 						value = value.Replace("\0", "");
-						// Same scheme with a 5-character field: "Einh" becomes "Einh\0" with len
+						// Same scheme with a 5-byte field: "Einh" becomes "Einh\0" with len
 						// 5, and "Grad C" becomes "Grad\0".
 						var len = 5;
-						if (len > value.Length) {
+						if (len > Encoding.UTF8.GetByteCount(value)) {
 								value += "\0";
-								len =  value.Length;
+								len =  Encoding.UTF8.GetByteCount(value);
 						}
 						else {
-								value = value.Substring(0, 5 - 1) + "\0";
+								while (Encoding.UTF8.GetByteCount(value) > 5 - 1) value = value.Substring(0, value.Length - 1);
+								value += "\0";
+								len = Encoding.UTF8.GetByteCount(value);
 						}
 						this.Device.commands.umsr_BlockSetBlockConfig((uint)((((this.Id * 200)
 									+ 124)))
@@ -758,12 +762,14 @@ namespace valleLia.Blocks
 						        && (this.Device.commands != null)))) {
 						value = value.Replace("\0", "");
 						var len = 20;
-						if (len > value.Length) {
+						if (len > Encoding.UTF8.GetByteCount(value)) {
 								value += "\0";
-								len =  value.Length;
+								len =  Encoding.UTF8.GetByteCount(value);
 						}
 						else {
-								value = value.Substring(0, 20 - 1) + "\0";
+								while (Encoding.UTF8.GetByteCount(value) > 20 - 1) value = value.Substring(0, value.Length - 1);
+								value += "\0";
+								len = Encoding.UTF8.GetByteCount(value);
 						}
 						this.Device.commands.umsr_BlockSetBlockConfig((uint)((((this.Id * 200)
 									+ 129)))
@@ -787,12 +793,14 @@ namespace valleLia.Blocks
 						        && (this.Device.commands != null)))) {
 						value = value.Replace("\0", "");
 						var len = 5;
-						if (len > value.Length) {
+						if (len > Encoding.UTF8.GetByteCount(value)) {
 								value += "\0";
-								len =  value.Length;
+								len =  Encoding.UTF8.GetByteCount(value);
 						}
 						else {
-								value = value.Substring(0, 5 - 1) + "\0";
+								while (Encoding.UTF8.GetByteCount(value) > 5 - 1) value = value.Substring(0, value.Length - 1);
+								value += "\0";
+								len = Encoding.UTF8.GetByteCount(value);
 						}
 						this.Device.commands.umsr_BlockSetBlockConfig((uint)((((this.Id * 200)
 									+ 149)))

@@ -1508,15 +1508,17 @@ namespace valleLia.Blocks
 					value = value.Replace("\0", "");
 					int len = 10;
 					// Example for a short value: "Tank" is sent as "Tank\0" with len 5. A value of
-					// 10 or more characters is cut to 9 characters plus "\0", with len 10.
-					if (len > value.Length)
+					// 10 or more UTF-8 bytes is cut to at most 9 bytes plus "\0", with len their count.
+					if (len > Encoding.UTF8.GetByteCount(value))
 					{
 						value += "\0";
-						len = value.Length;
+						len = Encoding.UTF8.GetByteCount(value);
 					}
 					else
 					{
-						value = value.Substring(0, 10 - 1) + "\0";
+						while (Encoding.UTF8.GetByteCount(value) > 10 - 1) value = value.Substring(0, value.Length - 1);
+						value += "\0";
+						len = Encoding.UTF8.GetByteCount(value);
 					}
 					Device.commands.umsr_BlockSetBlockConfig((Id * 200u) + 148u, (uint)len, Encoding.UTF8.GetBytes(value));
 					// The terminator is stripped again, so with a device the cached value is the

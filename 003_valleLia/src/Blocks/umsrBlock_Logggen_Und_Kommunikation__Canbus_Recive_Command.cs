@@ -98,7 +98,7 @@ namespace valleLia.Blocks
         public umsrInternVarDesc Last_Read_Time_InternVarDesc { get; set; } = new umsrInternVarDesc { DataType = BlockConnectionDataTyp.uint32_type, DefaultValue = "0", BindingConnectionVar = "Last_Read_Time_InternVarDesc", Desc = "", BindingVar = "last_read_time_var", CanEdit = false, Label = "last read time" };
         public umsrInternVarDesc Prev_Counter_InternVarDesc { get; set; } = new umsrInternVarDesc { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", BindingConnectionVar = "Prev_Counter_InternVarDesc", Desc = "", BindingVar = "prev_counter_var", CanEdit = false, Label = "prev counter" };
         /// <summary>
-        /// Each command name is a 10-byte text slot. On the device it holds at most 9 characters
+        /// Each command name is a 10-byte text slot. On the device it holds at most 9 UTF-8 bytes
         /// plus a terminating NUL, as enforced by the setters. A non-blank name also becomes the
         /// label of the matching Com output.
         /// </summary>
@@ -570,13 +570,13 @@ namespace valleLia.Blocks
                         // NULs are removed first so that the only terminator is the one added
                         // next.
                         value = value.Replace("\0", "");
-                        // A shorter text gets a NUL appended, and its length plus one is sent.
-                        // "Pump" becomes "Pump\0", 5 units. A text of 10 or more characters is cut
-                        // to 9 plus NUL, and u_len stays 10. "ABCDEFGHIJKL" becomes "ABCDEFGHI\0".
-                        int u_len = (int)10; if (u_len > value.Length) { value += '\0'; u_len = value.Length; } else { value = value.Substring(0, 10 - 1) + '\0'; }
+                        // A shorter text gets a NUL appended, and its UTF-8 length plus one is sent.
+                        // "Pump" becomes "Pump\0", 5 bytes. A text of 10 or more UTF-8 bytes is cut
+                        // to at most 9 bytes plus NUL. "ABCDEFGHIJKL" becomes "ABCDEFGHI\0".
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 10 - 1) value = value.Substring(0, value.Length - 1); value += '\0'; int u_len = System.Text.Encoding.UTF8.GetByteCount(value);
                         Device.commands.umsr_BlockSetBlockConfig((uint)((Id * 200) + 88), (uint)u_len, System.Text.Encoding.UTF8.GetBytes(value));
                         // The terminator is stripped again, so the cache holds the same text the
-                        // device sees: at most 9 characters when a device is attached. Without a
+                        // device sees: at most 9 bytes when a device is attached. Without a
                         // device the value is stored uncut.
                         value = value.Replace("\0", "");
                     }
@@ -596,7 +596,7 @@ namespace valleLia.Blocks
                     if ((Device != null) && (Device.commands != null))
                     {
                         value = value.Replace("\0", "");
-                        int u_len = (int)10; if (u_len > value.Length) { value += '\0'; u_len = value.Length; } else { value = value.Substring(0, 10 - 1) + '\0'; }
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 10 - 1) value = value.Substring(0, value.Length - 1); value += '\0'; int u_len = System.Text.Encoding.UTF8.GetByteCount(value);
                         Device.commands.umsr_BlockSetBlockConfig((uint)((Id * 200) + 98), (uint)u_len, System.Text.Encoding.UTF8.GetBytes(value));
                         value = value.Replace("\0", "");
                     }
@@ -616,7 +616,7 @@ namespace valleLia.Blocks
                     if ((Device != null) && (Device.commands != null))
                     {
                         value = value.Replace("\0", "");
-                        int u_len = (int)10; if (u_len > value.Length) { value += '\0'; u_len = value.Length; } else { value = value.Substring(0, 10 - 1) + '\0'; }
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 10 - 1) value = value.Substring(0, value.Length - 1); value += '\0'; int u_len = System.Text.Encoding.UTF8.GetByteCount(value);
                         Device.commands.umsr_BlockSetBlockConfig((uint)((Id * 200) + 108), (uint)u_len, System.Text.Encoding.UTF8.GetBytes(value));
                         value = value.Replace("\0", "");
                     }
@@ -636,7 +636,7 @@ namespace valleLia.Blocks
                     if ((Device != null) && (Device.commands != null))
                     {
                         value = value.Replace("\0", "");
-                        int u_len = (int)10; if (u_len > value.Length) { value += '\0'; u_len = value.Length; } else { value = value.Substring(0, 10 - 1) + '\0'; }
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 10 - 1) value = value.Substring(0, value.Length - 1); value += '\0'; int u_len = System.Text.Encoding.UTF8.GetByteCount(value);
                         Device.commands.umsr_BlockSetBlockConfig((uint)((Id * 200) + 118), (uint)u_len, System.Text.Encoding.UTF8.GetBytes(value));
                         value = value.Replace("\0", "");
                     }
@@ -656,7 +656,7 @@ namespace valleLia.Blocks
                     if ((Device != null) && (Device.commands != null))
                     {
                         value = value.Replace("\0", "");
-                        int u_len = (int)10; if (u_len > value.Length) { value += '\0'; u_len = value.Length; } else { value = value.Substring(0, 10 - 1) + '\0'; }
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 10 - 1) value = value.Substring(0, value.Length - 1); value += '\0'; int u_len = System.Text.Encoding.UTF8.GetByteCount(value);
                         Device.commands.umsr_BlockSetBlockConfig((uint)((Id * 200) + 128), (uint)u_len, System.Text.Encoding.UTF8.GetBytes(value));
                         value = value.Replace("\0", "");
                     }
@@ -676,7 +676,7 @@ namespace valleLia.Blocks
                     if ((Device != null) && (Device.commands != null))
                     {
                         value = value.Replace("\0", "");
-                        int u_len = (int)10; if (u_len > value.Length) { value += '\0'; u_len = value.Length; } else { value = value.Substring(0, 10 - 1) + '\0'; }
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 10 - 1) value = value.Substring(0, value.Length - 1); value += '\0'; int u_len = System.Text.Encoding.UTF8.GetByteCount(value);
                         Device.commands.umsr_BlockSetBlockConfig((uint)((Id * 200) + 138), (uint)u_len, System.Text.Encoding.UTF8.GetBytes(value));
                         value = value.Replace("\0", "");
                     }
@@ -696,7 +696,7 @@ namespace valleLia.Blocks
                     if ((Device != null) && (Device.commands != null))
                     {
                         value = value.Replace("\0", "");
-                        int u_len = (int)10; if (u_len > value.Length) { value += '\0'; u_len = value.Length; } else { value = value.Substring(0, 10 - 1) + '\0'; }
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 10 - 1) value = value.Substring(0, value.Length - 1); value += '\0'; int u_len = System.Text.Encoding.UTF8.GetByteCount(value);
                         Device.commands.umsr_BlockSetBlockConfig((uint)((Id * 200) + 148), (uint)u_len, System.Text.Encoding.UTF8.GetBytes(value));
                         value = value.Replace("\0", "");
                     }
@@ -716,7 +716,7 @@ namespace valleLia.Blocks
                     if ((Device != null) && (Device.commands != null))
                     {
                         value = value.Replace("\0", "");
-                        int u_len = (int)10; if (u_len > value.Length) { value += '\0'; u_len = value.Length; } else { value = value.Substring(0, 10 - 1) + '\0'; }
+                        while (System.Text.Encoding.UTF8.GetByteCount(value) > 10 - 1) value = value.Substring(0, value.Length - 1); value += '\0'; int u_len = System.Text.Encoding.UTF8.GetByteCount(value);
                         Device.commands.umsr_BlockSetBlockConfig((uint)((Id * 200) + 158), (uint)u_len, System.Text.Encoding.UTF8.GetBytes(value));
                         value = value.Replace("\0", "");
                     }

@@ -699,18 +699,18 @@ namespace valleLia.Blocks
                         // where intended.
                         value = value.Replace("\0", "");
                         int ml = 20;    // max fijed size
-                        // Text shorter than 20 characters gets a terminator, and the length is its
-                        // character count plus one. For example, "12345" sends 6. Text of 20 or
-                        // more characters is cut to 19 plus a terminator, and the length is 20.
-                        if( ml > value.Length) {
+                        // Text shorter than 20 UTF-8 bytes gets a terminator, and the length is its
+                        // byte count plus one. For example, "12345" sends 6. Text of 20 or more
+                        // bytes is cut to at most 19 bytes plus a terminator.
+                        if( ml > Encoding.UTF8.GetByteCount(value)) {
                             value = value + "\0";
-                            ml = value.Length;
+                            ml = Encoding.UTF8.GetByteCount(value);
                         } else {
-                            value = value.Substring(0, 19) + "\0";
+                            while (Encoding.UTF8.GetByteCount(value) > 19) value = value.Substring(0, value.Length - 1);
+                            value = value + "\0";
+                            ml = Encoding.UTF8.GetByteCount(value);
                         }
                         var data = Encoding.UTF8.GetBytes(value);
-                        // The length passed here is ml, which counts characters, not the bytes in
-                        // data.
                         Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 96), (uint)ml, data);
                         // The terminator is removed again so the local value matches what
                         // BlockDataDetailsUpdate would read back.
@@ -740,11 +740,13 @@ namespace valleLia.Blocks
                     {
                         value = value.Replace("\0", "");
                         int ml = 20;    // max fijed size
-                        if( ml > value.Length) {
+                        if( ml > Encoding.UTF8.GetByteCount(value)) {
                             value = value + "\0";
-                            ml = value.Length;
+                            ml = Encoding.UTF8.GetByteCount(value);
                         } else {
-                            value = value.Substring(0, 19) + "\0";
+                            while (Encoding.UTF8.GetByteCount(value) > 19) value = value.Substring(0, value.Length - 1);
+                            value = value + "\0";
+                            ml = Encoding.UTF8.GetByteCount(value);
                         }
                         var data = Encoding.UTF8.GetBytes(value);
                         Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 116), (uint)ml, data);
