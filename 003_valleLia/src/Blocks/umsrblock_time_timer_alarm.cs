@@ -113,6 +113,7 @@ namespace valleLia.Blocks
             {
                 _dt_var = ltemp;
                 OnPropertyChanged(new PropertyChangedEventArgs("dt_var"));
+                OnPropertyChanged(new PropertyChangedEventArgs("dt_var_text"));
             }
         }
         public override void GetBlockDetails(byte id, byte[] ba, ref int pos)
