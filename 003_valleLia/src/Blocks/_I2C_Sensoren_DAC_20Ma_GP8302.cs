@@ -217,11 +217,10 @@ namespace valleLia.Blocks
         /// </summary>
         public umsrBlockConnection NotError_Connection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.dig_type, DefaultValue = "0", Desc = "Inverted: " + Resources.API_Strings.BF_i2c_sensoren__DAC_20MA_GP8302__dout__ERROR_Desc, ShowDiagramLine = false, IsNot = true, BindingVar = "DigiStateOut_Bit16", BindingConnectionVar = "NotError_OutConnection", CanInSet = true, InIndex = 16, IsIn = false, Label = "", var_mem_offset_addr = 60, ConID = 16 };
         /// <summary>
-        /// Marked as an input although it is listed with the outputs; ConID 38 and 39 are the
-        /// valsel values that GetConValue answers.
+        /// Numeric outputs; ConID 38 and 39 are the valsel values that GetConValue answers.
         /// </summary>
-        public umsrBlockConnection Out_Ma_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Out_Ma_OutConnection", Desc = Resources.API_Strings.BF_i2c_sensoren__DAC_20MA_GP8302__nout__OUT_MA__Desc, BindingVar = "out_ma_var", InIndex = 38, IsIn = true, Label = "Out_mA", var_mem_offset_addr = 92, ConID = 38 };
-        public umsrBlockConnection Out_Dac_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", BindingConnectionVar = "Out_Dac_OutConnection", Desc = Resources.API_Strings.BF_i2c_sensoren__DAC_20MA_GP8302__nout__OUT_DAC__Desc, ShowDiagramLine = false, BindingVar = "out_dac_var", InIndex = 39, IsIn = true, Label = "Out_dac", var_mem_offset_addr = 96, ConID = 39 };
+        public umsrBlockConnection Out_Ma_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.float_type, DefaultValue = "0", BindingConnectionVar = "Out_Ma_OutConnection", Desc = Resources.API_Strings.BF_i2c_sensoren__DAC_20MA_GP8302__nout__OUT_MA__Desc, BindingVar = "out_ma_var", InIndex = 38, IsIn = false, Label = "Out_mA", var_mem_offset_addr = 92, ConID = 38 };
+        public umsrBlockConnection Out_Dac_OutConnection { get; set; } = new umsrBlockConnection() { DataType = BlockConnectionDataTyp.int_type, DefaultValue = "0", BindingConnectionVar = "Out_Dac_OutConnection", Desc = Resources.API_Strings.BF_i2c_sensoren__DAC_20MA_GP8302__nout__OUT_DAC__Desc, ShowDiagramLine = false, BindingVar = "out_dac_var", InIndex = 39, IsIn = false, Label = "Out_dac", var_mem_offset_addr = 96, ConID = 39 };
 
         /// <summary>
         /// Rebuilds the public connection arrays; inputs are reset to unconnected (BlockId 255) so

@@ -243,8 +243,7 @@ namespace valleLia.Blocks
             ConID = 16
         };
         /// <summary>
-        /// This is listed as an output, but it carries IsIn = true and InIndex 42. Its ConID 42 is
-        /// the selector that GetConValue answers.
+        /// Output with InIndex 42. Its ConID 42 is the selector that GetConValue answers.
         /// </summary>
         public umsrBlockConnection Out_Color_OutConnection { get; set; } = new umsrBlockConnection()
         {
@@ -254,7 +253,7 @@ namespace valleLia.Blocks
             Desc = valleLia.Resources.API_Strings.BF_analog_ios__RGB_STATUS_LED__nout__OUT_COLOR__Desc,
             BindingVar = "out_color_var",
             InIndex = 42,
-            IsIn = true,
+            IsIn = false,
             Label = "out color",
             var_mem_offset_addr = 108,
 

@@ -243,7 +243,7 @@ namespace valleLia.Blocks
 
        /// <summary>
        /// The numeric outputs use ConID and InIndex 36 to 40, which are the valsel values used in
-       /// GetConValue. IsIn is true here even though they are outputs.
+       /// GetConValue.
        /// </summary>
        public umsrBlockConnection Min_OutConnection
        {
@@ -256,7 +256,7 @@ namespace valleLia.Blocks
            Desc = (valleLia.Resources.API_Strings.BF_analogwertverarbeitung__MINMAXINTIME__nout__MIN__Desc),
            BindingVar = ("min_var"),
            InIndex = 36,
-           IsIn = true,
+           IsIn = false,
            Label = ("min"),
            var_mem_offset_addr = 0x054,
            ConID = 36
@@ -274,7 +274,7 @@ namespace valleLia.Blocks
            ShowDiagramLine = false,
            BindingVar = ("max_var"),
            InIndex = 37,
-           IsIn = true,
+           IsIn = false,
            Label = ("max"),
            var_mem_offset_addr = 0x058,
            ConID = 37
@@ -292,7 +292,7 @@ namespace valleLia.Blocks
            ShowDiagramLine = false,
            BindingVar = ("delta_var"),
            InIndex = 38,
-           IsIn = true,
+           IsIn = false,
            Label = ("delta"),
            var_mem_offset_addr = 0x05C,
            ConID = 38
@@ -310,7 +310,7 @@ namespace valleLia.Blocks
            ShowDiagramLine = false,
            BindingVar = ("mean_var"),
            InIndex = 39,
-           IsIn = true,
+           IsIn = false,
            Label = ("mean"),
            var_mem_offset_addr = 0x060,
            ConID = 39
@@ -328,7 +328,7 @@ namespace valleLia.Blocks
            ShowDiagramLine = false,
            BindingVar = ("interval_time_var"),
            InIndex = 40,
-           IsIn = true,
+           IsIn = false,
            Label = ("interval time"),
            var_mem_offset_addr = 0x064,
            ConID = 40

@@ -113,14 +113,13 @@ namespace valleLia.Blocks {
 
         
         /// <summary>
-        /// Listed as an output, yet IsIn is true. Selector 32 must match the case-32 branches that
-        /// return bin_var.
+        /// Selector 32 must match the case-32 branches that return bin_var.
         /// </summary>
         public umsrBlockConnection Bin_OutConnection { get; set; } = new umsrBlockConnection()
         {
             DataType = BlockConnectionDataTyp.int_type,
             BindingConnectionVar = "Bin_OutConnection",
-            IsIn = true,
+            IsIn = false,
             Label = "bin",
             Desc = "Ausgangswert als Binärzahl",
 

@@ -39,14 +39,13 @@ namespace valleLia.Blocks {
         };
 
         /// <summary>
-        /// Listed as the only output, yet IsIn is true. Selector 32 must match the case-32 branches
-        /// that return cnt_var.
+        /// The only output. Selector 32 must match the case-32 branches that return cnt_var.
         /// </summary>
         public umsrBlockConnection Cnt_OutConnection { get; set; } = new umsrBlockConnection()
         {
             DataType = BlockConnectionDataTyp.int_type,
             BindingConnectionVar = "Cnt_OutConnection",
-            IsIn = true,
+            IsIn = false,
             Label = "cnt",
             Desc = "Zählwert seit Beginn der Zählung oder seit dem letzten reset.",
 
