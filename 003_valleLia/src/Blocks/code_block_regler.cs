@@ -656,6 +656,9 @@ namespace valleLia.Blocks
         {
             switch (valsel)
             {
+                case 0:
+                case 1:
+                    return BlockConnectionDataTyp.float_type;
                 default:
                     return BlockConnectionDataTyp.No;
             }
@@ -1211,9 +1214,9 @@ namespace valleLia.Blocks
                     return "reset";
                 case 1:
                     return "x";
-                case 3:
+                case 2:
                     return "K";
-                case 5:
+                case 3:
                     return "interval";
                 default:
                     return "";
@@ -1427,6 +1430,11 @@ namespace valleLia.Blocks
                 case 0:
                 case 16:
                     return BlockConnectionDataTyp.dig_type;
+                case 1:
+                case 2:
+                    return BlockConnectionDataTyp.float_type;
+                case 3:
+                    return BlockConnectionDataTyp.int_type;
                 default:
                     return BlockConnectionDataTyp.No;
             }

@@ -992,8 +992,8 @@ namespace valleLia.Blocks
         }
 
         /// <summary>
-        /// Only the digital inputs 0 to 3, and 16 to 19, are typed here. Selectors 4 and 5, comp
-        /// and default, report No even though their connections are declared int_type.
+        /// The digital inputs 0 to 3, and 16 to 19, are typed here, as are selectors 4 and 5, comp
+        /// and default, which are int_type.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
@@ -1015,7 +1015,9 @@ namespace valleLia.Blocks
                     return BlockConnectionDataTyp.dig_type;
                 case 19:
                     return BlockConnectionDataTyp.dig_type;
-
+                case 4:
+                case 5:
+                    return BlockConnectionDataTyp.int_type;
                 default:
                     break;
             }

@@ -1147,10 +1147,11 @@ namespace valleLia.Blocks
         }
 
         /// <summary>
-        /// This returns No for every selector, including the ten inputs.
+        /// The ten inputs (0 to 9) are float; every other selector returns No.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
+            if (valsel >= 0 && valsel <= 9) return BlockConnectionDataTyp.float_type;
             return BlockConnectionDataTyp.No;
         }
 

@@ -640,10 +640,11 @@ namespace valleLia.Blocks
 		}
 
 		/// <summary>
-		/// Always No, for every input, although the inputs are declared as float.
+		/// The inputs (0 to 2) are float; every other selector returns No.
 		/// </summary>
 		public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
 		{
+			if (valsel >= 0 && valsel <= 2) return BlockConnectionDataTyp.float_type;
 			return BlockConnectionDataTyp.No;
 		}
 

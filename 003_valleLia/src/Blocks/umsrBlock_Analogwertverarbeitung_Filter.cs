@@ -473,7 +473,7 @@ namespace valleLia.Blocks
 
 
     /// <summary>
-    /// The label for param is under selector 2, while the value methods use 1 for param.
+    /// The labels use the same selectors as the value methods: 0 for x, 1 for param.
     /// </summary>
     public override string GetInLabel(int valsel)
     {
@@ -487,7 +487,7 @@ namespace valleLia.Blocks
           {
             return "x";
           }
-        case 2:
+        case 1:
           {
             return "param";
           }
@@ -741,10 +741,12 @@ namespace valleLia.Blocks
 
 
     /// <summary>
-    /// Every selector reports No, including x and param.
+    /// x (0) is float and param (1) is int; every other selector reports No.
     /// </summary>
     public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
     {
+      if (valsel == 0) return BlockConnectionDataTyp.float_type;
+      if (valsel == 1) return BlockConnectionDataTyp.int_type;
 
 
 

@@ -1300,7 +1300,7 @@ public class umsrBlock_Analogwertverarbeitung_History : umsrBlock
                     return "x1";
                 case 2 :
                     return "time";
-                case 24 :
+                case 3 :
                     return "sel";
                 default:
                     return "";
@@ -1526,6 +1526,11 @@ public class umsrBlock_Analogwertverarbeitung_History : umsrBlock
                     return BlockConnectionDataTyp.dig_type;
                 case 16:
                     return BlockConnectionDataTyp.dig_type;
+                case 1:
+                    return BlockConnectionDataTyp.float_type;
+                case 2:
+                case 3:
+                    return BlockConnectionDataTyp.int_type;
                 default:
                     return BlockConnectionDataTyp.No;
             }

@@ -653,12 +653,12 @@ namespace valleLia.Blocks
 			switch (valsel)
 			{
 				case 0: { return BlockConnectionDataTyp.dig_type; }
-				// Besides 0 and 1, valsel 16 and 17 also report dig_type. Every other valsel,
-				// including the float inputs 2..5, returns No.
+				// Besides 0 and 1, valsel 16 and 17 also report dig_type. The inputs 2..5 are
+				// float; every other valsel returns No.
 				case 16: { return BlockConnectionDataTyp.dig_type; }
 				case 1: { return BlockConnectionDataTyp.dig_type; }
 				case 17: { return BlockConnectionDataTyp.dig_type; }
-				
+				case 2: case 3: case 4: case 5: { return BlockConnectionDataTyp.float_type; }
 				default: return BlockConnectionDataTyp.No;
 			}
 		}

@@ -317,7 +317,7 @@ public float limit_var {
         public override string GetInLabel(int valsel) {
             switch (valsel) {
                 case (0x00): return "x";
-                case (0x02): return "limit";
+                case (0x01): return "limit";
             }
             return "";
         }

@@ -2193,8 +2193,7 @@ namespace valleLia.Blocks
         }
 
         /// <summary>
-        /// Here the mask (13) is reported as int_type, even though its connection is declared
-        /// intBin_type.
+        /// The mask (13) is reported as intBin_type, as its connection is declared.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
@@ -2220,6 +2219,7 @@ namespace valleLia.Blocks
                   return BlockConnectionDataTyp.float_type;
 
               case 13:
+                  return BlockConnectionDataTyp.intBin_type;
               case 16:
                   return BlockConnectionDataTyp.int_type;
 

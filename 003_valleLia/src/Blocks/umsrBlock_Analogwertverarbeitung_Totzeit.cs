@@ -1088,10 +1088,12 @@ namespace valleLia.Blocks
         }
 
         /// <summary>
-        /// Always returns No, whatever the selector, so inputs carry no type through this call.
+        /// x1 (0) is float and time (1) is int; every other selector returns No.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
+            if (valsel == 0) return BlockConnectionDataTyp.float_type;
+            if (valsel == 1) return BlockConnectionDataTyp.int_type;
             return BlockConnectionDataTyp.No;
         }
 

@@ -548,6 +548,9 @@ namespace valleLia.Blocks
         {
             switch (valsel)
             {
+                case 0:
+                case 1:
+                    return BlockConnectionDataTyp.float_type;
                 default:
                     break;
             }

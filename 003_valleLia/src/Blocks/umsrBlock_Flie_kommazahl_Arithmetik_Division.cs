@@ -469,10 +469,11 @@ namespace valleLia.Blocks
             return BlockConnectionDataTyp.No;
         }
         /// <summary>
-        /// Returns No for every input selector.
+        /// Both inputs (0 and 1) are float; every other selector returns No.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
+            if (valsel == 0 || valsel == 1) return BlockConnectionDataTyp.float_type;
             return BlockConnectionDataTyp.No;
         }
 

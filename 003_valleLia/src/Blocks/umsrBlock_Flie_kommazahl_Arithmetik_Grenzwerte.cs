@@ -679,6 +679,7 @@ namespace valleLia.Blocks
         {
             switch (valsel)
             {
+                case 0: case 1: case 2: return BlockConnectionDataTyp.float_type;
                 default: break;
             }
             return BlockConnectionDataTyp.No;

@@ -423,6 +423,7 @@ namespace valleLia.Blocks
         {
             switch (valsel)
             {
+                case 0: case 1: return BlockConnectionDataTyp.float_type;
                 default: return BlockConnectionDataTyp.No;
             }
         }

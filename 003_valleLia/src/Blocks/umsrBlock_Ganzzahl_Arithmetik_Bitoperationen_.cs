@@ -516,10 +516,11 @@ namespace valleLia.Blocks
         }
 
         /// <summary>
-        /// Returns No for every input selector.
+        /// Both inputs (0 and 1) are intBin; every other selector returns No.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
+            if (valsel == 0 || valsel == 1) return BlockConnectionDataTyp.intBin_type;
             return BlockConnectionDataTyp.No;
         }
 

@@ -406,6 +406,7 @@ namespace valleLia.Blocks
 
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
+            if (valsel == 0) return BlockConnectionDataTyp.int_type;
             return BlockConnectionDataTyp.No;
         }
 

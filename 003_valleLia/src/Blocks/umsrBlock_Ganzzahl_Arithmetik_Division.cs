@@ -631,11 +631,11 @@ namespace valleLia.Blocks
 		}
 
 		/// <summary>
-		/// Returns No for every selector, so input types are taken from the connection objects
-		/// instead.
+		/// Both inputs (0 and 1) are int; every other selector returns No.
 		/// </summary>
 		public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
 		{
+			if (valsel == 0 || valsel == 1) return BlockConnectionDataTyp.int_type;
 			return BlockConnectionDataTyp.No;
 		}
 

@@ -513,6 +513,7 @@ namespace valleLia.Blocks
         {
             switch (valsel)
             {
+                case 0: case 1: return BlockConnectionDataTyp.intBin_type;
                 default: return BlockConnectionDataTyp.No;
             }
         }

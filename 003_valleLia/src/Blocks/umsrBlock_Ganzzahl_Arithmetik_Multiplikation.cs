@@ -369,6 +369,7 @@ namespace valleLia.Blocks
         {
             switch (valsel)
             {
+                case 0: case 1: return BlockConnectionDataTyp.int_type;
                 default: return BlockConnectionDataTyp.No;
             }
         }

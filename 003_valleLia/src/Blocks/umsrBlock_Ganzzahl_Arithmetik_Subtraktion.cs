@@ -334,8 +334,8 @@ namespace valleLia.Blocks
 		public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
 		{
 			switch (valsel) {
-				case   0: return BlockConnectionDataTyp.No;
-				case   1: return BlockConnectionDataTyp.No;
+				case   0: return BlockConnectionDataTyp.int_type;
+				case   1: return BlockConnectionDataTyp.int_type;
 			}
 			return BlockConnectionDataTyp.No;
 		}

@@ -457,7 +457,7 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 case 0:
-                    return BlockConnectionDataTyp.No;
+                    return BlockConnectionDataTyp.int_type;
             }
             return BlockConnectionDataTyp.No;
         }
@@ -956,7 +956,8 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 case 0:
-                    return BlockConnectionDataTyp.No;
+                case 1:
+                    return BlockConnectionDataTyp.int_type;
             }
             return BlockConnectionDataTyp.No;
         }

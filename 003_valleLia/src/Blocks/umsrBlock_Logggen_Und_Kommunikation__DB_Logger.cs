@@ -902,6 +902,14 @@ namespace valleLia.Blocks
                     return BlockConnectionDataTyp.dig_type;
                 case 16:
                     return BlockConnectionDataTyp.dig_type;
+                case 1: // Time_Connection
+                    return BlockConnectionDataTyp.int_type;
+                case 2: // In1
+                case 3: // In2
+                case 4: // In3
+                case 5: // In4
+                case 6: // In5
+                    return BlockConnectionDataTyp.float_type;
 
                 default:
                     return BlockConnectionDataTyp.No;

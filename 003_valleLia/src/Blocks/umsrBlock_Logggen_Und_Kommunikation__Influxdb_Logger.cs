@@ -649,8 +649,8 @@ namespace valleLia.Blocks
         }
         
         /// <summary>
-        /// Only valsel 0 and 16 report a digital type. All other valsel values report No, including
-        /// the numeric inputs 1..6.
+        /// Valsel 0 and 16 report a digital type, time (1) int and the inputs 2..6 float. All other
+        /// valsel values report No.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
@@ -658,6 +658,8 @@ namespace valleLia.Blocks
             {
                 case 0: return BlockConnectionDataTyp.dig_type;
                 case 16: return BlockConnectionDataTyp.dig_type;
+                case 1: return BlockConnectionDataTyp.int_type;
+                case 2: case 3: case 4: case 5: case 6: return BlockConnectionDataTyp.float_type;
                 default: return BlockConnectionDataTyp.No;
             }
         }

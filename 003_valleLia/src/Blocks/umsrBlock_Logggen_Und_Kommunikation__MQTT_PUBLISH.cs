@@ -714,11 +714,14 @@ namespace valleLia.Blocks
         {
             switch (valsel)
             {
-                // Only input 0 is declared digital here. Any other valsel falls through to No.
+                // Only input 0 is declared digital here, time (1) is intDT. Any other valsel falls
+                // through to No.
                 case 0:
                     return BlockConnectionDataTyp.dig_type;
                 case 16:
                     return BlockConnectionDataTyp.dig_type;
+                case 1:
+                    return BlockConnectionDataTyp.intDT_type;
                 default:
                     return BlockConnectionDataTyp.No;
             }

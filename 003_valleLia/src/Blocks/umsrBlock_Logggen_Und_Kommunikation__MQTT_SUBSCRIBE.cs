@@ -503,13 +503,13 @@ namespace valleLia.Blocks
 
         public override BlockConnectionDataTyp GetOutConnectionDataTyp(int valsel)
         {
-            // Connection type reads report No for every valsel, even though the inputs are
-            // declared float_type.
+            // This block has no outputs, so every selector reports no type.
             return BlockConnectionDataTyp.No;
         }
 
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
+            if (valsel >= 0 && valsel <= 4) return BlockConnectionDataTyp.float_type;
             return BlockConnectionDataTyp.No;
         }
     }

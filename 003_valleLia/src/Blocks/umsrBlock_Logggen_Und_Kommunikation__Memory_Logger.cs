@@ -783,7 +783,8 @@ namespace valleLia.Blocks
         }
 
         /// <summary>
-        /// Only the save input is reported as digital here; every other valsel falls through to No.
+        /// The save input is reported as digital, time (1) as int and the inputs 2..6 as float;
+        /// every other valsel falls through to No.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
@@ -791,6 +792,8 @@ namespace valleLia.Blocks
             {
                 case 0x00: return BlockConnectionDataTyp.dig_type;
                 case 0x10: return BlockConnectionDataTyp.dig_type;
+                case 1: return BlockConnectionDataTyp.int_type;
+                case 2: case 3: case 4: case 5: case 6: return BlockConnectionDataTyp.float_type;
                 default:
                     break;
             }

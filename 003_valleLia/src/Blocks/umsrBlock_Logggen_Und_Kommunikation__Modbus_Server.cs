@@ -459,6 +459,7 @@ inlist.Add(Wert_5_Connection);
         }
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
+            if (valsel >= 0 && valsel <= 4) return BlockConnectionDataTyp.float_type;
             return BlockConnectionDataTyp.No;
         }
         #endregion

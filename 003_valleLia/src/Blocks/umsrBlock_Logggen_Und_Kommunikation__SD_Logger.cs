@@ -760,10 +760,11 @@ namespace valleLia.Blocks
 		{
 			switch (valsel)
 			{
-				// Only valsel 0 is reported as digital here. The numeric inputs 1 to 6 return No
-				// from this method.
+				// Only valsel 0 is reported as digital here; time (1) is int, the inputs 2 to 6 float.
 				case 0: return BlockConnectionDataTyp.dig_type; // Marker: Daten werden bei einer steigenden Flanke gespeichert
 				case 16: return BlockConnectionDataTyp.dig_type;
+				case 1: return BlockConnectionDataTyp.int_type;
+				case 2: case 3: case 4: case 5: case 6: return BlockConnectionDataTyp.float_type;
 				default: return BlockConnectionDataTyp.No;
 			}
 		}

@@ -137,7 +137,7 @@ namespace valleLia.Blocks
             pos += 4;
             // PropertyChanged fires only when a value really changes. A float NaN never equals
             // itself, so a NaN from the device raises the event on every update.
-            if (_time_var != ival) { _time_var = ival; OnPropertyChanged(new PropertyChangedEventArgs("time_var")); } 
+            if (_time_var != ival) { _time_var = ival; OnPropertyChanged(new PropertyChangedEventArgs("time_var")); OnPropertyChanged(new PropertyChangedEventArgs("time_var_text")); } 
             fval = BitConverter.ToSingle(ba, pos);
             pos += 4;
             if (_wert_1_var != fval) { _wert_1_var = fval; OnPropertyChanged(new PropertyChangedEventArgs("wert_1_var")); } 
@@ -555,8 +555,8 @@ namespace valleLia.Blocks
             }
         }
         /// <summary>
-        /// Select 1 has the int-based time input, yet this method reports No for it. Select 16 is
-        /// reported as digital here even though it is an output number.
+        /// Select 1 is the int-based time input (intDT). Select 16 is reported as digital here even
+        /// though it is an output number.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
@@ -564,6 +564,7 @@ namespace valleLia.Blocks
             {
                 case 0: return BlockConnectionDataTyp.dig_type;
                 case 16: return BlockConnectionDataTyp.dig_type;
+                case 1: return BlockConnectionDataTyp.intDT_type;
                 default: return BlockConnectionDataTyp.No;
             }
         }

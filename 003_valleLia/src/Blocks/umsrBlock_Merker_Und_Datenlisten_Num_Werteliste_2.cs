@@ -1747,41 +1747,41 @@ namespace valleLia.Blocks
 				return "default A";
 			case  1: 
 				return "default B";
-			case  4: 
+			case  2: 
 				return "select";
-			case  5: 
+			case  3: 
 				return "in0 A";
-			case  6: 
+			case  4: 
 				return "in0 B";
-			case  7: 
+			case  5: 
 				return "in1 A";
-			case  8: 
+			case  6: 
 				return "in1 B";
-			case  9: 
+			case  7: 
 				return "in2 A";
-			case  10: 
+			case  8: 
 				return "in2 B";
-			case  11: 
+			case  9: 
 				return "in3 A";
-			case  12: 
+			case  10: 
 				return "in3 B";
-			case  13: 
+			case  11: 
 				return "in4 A";
-			case  14: 
+			case  12: 
 				return "in4 B";
-			case  15: 
+			case  13: 
 				return "in5 A";
-			case  16: 
+			case  14: 
 				return "in5 B";
-			case  17: 
+			case  15: 
 				return "in6 A";
-			case  18: 
+			case  16: 
 				return "in6 B";
-			case  19: 
+			case  17: 
 				return "in7 A";
-			case  20: 
+			case  18: 
 				return "in7 B";
-			case  21: 
+			case  19: 
 				return "index";
 		}
 		return "";
@@ -2226,14 +2226,15 @@ namespace valleLia.Blocks
         /// <returns></returns>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
 	{
-		// Only select (valsel 2) reports a type. Every other input valsel, including the float
-		// inputs and index, returns No.
+		// select (valsel 2) and index (19) are int, the other inputs 0 to 18 float.
 		switch(valsel)
 		{
 			case (2): // select
+			case (19): // index
 				return BlockConnectionDataTyp.int_type;
 
 		}
+		if (valsel >= 0 && valsel <= 18) return BlockConnectionDataTyp.float_type;
 		return BlockConnectionDataTyp.No;
 	}
 

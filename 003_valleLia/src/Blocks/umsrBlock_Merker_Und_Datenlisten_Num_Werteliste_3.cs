@@ -1112,39 +1112,39 @@ namespace valleLia.Blocks
                     return "default B";
                 case 2:
                     return "default C";
-                case 6:
+                case 3:
                     return "select";
-                case 7:
+                case 4:
                     return "in0 A";
-                case 8:
+                case 5:
                     return "in0 B";
-                case 9:
+                case 6:
                     return "in0 C";
-                case 10:
+                case 7:
                     return "in1 A";
-                case 11:
+                case 8:
                     return "in1 B";
-                case 12:
+                case 9:
                     return "in1 C";
-                case 13:
+                case 10:
                     return "in2 A";
-                case 14:
+                case 11:
                     return "in2 B";
-                case 15:
+                case 12:
                     return "in2 C";
-                case 16:
+                case 13:
                     return "in3 A";
-                case 17:
+                case 14:
                     return "in3 B";
-                case 18:
+                case 15:
                     return "in3 C";
-                case 19:
+                case 16:
                     return "in4 A";
-                case 20:
+                case 17:
                     return "in4 B";
-                case 21:
+                case 18:
                     return "in4 C";
-                case 22:
+                case 19:
                     return "index";
             }
             return "";
@@ -1569,8 +1569,10 @@ namespace valleLia.Blocks
 
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
-            if (valsel == 3)
+            if (valsel == 3 || valsel == 19)
                 return BlockConnectionDataTyp.int_type;
+            if (valsel >= 0 && valsel <= 18)
+                return BlockConnectionDataTyp.float_type;
             return BlockConnectionDataTyp.No;
         }
 

@@ -1355,41 +1355,41 @@ namespace valleLia.Blocks
             {
                 case 0:
                     return "default";
-                case 2:
+                case 1:
                     return "select";
-                case 3:
+                case 2:
                     return "in0";
-                case 4:
+                case 3:
                     return "in1";
-                case 5:
+                case 4:
                     return "in2";
-                case 6:
+                case 5:
                     return "in3";
-                case 7:
+                case 6:
                     return "in4";
-                case 8:
+                case 7:
                     return "in5";
-                case 9:
+                case 8:
                     return "in6";
-                case 10:
+                case 9:
                     return "in7";
-                case 11:
+                case 10:
                     return "in8";
-                case 12:
+                case 11:
                     return "in9";
-                case 13:
+                case 12:
                     return "in10";
-                case 14:
+                case 13:
                     return "in11";
-                case 15:
+                case 14:
                     return "in12";
-                case 16:
+                case 15:
                     return "in13";
-                case 17:
+                case 16:
                     return "in14";
-                case 18:
+                case 17:
                     return "in15";
-                case 19:
+                case 18:
                     return "index";
                 default:
                     return "";
@@ -1775,7 +1775,7 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 case 33:
-                    return BlockConnectionDataTyp.int_type;
+                    return Wert_OutConnection.DataType;
                 case 34:
                     return BlockConnectionDataTyp.int_type;
                 default:
@@ -1792,7 +1792,7 @@ namespace valleLia.Blocks
                 default:
                     break;
             }
-            return BlockConnectionDataTyp.No;
+            return GetBlockConnection(true, valsel)?.DataType ?? BlockConnectionDataTyp.No;
         }
 
         /// <summary>

@@ -1407,8 +1407,8 @@ namespace valleLia.Blocks
         {
             switch (valsel)
             {
-                case 34: return BlockConnectionDataTyp.int_type;
-                case 35: return BlockConnectionDataTyp.int_type;
+                case 34: return Wert_A_OutConnection.DataType;
+                case 35: return Wert_B_OutConnection.DataType;
                 case 36: return BlockConnectionDataTyp.int_type;
                 default: return BlockConnectionDataTyp.No;
             }
@@ -1418,7 +1418,7 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 case 2: return BlockConnectionDataTyp.int_type;
-                default: return BlockConnectionDataTyp.No;
+                default: return GetBlockConnection(true, valsel)?.DataType ?? BlockConnectionDataTyp.No;
             }
         }
 

@@ -1360,23 +1360,23 @@ namespace valleLia.Blocks
 		{
 			switch (valsel)
 			{
-				case 35: return BlockConnectionDataTyp.int_type;
-				case 36: return BlockConnectionDataTyp.int_type;
-				case 37: return BlockConnectionDataTyp.int_type;
+				case 35: return Wert_A_OutConnection.DataType;
+				case 36: return Wert_B_OutConnection.DataType;
+				case 37: return Wert_C_OutConnection.DataType;
 				case 38: return BlockConnectionDataTyp.int_type;
 				default: return BlockConnectionDataTyp.No;
 			}
 		}
 		/// <summary>
-		/// Only the select input reports a type. Every other input, including index, returns No
-		/// here, even though the connection objects declare int_type.
+		/// The select input is int; every other input reports the type its connection object
+		/// declares, which InitByExtCode may change.
 		/// </summary>
 		public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
 		{
 			switch (valsel)
 			{
 				case 3: return BlockConnectionDataTyp.int_type;
-				default: return BlockConnectionDataTyp.No;
+				default: return GetBlockConnection(true, valsel)?.DataType ?? BlockConnectionDataTyp.No;
 			}
 		}
 

@@ -270,15 +270,14 @@ namespace valleLia.Blocks
             }
         }
         /// <summary>
-        /// These selectors, 0, 2 and 4, differ from the 0 to 2 used by the value getters and
-        /// setters, so only selector 0 gets a label in both schemes.
+        /// These selectors, 0 to 2, are the same as used by the value getters and setters.
         /// </summary>
         public override string GetInLabel(int valsel)
         {
             switch (valsel) {
                 case 0: return "x";
-                case 2: return "K";
-                case 4: return "interval";
+                case 1: return "K";
+                case 2: return "interval";
                 default: return "";
             }
         }
@@ -368,12 +367,13 @@ namespace valleLia.Blocks
             }
         }
         /// <summary>
-        /// Every selector returns No, so callers get no type information for inputs from this
-        /// method.
+        /// x and K (0 and 1) are float, interval (2) is int; every other selector returns No.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
             switch (valsel) {
+                case 0: case 1: return BlockConnectionDataTyp.float_type;
+                case 2: return BlockConnectionDataTyp.int_type;
                 default: return BlockConnectionDataTyp.No;
             }
         }

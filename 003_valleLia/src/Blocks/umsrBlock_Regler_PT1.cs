@@ -596,10 +596,11 @@ namespace valleLia.Blocks
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
-            // Selector 16 is reported digital although no input here uses it; all other numeric
-            // inputs return No.
+            // Selector 16 is reported digital although no input here uses it.
             if (valsel == 0) return BlockConnectionDataTyp.dig_type;
             if (valsel == 16) return BlockConnectionDataTyp.dig_type;
+            if (valsel == 1 || valsel == 3) return BlockConnectionDataTyp.float_type;
+            if (valsel == 2) return BlockConnectionDataTyp.int_type;
             return BlockConnectionDataTyp.No;
         }
         #endregion

@@ -566,13 +566,15 @@ namespace valleLia.Blocks
 
 		/// <summary>
 		/// Abfrage welchen Datentyp der Eingang hat.
-		/// keine
+		/// x (0) und K (1): float
 		/// </summary>
 		public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
 		{
-            // The switch has only a default, so every valsel, including 0 and 1, reports No.
             switch (valsel)
             {
+                case 0:
+                case 1:
+                    return BlockConnectionDataTyp.float_type;
                 default:
                     return BlockConnectionDataTyp.No;
             }

@@ -568,6 +568,8 @@ namespace valleLia.Blocks
 					return ( BlockConnectionDataTyp.dig_type);
 				case 16:
 					return ( BlockConnectionDataTyp.dig_type);
+				case 1: case 2: case 3:
+					return ( BlockConnectionDataTyp.float_type);
 			}
 			return BlockConnectionDataTyp.No;
 		}

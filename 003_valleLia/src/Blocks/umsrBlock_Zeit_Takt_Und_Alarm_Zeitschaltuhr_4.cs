@@ -145,9 +145,8 @@ namespace valleLia.Blocks
             if (_time1_var != val)
             {
                 _time1_var = val;
-                // Only the numeric property is raised here. Bindings that use the *_text form are
-                // not notified by this path.
                 OnPropertyChanged(new PropertyChangedEventArgs("time1_var"));
+                OnPropertyChanged(new PropertyChangedEventArgs("time1_var_text"));
             }
             val = BitConverter.ToInt32(ba, pos);
             pos += 4;
@@ -155,6 +154,7 @@ namespace valleLia.Blocks
             {
                 _time2_var = val;
                 OnPropertyChanged(new PropertyChangedEventArgs("time2_var"));
+                OnPropertyChanged(new PropertyChangedEventArgs("time2_var_text"));
             }
             val = BitConverter.ToInt32(ba, pos);
             pos += 4;
@@ -162,6 +162,7 @@ namespace valleLia.Blocks
             {
                 _time3_var = val;
                 OnPropertyChanged(new PropertyChangedEventArgs("time3_var"));
+                OnPropertyChanged(new PropertyChangedEventArgs("time3_var_text"));
             }
             val = BitConverter.ToInt32(ba, pos);
             pos += 4;
@@ -169,6 +170,7 @@ namespace valleLia.Blocks
             {
                 _time4_var = val;
                 OnPropertyChanged(new PropertyChangedEventArgs("time4_var"));
+                OnPropertyChanged(new PropertyChangedEventArgs("time4_var_text"));
             }
         }
 
@@ -925,7 +927,7 @@ namespace valleLia.Blocks
         }
 
         /// <summary>
-        /// Only selectors 0 and 16 report a type here. All others, including the time inputs 1..4,
+        /// Selectors 0 and 16 report the digital type, the time inputs 1..4 intDT. All others
         /// report No.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
@@ -936,6 +938,8 @@ namespace valleLia.Blocks
                     return BlockConnectionDataTyp.dig_type;
                 case 16:
                     return BlockConnectionDataTyp.dig_type;
+                case 1: case 2: case 3: case 4:
+                    return BlockConnectionDataTyp.intDT_type;
                 default:
                     break;
             }

@@ -561,7 +561,8 @@ namespace valleLia.Blocks
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
 
-            // Returns No for every input selector.
+            // Both inputs (0 and 1) are int; every other selector returns No.
+            if (valsel == 0 || valsel == 1) return BlockConnectionDataTyp.int_type;
             return BlockConnectionDataTyp.No;
         }
 

@@ -533,7 +533,9 @@ namespace valleLia.Blocks
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
 
-            // Returns No for every input selector.
+            // stateNr (0) is int and statesBin (1) intBin; every other selector returns No.
+            if (valsel == 0) return BlockConnectionDataTyp.int_type;
+            if (valsel == 1) return BlockConnectionDataTyp.intBin_type;
             return BlockConnectionDataTyp.No;
         }
 

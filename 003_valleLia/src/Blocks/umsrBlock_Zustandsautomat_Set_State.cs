@@ -538,14 +538,18 @@ namespace valleLia.Blocks
             {
                 case 0: //Set
                     return BlockConnectionDataTyp.dig_type;
-                // Indices 16 and 17 are the inverted views of "set" and "and". stateVar and
-                // setStateNr (2, 3) report No here.
+                // Indices 16 and 17 are the inverted views of "set" and "and". stateVar (2) is a
+                // block id and setStateNr (3) an int.
                 case 16:  //not Set
                     return BlockConnectionDataTyp.dig_type;
                 case 1: //And
                     return BlockConnectionDataTyp.dig_type;
                 case 17:  //not And
                     return BlockConnectionDataTyp.dig_type;
+                case 2: //stateVar
+                    return BlockConnectionDataTyp.intBlockID_type;
+                case 3: //setStateNr
+                    return BlockConnectionDataTyp.int_type;
             }
             return BlockConnectionDataTyp.No;
         }

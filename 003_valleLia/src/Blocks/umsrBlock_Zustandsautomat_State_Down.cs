@@ -603,8 +603,7 @@ namespace valleLia.Blocks
         }
   
         /// <summary>
-        /// Only valsel 0 is a typed input here; 1 and 2 return No even though they are numeric
-        /// inputs.
+        /// Valsel 0 is the digital input; the numeric inputs 1 and 2 are a block id and an intBin.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
@@ -614,6 +613,10 @@ namespace valleLia.Blocks
               return BlockConnectionDataTyp.dig_type;
             case 16 :
               return BlockConnectionDataTyp.dig_type;
+            case 1 :
+              return BlockConnectionDataTyp.intBlockID_type;
+            case 2 :
+              return BlockConnectionDataTyp.intBin_type;
             default :
               return BlockConnectionDataTyp.No;
           }

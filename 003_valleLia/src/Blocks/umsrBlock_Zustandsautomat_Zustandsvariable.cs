@@ -725,8 +725,7 @@ namespace valleLia.Blocks
         }
 
         /// <summary>
-        /// Selectors 16 to 21 are also reported as digital. The numeric selectors 6 to 8 are not
-        /// listed and fall through to No.
+        /// Selectors 16 to 21 are also reported as digital. The numeric selectors 6 to 8 are int.
         /// </summary>
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
@@ -744,6 +743,7 @@ namespace valleLia.Blocks
                 case 20: return BlockConnectionDataTyp.dig_type;
                 case 5: return BlockConnectionDataTyp.dig_type;
                 case 21: return BlockConnectionDataTyp.dig_type;
+                case 6: case 7: case 8: return BlockConnectionDataTyp.int_type;
                 default: return BlockConnectionDataTyp.No;
             }
         }
