@@ -12,7 +12,7 @@ namespace valleLia.Blocks
         /// </summary>
         public override bool GetConValue(int valsel, ref bool val)
         {
-            switch ((valsel))
+            switch (valsel)
             {
                 case 0x00c8:
                     val = (Status != 0);
@@ -32,7 +32,7 @@ namespace valleLia.Blocks
 
         public override bool GetConValue(int valsel, ref int val)
         {
-            switch ((valsel))
+            switch (valsel)
             {
                 case 0x00c8:
                     val = (Status);
@@ -52,7 +52,7 @@ namespace valleLia.Blocks
 
         public override bool GetConValue(int valsel, ref float val)
         {
-            switch ((valsel))
+            switch (valsel)
             {
                 case 0x00c8:
                     val = (Status);
@@ -75,7 +75,7 @@ namespace valleLia.Blocks
         /// </summary>
         public override BlockConnectionDataTyp GetOutConnectionDataTyp(int valsel)
         {
-            switch ((valsel))
+            switch (valsel)
             {
                 case 0x00c8:
                     return BlockConnectionDataTyp.int_type;
@@ -93,7 +93,7 @@ namespace valleLia.Blocks
 
         public override BlockConnectionDataTyp GetInConnectionDataTyp(int valsel)
         {
-            switch ((valsel))
+            switch (valsel)
             {
                 case 0x0000:
                     return BlockConnectionDataTyp.dig_type;

@@ -24,8 +24,7 @@ namespace valleLia.Blocks
                 // Without a device or command channel, only the local value changes.
                 if ((Device != null) && (Device.commands != null))
                 {
-                    int temp = Id * 200 + 68;
-                    Device.commands.umsr_BlockSetBlockConfig((uint)temp, 4, BitConverter.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 68), 4, BitConverter.GetBytes(value));
                 }
                 _can_id_var = value;
                 OnPropertyChanged(new PropertyChangedEventArgs("can_id_var"));
@@ -43,8 +42,7 @@ namespace valleLia.Blocks
                 if (_interval_ms_var == value) return;
                 if ((Device != null) && (Device.commands != null))
                 {
-                    int temp = Id * 200 + 72;
-                    Device.commands.umsr_BlockSetBlockConfig((uint)temp, 4, BitConverter.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 72), 4, BitConverter.GetBytes(value));
                 }
                 _interval_ms_var = value;
                 OnPropertyChanged(new PropertyChangedEventArgs("interval_ms_var"));
@@ -62,8 +60,7 @@ namespace valleLia.Blocks
                 if (_counter_var == value) return;
                 if ((Device != null) && (Device.commands != null))
                 {
-                    int temp = Id * 200 + 76;
-                    Device.commands.umsr_BlockSetBlockConfig((uint)temp, 4, BitConverter.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 76), 4, BitConverter.GetBytes(value));
                 }
                 _counter_var = value;
                 OnPropertyChanged(new PropertyChangedEventArgs("counter_var"));
@@ -100,8 +97,7 @@ namespace valleLia.Blocks
                         value = value + "\0";
                         maxLen = Encoding.UTF8.GetByteCount(value);
                     }
-                    int temp = Id * 200 + 80;
-                    Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 80), (uint)maxLen, Encoding.UTF8.GetBytes(value));
                     // The NUL is removed again, so the stored value holds no terminator. This also
                     // keeps later equality checks with device reads consistent.
                     value = value.Replace("\0", ""); ;
@@ -138,8 +134,7 @@ namespace valleLia.Blocks
                         value = value + "\0";
                         maxLen = Encoding.UTF8.GetByteCount(value);
                     }
-                    int temp = Id * 200 + 90;
-                    Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 90), (uint)maxLen, Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", ""); ;
 
 
@@ -174,8 +169,7 @@ namespace valleLia.Blocks
                         value = value + "\0";
                         maxLen = Encoding.UTF8.GetByteCount(value);
                     }
-                    int temp = Id * 200 + 100;
-                    Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 100), (uint)maxLen, Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", ""); ;
 
 
@@ -210,8 +204,7 @@ namespace valleLia.Blocks
                         value = value + "\0";
                         maxLen = Encoding.UTF8.GetByteCount(value);
                     }
-                    int temp = Id * 200 + 110;
-                    Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 110), (uint)maxLen, Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", ""); ;
 
 
@@ -246,8 +239,7 @@ namespace valleLia.Blocks
                         value = value + "\0";
                         maxLen = Encoding.UTF8.GetByteCount(value);
                     }
-                    int temp = Id * 200 + 120;
-                    Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 120), (uint)maxLen, Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", ""); ;
 
 
@@ -282,8 +274,7 @@ namespace valleLia.Blocks
                         value = value + "\0";
                         maxLen = Encoding.UTF8.GetByteCount(value);
                     }
-                    int temp = Id * 200 + 130;
-                    Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 130), (uint)maxLen, Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", ""); ;
 
 
@@ -318,8 +309,7 @@ namespace valleLia.Blocks
                         value = value + "\0";
                         maxLen = Encoding.UTF8.GetByteCount(value);
                     }
-                    int temp = Id * 200 + 140;
-                    Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 140), (uint)maxLen, Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", ""); ;
 
 
@@ -354,8 +344,7 @@ namespace valleLia.Blocks
                         value = value + "\0";
                         maxLen = Encoding.UTF8.GetByteCount(value);
                     }
-                    int temp = Id * 200 + 150;
-                    Device.commands.umsr_BlockSetBlockConfig((uint)temp, (uint)maxLen, Encoding.UTF8.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 150), (uint)maxLen, Encoding.UTF8.GetBytes(value));
                     value = value.Replace("\0", ""); ;
 
 

@@ -94,7 +94,7 @@ namespace valleLia.Blocks
         /// </summary>
         public override bool GetInConValue(int valsel, ref bool val)
         {
-            switch ((valsel))
+            switch (valsel)
             {
                 case 0x0000:
                     val = (DigiStateIn & 0x0001) != 0;
@@ -138,7 +138,7 @@ namespace valleLia.Blocks
         /// </summary>
         public override bool GetInConValue(int valsel, ref int val)
         {
-            switch ((valsel))
+            switch (valsel)
             {
                 case 0x0000:
                     val = ((DigiStateIn & 0x0001) != 0) ? 1 : 0;
@@ -179,7 +179,7 @@ namespace valleLia.Blocks
 
         public override bool GetInConValue(int valsel, ref float val)
         {
-            switch ((valsel))
+            switch (valsel)
             {
                 case 0x0000:
                     val = ((DigiStateIn & 0x0001) != 0) ? 1 : 0;
@@ -225,7 +225,7 @@ namespace valleLia.Blocks
         public override double GetInConValue(int valsel)
         {
 
-            switch ((valsel))
+            switch (valsel)
             {
                 case 0x0000:
                     return ((DigiStateIn & 0x0001) != 0) ? 1 : 0;
@@ -260,7 +260,7 @@ namespace valleLia.Blocks
         /// </summary>
         public override void SetInConValue(int valsel, bool val)
         {
-            switch ((valsel))
+            switch (valsel)
             {
                 case 0x0000:
                     if (val) DigiStateIn |= 0x0001;
@@ -309,7 +309,7 @@ namespace valleLia.Blocks
 
         public override void SetInConValue(int valsel, int val)
         {
-            switch ((valsel))
+            switch (valsel)
             {
                 case 0x0000:
                     if (val != 0) DigiStateIn |= 0x0001;
@@ -361,7 +361,7 @@ namespace valleLia.Blocks
         /// </summary>
         public override void SetInConValue(int valsel, float val)
         {
-            switch ((valsel))
+            switch (valsel)
             {
                 case 0x0000:
                     if (val != 0) DigiStateIn |= 0x0001;
@@ -419,7 +419,7 @@ namespace valleLia.Blocks
             {
                 byte[] buffer = null;
                 int iaddrOffset = 0;
-                switch ((valsel))
+                switch (valsel)
                 {
                     // Every digital input writes the whole DigiStateIn word, so all nine bits are
                     // sent together.
