@@ -3,10 +3,10 @@ using valleLia.umsrSystem;
 using Xunit;
 
 [Collection(DeviceStandInFixture.Collection)]
-public class Blocks6Tests
+public class DisplayUniTests
 {
     private readonly DeviceStandInFixture device;
-    public Blocks6Tests(DeviceStandInFixture device) { this.device = device; }
+    public DisplayUniTests(DeviceStandInFixture device) { this.device = device; }
 
     [Fact]
     public void DisplayUniKeepsEachValueAsIntegerOrFloatByItsTypeBit()

@@ -4,10 +4,10 @@ using valleLia.umsrSystem;
 using Xunit;
 
 [Collection(DeviceStandInFixture.Collection)]
-public class Blocks5Tests
+public class BlockTextTests
 {
     private readonly DeviceStandInFixture device;
-    public Blocks5Tests(DeviceStandInFixture device) { this.device = device; }
+    public BlockTextTests(DeviceStandInFixture device) { this.device = device; }
 
     [Fact]
     public void WertelisteInItsBitVariantShowsItsValueAsFourBytesOfBits()
