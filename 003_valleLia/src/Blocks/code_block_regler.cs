@@ -144,8 +144,8 @@ namespace valleLia.Blocks
         /// </summary>
         public void SetDefaults()
         {
-            // DataLength must match the number of bytes that InitBlockDetails and GetBlockDetails
-            // process for this block type.
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // 4-byte values (bytes 60..79) that BlockDataDetailsUpdate reads.
             DataLength = 20;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_REGLER;
             BlockName = "Regler";

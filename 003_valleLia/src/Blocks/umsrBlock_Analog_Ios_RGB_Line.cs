@@ -451,10 +451,8 @@ public int pos_var_memaddr = 152;
 
         public override void SetDefaults()
         {
-            // 93 bytes is exactly what InitBlockDetails reads and GetBlockDetails writes: 18
-            // four-byte ints (72), one byte for pos (73), then a BlockId/ValSel byte pair for each
-            // of the 20 inputs (40 more would exceed it, so check this against the layout before
-            // changing either side). Recount here whenever a field or input is added.
+            // DataLength is the live data from record offset 60: 8 state bytes, 12 GPIO bytes,
+            // 18 four-byte ints and the pos byte (60..152). The connection bytes follow it.
             DataLength = 93;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOG_IOS;
             BlockName = Resources.API_Strings.BFGroup__analog_ios__Name;
@@ -681,7 +679,7 @@ btmp = (byte)ba[pos];                         pos = pos + 1; if (_pos_var != btm
         public override void GetBlockDetails(byte id, byte[] ba, ref int pos)
         {
             // This writes the mirror image of InitBlockDetails. The buffer must have room for
-            // DataLength bytes from pos onward, or the copy throws.
+            // 113 bytes from pos onward (73 value bytes, 40 connection bytes), or the copy throws.
             byte[] ba1 = BitConverter.GetBytes(color_1_var);
             Buffer.BlockCopy(ba1, 0, ba, pos, ba1.Length); pos = pos + 4;
 ba1 = BitConverter.GetBytes(color_2_var);

@@ -196,9 +196,8 @@ namespace valleLia.Blocks
 
         public override void SetDefaults()
         {
-            // The 24 bytes are the four 4-byte values (16 bytes) plus six 2-byte connections (12
-            // bytes) minus the shared header, and they must match exactly what InitBlockDetails
-            // reads and GetBlockDetails writes.
+            // DataLength is the live data from record offset 60: 8 state bytes and the four
+            // 4-byte values (bytes 60..83). The connection bytes follow it.
             DataLength = 24;          //Fix   Param + DigitalInput, int DigitalInput, 
 
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FLIESSKOMMAZAHL_ARITHMETIK;

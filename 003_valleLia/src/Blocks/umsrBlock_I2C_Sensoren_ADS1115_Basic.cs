@@ -338,7 +338,8 @@ public class umsrBlock_I2C_Sensoren_ADS1115_Basic : umsrBlock
         HasDoc = true;
    
 		DocFileName = "CL_ADS1115";
-		// DataLength 80 equals the first variable offset, adc_ch0_var_memaddr = 80.
+		// DataLength is the live data from record offset 60 up to the connection bytes at 140:
+		// 8 state bytes, 12 GPIO bytes and the values (80..139).
 		DataLength = 80;
 		BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
 		BlockName = valleLia.Resources.API_Strings.BFGroup__i2c_sensoren__Name;
