@@ -71,8 +71,7 @@ namespace mitedex
             // Only the low four bits are kept so the index stays within 0..15, e.g. 0x13 selects
             // 3, CornflowerBlue.
             cselval &= 0x0f;
-            var color = pal[cselval];
-            return color;
+            return pal[cselval];
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

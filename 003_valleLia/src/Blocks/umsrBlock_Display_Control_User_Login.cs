@@ -1140,8 +1140,7 @@ namespace valleLia.Blocks
         {
             get
             {
-                var eval = (DigiStateIn & 0x0001) != 0;
-                return eval;
+                return (DigiStateIn & 0x0001) != 0;
             }
             set
             {
@@ -1161,8 +1160,7 @@ namespace valleLia.Blocks
         {
             get
             {
-                var eval = (DigiStateIn & 0x0002) != 0;
-                return eval;
+                return (DigiStateIn & 0x0002) != 0;
             }
             set
             {
@@ -1180,8 +1178,7 @@ namespace valleLia.Blocks
         {
             get
             {
-                var eval = (DigiStateIn & 0x0004) != 0;
-                return eval;
+                return (DigiStateIn & 0x0004) != 0;
             }
             set
             {
@@ -1199,8 +1196,7 @@ namespace valleLia.Blocks
         {
             get
             {
-                var eval = (DigiStateIn & 0x0008) != 0;
-                return eval;
+                return (DigiStateIn & 0x0008) != 0;
             }
             set
             {
@@ -1218,8 +1214,7 @@ namespace valleLia.Blocks
         {
             get
             {
-                var eval = (DigiStateIn & 0x0010) != 0;
-                return eval;
+                return (DigiStateIn & 0x0010) != 0;
             }
             set
             {
@@ -1237,8 +1232,7 @@ namespace valleLia.Blocks
         {
             get
             {
-                var eval = (DigiStateIn & 0x0020) != 0;
-                return eval;
+                return (DigiStateIn & 0x0020) != 0;
             }
             set
             {
@@ -1256,8 +1250,7 @@ namespace valleLia.Blocks
         {
             get
             {
-                var eval = (DigiStateIn & 0x0040) != 0;
-                return eval;
+                return (DigiStateIn & 0x0040) != 0;
             }
             set
             {
@@ -1283,24 +1276,21 @@ namespace valleLia.Blocks
         {
             get
             {
-                var eval = (DigiStateOut & 0x0001) != 0;
-                return eval;
+                return (DigiStateOut & 0x0001) != 0;
             }
         }
         public bool digout_Is_Backlight
         {
             get
             {
-                var eval = (DigiStateOut & 0x0002) != 0;
-                return eval;
+                return (DigiStateOut & 0x0002) != 0;
             }
         }
         public bool digout_Is_On
         {
             get
             {
-                var eval = (DigiStateOut & 0x0004) != 0;
-                return eval;
+                return (DigiStateOut & 0x0004) != 0;
             }
         }
         /// <summary>
@@ -1310,88 +1300,77 @@ namespace valleLia.Blocks
         {
             get
             {
-                var eval = (DigiStateOut & 0x0008) != 0;
-                return eval;
+                return (DigiStateOut & 0x0008) != 0;
             }
         }
         public bool digout_Page2
         {
             get
             {
-                var eval = (DigiStateOut & 0x0010) != 0;
-                return eval;
+                return (DigiStateOut & 0x0010) != 0;
             }
         }
         public bool digout_Page3
         {
             get
             {
-                var eval = (DigiStateOut & 0x0020) != 0;
-                return eval;
+                return (DigiStateOut & 0x0020) != 0;
             }
         }
         public bool digout_Page4
         {
             get
             {
-                var eval = (DigiStateOut & 0x0040) != 0;
-                return eval;
+                return (DigiStateOut & 0x0040) != 0;
             }
         }
         public bool digout_Page5
         {
             get
             {
-                var eval = (DigiStateOut & 0x0080) != 0;
-                return eval;
+                return (DigiStateOut & 0x0080) != 0;
             }
         }
         public bool digout_Page6
         {
             get
             {
-                var eval = (DigiStateOut & 0x0100) != 0;
-                return eval;
+                return (DigiStateOut & 0x0100) != 0;
             }
         }
         public bool digout_Page7
         {
             get
             {
-                var eval = (DigiStateOut & 0x0200) != 0;
-                return eval;
+                return (DigiStateOut & 0x0200) != 0;
             }
         }
         public bool digout_Page8
         {
             get
             {
-                var eval = (DigiStateOut & 0x0400) != 0;
-                return eval;
+                return (DigiStateOut & 0x0400) != 0;
             }
         }
         public bool digout_Is_Enable_Login
         {
             get
             {
-                var eval = (DigiStateOut & 0x0800) != 0;
-                return eval;
+                return (DigiStateOut & 0x0800) != 0;
             }
         }
         public bool digout_Is_User
         {
             get
             {
-                var eval = (DigiStateOut & 0x1000) != 0;
-                return eval;
+                return (DigiStateOut & 0x1000) != 0;
             }
         }
         public bool digout_Is_Admin
         {
             get
             {
-                var eval = (DigiStateOut & 0x2000) != 0;
-                return eval;
+                return (DigiStateOut & 0x2000) != 0;
             }
         }
         #endregion // Outputs
