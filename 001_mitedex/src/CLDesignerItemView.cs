@@ -330,7 +330,7 @@ public class CLDesignerItemView : GraphicsView, IDrawable
         if (block.DesignerTyp.ToString() == "OutAnalogGauge")
             return true;
         // Falls back to the numeric enum value when the name does not match.
-        try { return Convert.ToInt32(block.DesignerTyp) == 29; }
+        try { return Convert.ToInt32(block.DesignerTyp) == (int)DesignerItemType.OutAnalogGauge; }
         catch { return false; }
     }
 
@@ -339,7 +339,7 @@ public class CLDesignerItemView : GraphicsView, IDrawable
         if (block.DesignerTyp.ToString() == "OutGSMState")
             return true;
         // Same numeric fallback as for the gauge.
-        try { return Convert.ToInt32(block.DesignerTyp) == 30; }
+        try { return Convert.ToInt32(block.DesignerTyp) == (int)DesignerItemType.OutGSMState; }
         catch { return false; }
     }
 
@@ -376,7 +376,7 @@ public class CLDesignerItemView : GraphicsView, IDrawable
     {
         try
         {
-            var meta = ((object)block).GetType()
+            var meta = block.GetType()
                 .GetProperty("ConBlock", System.Reflection.BindingFlags.Public
                     | System.Reflection.BindingFlags.Instance)?.GetValue(block);
             var metaInfo = meta?.GetType()

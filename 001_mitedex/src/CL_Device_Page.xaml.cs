@@ -156,14 +156,14 @@ namespace mitedex
 		{
 			if (block.DesignerTyp.ToString() == nameof(DesignerItemType.OutAnalogGauge))
 				return true;
-			try { return Convert.ToInt32(block.DesignerTyp) == 29; } catch { return false; }
+			try { return Convert.ToInt32(block.DesignerTyp) == (int)DesignerItemType.OutAnalogGauge; } catch { return false; }
 		}
 
 		private static bool IsGSMState(SwitchBlock block)
 		{
 			if (block.DesignerTyp.ToString() == nameof(DesignerItemType.OutGSMState))
 				return true;
-			try { return Convert.ToInt32(block.DesignerTyp) == 30; } catch { return false; }
+			try { return Convert.ToInt32(block.DesignerTyp) == (int)DesignerItemType.OutGSMState; } catch { return false; }
 		}
 
 		private static bool IsSupportedControl(SwitchBlock block)

@@ -100,8 +100,8 @@ namespace valleLia.BlockData
             if (offset < 0 || count < 0 || offset > bytes.Length - count) throw new System.ArgumentOutOfRangeException(nameof(count));
             // Reflected CRC-32 with polynomial 0xEDB88320, an initial value of all ones and a
             // final XOR with all ones.
-            uint crc = 0xffffffff; for (int i = offset; i < offset + count; i++) { crc ^= bytes[i]; for (int b = 0; b < 8; b++) crc = (crc >> 1) ^ ((crc & 1) != 0 ? 0xedb88320 : 0); }
-            return crc ^ 0xffffffff;
+            uint crc = ThermocoupleDataFormat.Crc32Initial; for (int i = offset; i < offset + count; i++) { crc ^= bytes[i]; for (int b = 0; b < 8; b++) crc = (crc >> 1) ^ ((crc & 1) != 0 ? ThermocoupleDataFormat.Crc32Polynomial : 0); }
+            return crc ^ ThermocoupleDataFormat.Crc32FinalXor;
         }
 
         public static ThermocoupleLookupPackage Read(byte[] areaBytes)
@@ -111,21 +111,21 @@ namespace valleLia.BlockData
             reserved.Load(areaBytes);
             // The area must be a supported thermocouple type labelled "TC_Data" before the payload
             // is read.
-            if (!reserved.IsSupported || reserved.Type != BlockDataType.Thermocouple || reserved.Label != "TC_Data") throw new InvalidDataException("Ungueltiger TC_Data-BlockData-Header.");
-            if (reserved.DataVersion != 2) throw new InvalidDataException("TC_Data benoetigt Formatversion 2. Alte Kennlinien aus den CSV-Daten neu erzeugen.");
+            if (!reserved.IsSupported || reserved.Type != BlockDataType.Thermocouple || reserved.Label != ThermocoupleDataFormat.AreaLabel) throw new InvalidDataException("Ungueltiger TC_Data-BlockData-Header.");
+            if (reserved.DataVersion != ThermocoupleDataFormat.Version) throw new InvalidDataException("TC_Data benoetigt Formatversion 2. Alte Kennlinien aus den CSV-Daten neu erzeugen.");
             var p = reserved.GetPayload();
             var h = ThermocoupleBinaryLayout.Read<ThermocouplePackageHeader>(p, 0);
             int used = h.UsedLength, count = h.CurveCount;
             void Zero(int offset, int size) { for (int x = offset; x < offset + size; x++) if (p[x] != 0) throw new InvalidDataException("Reservierte oder unbenutzte Bytes muessen null sein."); }
             // Records occupied byte ranges; the header and directory are reserved first so tables
             // cannot overlap them.
-            var ranges = new List<Tuple<int, int>> { Tuple.Create(0, 32 + count * 64) };
+            var ranges = new List<Tuple<int, int>> { Tuple.Create(0, ThermocoupleDataFormat.HeaderSize + count * ThermocoupleDataFormat.CurveEntrySize) };
             // A table must be 4-byte aligned, lie after the directory, end within the used length
             // and not overlap any earlier range.
-            void Range(int offset, int size) { if (offset % 4 != 0 || size <= 0 || offset < 32 + count * 64 || offset > used - size || ranges.Any(r => offset < r.Item2 && offset + size > r.Item1)) throw new InvalidDataException("Ungueltiger oder ueberlappender Tabellenoffset."); ranges.Add(Tuple.Create(offset, offset + size)); }
+            void Range(int offset, int size) { if (offset % 4 != 0 || size <= 0 || offset < ThermocoupleDataFormat.HeaderSize + count * ThermocoupleDataFormat.CurveEntrySize || offset > used - size || ranges.Any(r => offset < r.Item2 && offset + size > r.Item1)) throw new InvalidDataException("Ungueltiger oder ueberlappender Tabellenoffset."); ranges.Add(Tuple.Create(offset, offset + size)); }
             float[] Values(int offset, int count0) { if (count0 < 2) throw new InvalidDataException("Tabelle benoetigt mindestens zwei Werte."); Range(offset, count0 * 4); float[] r = new float[count0]; for (int i = 0; i < count0; i++) r[i] = ReadFloat(p, offset + i * 4); return r; }
 
-            if (h.Magic != 0x43544C43 || h.Version != 2 || h.Size != 32 || h.CurveEntrySize != 64 || h.DirectoryOffset != 32 || used < 32 + count * 64 || used > p.Length || used != (long)reserved.PayloadLength) throw new InvalidDataException("Ungueltiger CLTC-Paketkopf.");
+            if (h.Magic != ThermocoupleDataFormat.Magic || h.Version != ThermocoupleDataFormat.Version || h.Size != ThermocoupleDataFormat.HeaderSize || h.CurveEntrySize != ThermocoupleDataFormat.CurveEntrySize || h.DirectoryOffset != ThermocoupleDataFormat.HeaderSize || used < ThermocoupleDataFormat.HeaderSize + count * ThermocoupleDataFormat.CurveEntrySize || used > p.Length || used != (long)reserved.PayloadLength) throw new InvalidDataException("Ungueltiger CLTC-Paketkopf.");
             // The CRC field at offset 16 is zeroed before checksumming, because the checksum
             // covers the package with that field at zero.
             uint expectedCrc = h.Crc; Write32(p, 16, 0); if (expectedCrc != ComputeCrc32(p, 0, used)) throw new InvalidDataException("TC_Data-Pruefsumme stimmt nicht.");
@@ -134,7 +134,7 @@ namespace valleLia.BlockData
             var names = new List<ThermocoupleLookupCurve>(); int previousId = 0;
             for (int n = 0; n < count; n++)
             {
-                int co = 32 + n * 64; var e = ThermocoupleBinaryLayout.Read<ThermocoupleCurveEntry>(p, co);
+                int co = ThermocoupleDataFormat.HeaderSize + n * ThermocoupleDataFormat.CurveEntrySize; var e = ThermocoupleBinaryLayout.Read<ThermocoupleCurveEntry>(p, co);
                 // IDs must be strictly ascending, which also rules out duplicates and 0.
                 int id = e.Id; if (id <= previousId) throw new InvalidDataException("Kennlinien-IDs muessen eindeutig aufsteigend sein."); previousId = id;
                 // The name field is 24 bytes and needs a terminator after at least one byte.

@@ -71,7 +71,7 @@ namespace valleLia.BlockData
         public static ThermocoupleSource Read(string fileName, Stream input)
         {
             if (input == null) throw new ArgumentNullException(nameof(input));
-            if (string.IsNullOrWhiteSpace(fileName) || fileName.IndexOfAny(new[] { '/', '\\' }) >= 0 || !fileName.EndsWith(".csv", StringComparison.OrdinalIgnoreCase)) throw new InvalidDataException("CSV-Dateiname erforderlich.");
+            if (string.IsNullOrWhiteSpace(fileName) || fileName.IndexOfAny(new[] { '/', '\\' }) >= 0 || !fileName.EndsWith(ThermocoupleDataFormat.CsvExtension, StringComparison.OrdinalIgnoreCase)) throw new InvalidDataException("CSV-Dateiname erforderlich.");
             string name = Path.GetFileNameWithoutExtension(fileName);
             using (var memory = new MemoryStream())
             {
@@ -94,8 +94,8 @@ namespace valleLia.BlockData
                         if (string.IsNullOrWhiteSpace(line)) continue;
                         // The first non-empty line must match the header exactly, with case and
                         // spaces as shown. Blank lines anywhere are skipped.
-                        if (!header) { if (line != "temperature_C;voltage_mV") throw new InvalidDataException("CSV-Kopf muss temperature_C;voltage_mV sein."); header = true; continue; }
-                        var parts = line.Split(';');
+                        if (!header) { if (line != ThermocoupleDataFormat.CsvHeader) throw new InvalidDataException("CSV-Kopf muss temperature_C;voltage_mV sein."); header = true; continue; }
+                        var parts = line.Split(ThermocoupleDataFormat.CsvSeparator);
                         // The line number counts every line read, blank ones included, so it
                         // matches the position in the file.
                         if (parts.Length != 2 || !double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out double temp) || !double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out double u)) throw new InvalidDataException($"Ungueltige CSV-Zeile {number} in {fileName}.");
@@ -115,7 +115,7 @@ namespace valleLia.BlockData
             {
                 foreach (var entry in archive.Entries)
                 {
-                    if (!entry.FullName.EndsWith(".csv", StringComparison.OrdinalIgnoreCase)) continue;
+                    if (!entry.FullName.EndsWith(ThermocoupleDataFormat.CsvExtension, StringComparison.OrdinalIgnoreCase)) continue;
                     // Only CSV entries at the archive root are accepted. Other files are skipped,
                     // but CSVs in subfolders throw.
                     if (entry.FullName.IndexOfAny(new[] { '/', '\\' }) >= 0) throw new InvalidDataException("CSV-Dateien muessen in der ZIP-Wurzel liegen.");
@@ -166,7 +166,7 @@ namespace valleLia.BlockData
         /// <summary>
         /// The 8128-byte payload follows the zone and metadata inside the 8192-byte area.
         /// </summary>
-        public int RemainingPayloadBytes => 8128 - UsedPayloadBytes;
+        public int RemainingPayloadBytes => BlockDataFormat.PayloadSize - UsedPayloadBytes;
         public IReadOnlyList<ThermocoupleGenerationReport> Reports { get; }
         internal ThermocoupleGenerationResult(byte[] bytes, int used, ThermocoupleGenerationReport[] reports) { area = bytes; UsedPayloadBytes = used; Reports = Array.AsReadOnly(reports); }
         /// <summary>Vollständiger BlockData-Bereich: Zone 0, Metadaten und 8128-Byte-Nutzdaten.</summary>
@@ -191,7 +191,7 @@ namespace valleLia.BlockData
             if (requests.Select(r => r.Curve.Id).Distinct().Count() != requests.Length) throw new InvalidDataException("Doppelte Kennlinien-ID.");
             // 32 header bytes plus 64 per entry must fit in the 8128-byte payload, so at most 126
             // curves fit.
-            if (32 + requests.Length * 64 > 8128) throw new InvalidDataException("Kennlinienverzeichnis ueberschreitet den BlockData-Bereich.");
+            if (ThermocoupleDataFormat.HeaderSize + requests.Length * ThermocoupleDataFormat.CurveEntrySize > BlockDataFormat.PayloadSize) throw new InvalidDataException("Kennlinienverzeichnis ueberschreitet den BlockData-Bereich.");
             // Curves are built and serialized in ascending ID order, so the output does not depend
             // on input order.
             return Serialize(requests.OrderBy(r => r.Curve.Id).Select(Build).ToArray());
@@ -210,7 +210,7 @@ namespace valleLia.BlockData
         }
         private static ThermocoupleGenerationResult Serialize(GeneratedCurve[] generated)
         {
-            const int HeaderBytes = 32, EntryBytes = 64, PayloadBytes = 8128;
+            const int HeaderBytes = ThermocoupleDataFormat.HeaderSize, EntryBytes = ThermocoupleDataFormat.CurveEntrySize, PayloadBytes = BlockDataFormat.PayloadSize;
             // Repeats the directory-size check for Pack, which does not go through Generate. The
             // long cast keeps the product from overflowing.
             if (HeaderBytes + (long)generated.Length * EntryBytes > PayloadBytes) throw new InvalidDataException("Kennlinienverzeichnis ueberschreitet den BlockData-Bereich.");
@@ -247,13 +247,13 @@ namespace valleLia.BlockData
                 for (int v = 0; v < table.Values.Count; v++) ThermocoupleBinary.WriteFloat(payload, tableOffset + v * 4, table.Values[v]);
             }
             // UsedLength is a ushort, and cursor is at most 8128, so the checked cast passes.
-            var header = new ThermocouplePackageHeader { Magic = 1129598019u, Version = 2, Size = 32, UsedLength = checked((ushort)cursor), CurveCount = checked((ushort)generated.Length), CurveEntrySize = 64, DirectoryOffset = 32 };
+            var header = new ThermocouplePackageHeader { Magic = ThermocoupleDataFormat.Magic, Version = ThermocoupleDataFormat.Version, Size = ThermocoupleDataFormat.HeaderSize, UsedLength = checked((ushort)cursor), CurveCount = checked((ushort)generated.Length), CurveEntrySize = ThermocoupleDataFormat.CurveEntrySize, DirectoryOffset = ThermocoupleDataFormat.HeaderSize };
             // The CRC at offset 16 covers bytes 0..cursor, which include the header. The header
             // has to be written first, and the CRC field holds 0 while it is computed.
             ThermocoupleBinaryLayout.Write(payload, 0, header); ThermocoupleBinary.Write32(payload, 16, ThermocoupleBinary.ComputeCrc32(payload, 0, cursor));
-            var area = new BlockDataArea(0, new byte[64]);
-            area.Load(new byte[8192]);
-            area.SetMetadata(BlockDataType.Thermocouple, "TC_Data", (uint)cursor, 2);
+            var area = new BlockDataArea(0, new byte[BlockDataFormat.HeaderSize]);
+            area.Load(new byte[BlockDataFormat.AreaSize]);
+            area.SetMetadata(BlockDataType.Thermocouple, ThermocoupleDataFormat.AreaLabel, (uint)cursor, ThermocoupleDataFormat.Version);
             area.SetPayload(payload);
             byte[] bytes = area.GetBytes();
             // Parses the finished area once more, so a block that does not read back throws here
