@@ -1116,7 +1116,7 @@ namespace valleLia.Blocks
           IsIn = true,
           Label = "value",
           conection_mem_offset_addr = 145,
-          var_mem_offset_addr = (int)80,
+          var_mem_offset_addr = 80,
           ConID = 35
         };
         /// <summary>
@@ -1137,7 +1137,7 @@ namespace valleLia.Blocks
           IsIn = true,
           Label = "max limit",
           conection_mem_offset_addr = 147,
-          var_mem_offset_addr = (int)84,
+          var_mem_offset_addr = 84,
           ConID = 36
         };
         public int max_limit_var_memaddr = 84;
@@ -1153,7 +1153,7 @@ namespace valleLia.Blocks
           IsIn = true,
           Label = "min limit",
           conection_mem_offset_addr = 149,
-          var_mem_offset_addr = (int)88,
+          var_mem_offset_addr = 88,
           ConID = 37
         };
         public int min_limit_var_memaddr = 88;
@@ -1169,7 +1169,7 @@ namespace valleLia.Blocks
           IsIn = true,
           Label = "color",
           conection_mem_offset_addr = 151,
-          var_mem_offset_addr = (int)92,
+          var_mem_offset_addr = 92,
           ConID = 38
         };
         public int color_var_memaddr = 92;
@@ -1185,7 +1185,7 @@ namespace valleLia.Blocks
           IsIn = true,
           Label = "bg color",
           conection_mem_offset_addr = 153,
-          var_mem_offset_addr = (int)96,
+          var_mem_offset_addr = 96,
           ConID = 39
         };
         public int bg_color_var_memaddr = 96;
@@ -1205,7 +1205,7 @@ namespace valleLia.Blocks
           IsIn = true,
           Label = "max time ms",
           conection_mem_offset_addr = 155,
-          var_mem_offset_addr = (int)108,
+          var_mem_offset_addr = 108,
           ConID = 42
         };
         public int max_time_ms_var_memaddr = 108;
@@ -1221,7 +1221,7 @@ namespace valleLia.Blocks
           IsIn = true,
           Label = "fg led cnt",
           conection_mem_offset_addr = 157,
-          var_mem_offset_addr = (int)112,
+          var_mem_offset_addr = 112,
           ConID = 43
         };
         public int fg_led_cnt_var_memaddr = 112;
@@ -1237,7 +1237,7 @@ namespace valleLia.Blocks
           IsIn = true,
           Label = "brightness",
           conection_mem_offset_addr = 159,
-          var_mem_offset_addr = (int)116,
+          var_mem_offset_addr = 116,
           ConID = 44
         };
         public int brightness_var_memaddr = 116;
@@ -1256,7 +1256,7 @@ namespace valleLia.Blocks
           IsIn = true,
           Label = "led first pos",
           conection_mem_offset_addr = 161,
-          var_mem_offset_addr = (int)124,
+          var_mem_offset_addr = 124,
           ConID = 46
         };
         public int led_first_pos_var_memaddr = 124;
@@ -1272,7 +1272,7 @@ namespace valleLia.Blocks
           IsIn = true,
           Label = "led cnt",
           conection_mem_offset_addr = 163,
-          var_mem_offset_addr = (int)128,
+          var_mem_offset_addr = 128,
           ConID = 47
         };
         public int led_cnt_var_memaddr = 128;

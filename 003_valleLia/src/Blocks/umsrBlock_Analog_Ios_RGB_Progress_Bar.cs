@@ -552,14 +552,14 @@ namespace valleLia.Blocks
             value_var = (float)0;
             max_limit_var = (float)100;
             min_limit_var = (float)0;
-            color_var = (int)255;
-            bg_color_var = (int)0;
+            color_var = 255;
+            bg_color_var = 0;
             percent_var = (float)0;
-            current_color_var = (int)500;
-            fg_led_cnt_var = (int)500;
+            current_color_var = 500;
+            fg_led_cnt_var = 500;
             brightness_var = (float)50;
-            led_first_pos_var = (int)0;
-            led_cnt_var = (int)5;
+            led_first_pos_var = 0;
+            led_cnt_var = 5;
             rgbswap_var = (byte)0;
             // InitConnektionLists sets every input back to unconnected (BlockId 255), so it must
             // run before BlockInit in the byte-array constructor, which then reads the real
@@ -1068,22 +1068,22 @@ namespace valleLia.Blocks
                     min_limit_var = val == true ? (float)1 : (float)0;
                 break;
                 case 5:
-                    color_var = val == true ? (int)1 : (int)0;
+                    color_var = val == true ? 1 : 0;
                 break;
                 case 6:
-                    bg_color_var = val == true ? (int)1 : (int)0;
+                    bg_color_var = val == true ? 1 : 0;
                 break;
                 case 7:
-                    fg_led_cnt_var = val == true ? (int)1 : (int)0;
+                    fg_led_cnt_var = val == true ? 1 : 0;
                 break;
                 case 8:
                     brightness_var = val == true ? (float)1 : (float)0;
                 break;
                 case 9:
-                    led_first_pos_var = val == true ? (int)1 : (int)0;
+                    led_first_pos_var = val == true ? 1 : 0;
                 break;
                 case 10:
-                    led_cnt_var = val == true ? (int)1 : (int)0;
+                    led_cnt_var = val == true ? 1 : 0;
                 break;
             }
         }

@@ -223,7 +223,7 @@ namespace valleLia.Blocks
             // 65535 sets every bit of the 16-bit setting word.
             MetaInfo.Setting = 65535;
             Param = 0x0000;
-            DigiStateIn = (int)0;
+            DigiStateIn = 0;
 
             InitConnektionLists();
             InitByExtCode();

@@ -1982,25 +1982,25 @@ namespace valleLia.Blocks
         {
             switch (valsel) {
                 case 0:   // (el) din Enable
-                    val = ((DigiStateIn & 0x0001) != 0) ? (int)1 : (int)0;
+                    val = ((DigiStateIn & 0x0001) != 0) ? 1 : 0;
                     return true;
                 case 1:   // (el) din Sel_Value1
-                    val = ((DigiStateIn & 0x0002) != 0) ? (int)1 : (int)0;
+                    val = ((DigiStateIn & 0x0002) != 0) ? 1 : 0;
                     return true;
                 case 2:   // (el) din Sel_Value2
-                    val = ((DigiStateIn & 0x0004) != 0) ? (int)1 : (int)0;
+                    val = ((DigiStateIn & 0x0004) != 0) ? 1 : 0;
                     return true;
                 case 3:   // (el) din Sel_Value3
-                    val = ((DigiStateIn & 0x0008) != 0) ? (int)1 : (int)0;
+                    val = ((DigiStateIn & 0x0008) != 0) ? 1 : 0;
                     return true;
                 case 4:   // (el) din Scale_1
-                    val = ((DigiStateIn & 0x0010) != 0) ? (int)1 : (int)0;
+                    val = ((DigiStateIn & 0x0010) != 0) ? 1 : 0;
                     return true;
                 case 5:   // (el) din Scale_2
-                    val = ((DigiStateIn & 0x0020) != 0) ? (int)1 : (int)0;
+                    val = ((DigiStateIn & 0x0020) != 0) ? 1 : 0;
                     return true;
                 case 6:   // (el) din Reset
-                    val = ((DigiStateIn & 0x0040) != 0) ? (int)1 : (int)0;
+                    val = ((DigiStateIn & 0x0040) != 0) ? 1 : 0;
                     return true;
                 case 7:   // (el) nin Default_Cx1
                     val = default_cx1_var;

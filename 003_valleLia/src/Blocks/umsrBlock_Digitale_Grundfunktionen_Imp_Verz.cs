@@ -612,10 +612,10 @@ namespace valleLia.Blocks
                 case 2://ev_time
                     // This goes through the property setter, so a changed value is also written to
                     // the device at once.
-                    ev_time_var = (val) ? (int)1 : (int)0;
+                    ev_time_var = (val) ? 1 : 0;
                     break;
                 case 3://av_time
-                    av_time_var = (val) ? (int)1 : (int)0;
+                    av_time_var = (val) ? 1 : 0;
                     break;
 
                 default: break;

@@ -25,7 +25,7 @@ namespace valleLia.Blocks
 		public int t1_var_memaddr = 68;
 		Int32 _t2_var = 6000;
 		public int t2_var_memaddr = 72;
-		Int32 _prel_var = (int)20;
+		Int32 _prel_var = 20;
 		public int prel_var_memaddr = 76;
 		int _cnt_var = 0;
 		public int cnt_var_memaddr = 80;
@@ -93,7 +93,7 @@ namespace valleLia.Blocks
 			DigiStateIn = 0;
 			t1_var = 3000;
 			t2_var = 6000;
-			prel_var = (int)20;
+			prel_var = 20;
 			cnt_var = 0;
 			offtime_var = 0;
 
@@ -881,17 +881,17 @@ namespace valleLia.Blocks
 		{
 			switch (valsel)
 			{
-				case (int)0: val = ((DigiStateIn & (1 << 0)) != 0); return true;
-				case (int)1: val = ((DigiStateIn & (1 << 1)) != 0); return true;
-				case (int)2: val = ((DigiStateIn & (1 << 2)) != 0); return true;
-				case (int)3: val = ((DigiStateIn & (1 << 3)) != 0); return true;
-				case (int)4: val = ((DigiStateIn & (1 << 4)) != 0); return true;
-				case (int)5: val = ((DigiStateIn & (1 << 5)) != 0); return true;
+				case 0: val = ((DigiStateIn & (1 << 0)) != 0); return true;
+				case 1: val = ((DigiStateIn & (1 << 1)) != 0); return true;
+				case 2: val = ((DigiStateIn & (1 << 2)) != 0); return true;
+				case 3: val = ((DigiStateIn & (1 << 3)) != 0); return true;
+				case 4: val = ((DigiStateIn & (1 << 4)) != 0); return true;
+				case 5: val = ((DigiStateIn & (1 << 5)) != 0); return true;
 				// A numeric input read as bool is true for any non-zero value. For example, t1 =
 				// 3000 gives true.
-				case (int)6: val = t1_var != 0; return true;
-				case (int)7: val = t2_var != 0; return true;
-				case (int)8: val = prel_var != 0; return true;
+				case 6: val = t1_var != 0; return true;
+				case 7: val = t2_var != 0; return true;
+				case 8: val = prel_var != 0; return true;
 			}
 			return false;
 		}
@@ -904,15 +904,15 @@ namespace valleLia.Blocks
 		{
 			switch (valsel)
 			{
-				case (int)0: val = (((DigiStateIn & (1 << 0)) != 0) ? 1 : 0); return true;
-				case (int)1: val = (((DigiStateIn & (1 << 1)) != 0) ? 1 : 0); return true;
-				case (int)2: val = (((DigiStateIn & (1 << 2)) != 0) ? 1 : 0); return true;
-				case (int)3: val = (((DigiStateIn & (1 << 3)) != 0) ? 1 : 0); return true;
-				case (int)4: val = (((DigiStateIn & (1 << 4)) != 0) ? 1 : 0); return true;
-				case (int)5: val = (((DigiStateIn & (1 << 5)) != 0) ? 1 : 0); return true;
-				case (int)6: val = t1_var; return true;
-				case (int)7: val = t2_var; return true;
-				case (int)8: val = prel_var; return true;
+				case 0: val = (((DigiStateIn & (1 << 0)) != 0) ? 1 : 0); return true;
+				case 1: val = (((DigiStateIn & (1 << 1)) != 0) ? 1 : 0); return true;
+				case 2: val = (((DigiStateIn & (1 << 2)) != 0) ? 1 : 0); return true;
+				case 3: val = (((DigiStateIn & (1 << 3)) != 0) ? 1 : 0); return true;
+				case 4: val = (((DigiStateIn & (1 << 4)) != 0) ? 1 : 0); return true;
+				case 5: val = (((DigiStateIn & (1 << 5)) != 0) ? 1 : 0); return true;
+				case 6: val = t1_var; return true;
+				case 7: val = t2_var; return true;
+				case 8: val = prel_var; return true;
 			}
 			return false;
 		}
@@ -921,15 +921,15 @@ namespace valleLia.Blocks
 		{
 			switch (valsel)
 			{
-				case (int)0: val = (((DigiStateIn & (1 << 0)) != 0) ? 1 : 0); return true;
-				case (int)1: val = (((DigiStateIn & (1 << 1)) != 0) ? 1 : 0); return true;
-				case (int)2: val = (((DigiStateIn & (1 << 2)) != 0) ? 1 : 0); return true;
-				case (int)3: val = (((DigiStateIn & (1 << 3)) != 0) ? 1 : 0); return true;
-				case (int)4: val = (((DigiStateIn & (1 << 4)) != 0) ? 1 : 0); return true;
-				case (int)5: val = (((DigiStateIn & (1 << 5)) != 0) ? 1 : 0); return true;
-				case (int)6: val = t1_var; return true;
-				case (int)7: val = t2_var; return true;
-				case (int)8: val = prel_var; return true;
+				case 0: val = (((DigiStateIn & (1 << 0)) != 0) ? 1 : 0); return true;
+				case 1: val = (((DigiStateIn & (1 << 1)) != 0) ? 1 : 0); return true;
+				case 2: val = (((DigiStateIn & (1 << 2)) != 0) ? 1 : 0); return true;
+				case 3: val = (((DigiStateIn & (1 << 3)) != 0) ? 1 : 0); return true;
+				case 4: val = (((DigiStateIn & (1 << 4)) != 0) ? 1 : 0); return true;
+				case 5: val = (((DigiStateIn & (1 << 5)) != 0) ? 1 : 0); return true;
+				case 6: val = t1_var; return true;
+				case 7: val = t2_var; return true;
+				case 8: val = prel_var; return true;
 			}
 			return false;
 		}
@@ -941,15 +941,15 @@ namespace valleLia.Blocks
 		{
 			switch (valsel)
 			{
-				case (int)0: return (((DigiStateIn & (1 << 0)) != 0) ? 1 : 0);
-				case (int)1: return (((DigiStateIn & (1 << 1)) != 0) ? 1 : 0);
-				case (int)2: return (((DigiStateIn & (1 << 2)) != 0) ? 1 : 0);
-				case (int)3: return (((DigiStateIn & (1 << 3)) != 0) ? 1 : 0);
-				case (int)4: return (((DigiStateIn & (1 << 4)) != 0) ? 1 : 0);
-				case (int)5: return (((DigiStateIn & (1 << 5)) != 0) ? 1 : 0);
-				case (int)6: return t1_var;
-				case (int)7: return t2_var;
-				case (int)8: return prel_var;
+				case 0: return (((DigiStateIn & (1 << 0)) != 0) ? 1 : 0);
+				case 1: return (((DigiStateIn & (1 << 1)) != 0) ? 1 : 0);
+				case 2: return (((DigiStateIn & (1 << 2)) != 0) ? 1 : 0);
+				case 3: return (((DigiStateIn & (1 << 3)) != 0) ? 1 : 0);
+				case 4: return (((DigiStateIn & (1 << 4)) != 0) ? 1 : 0);
+				case 5: return (((DigiStateIn & (1 << 5)) != 0) ? 1 : 0);
+				case 6: return t1_var;
+				case 7: return t2_var;
+				case 8: return prel_var;
 			}
 			return 0;
 		}
@@ -961,17 +961,17 @@ namespace valleLia.Blocks
 		{
 			switch (valsel)
 			{
-				case (int)0: if (val) DigiStateIn |= (1 << 0); else DigiStateIn &= unchecked((ushort)~(1 << 0)); return;
-				case (int)1: if (val) DigiStateIn |= (1 << 1); else DigiStateIn &= unchecked((ushort)~(1 << 1)); return;
-				case (int)2: if (val) DigiStateIn |= (1 << 2); else DigiStateIn &= unchecked((ushort)~(1 << 2)); return;
-				case (int)3: if (val) DigiStateIn |= (1 << 3); else DigiStateIn &= unchecked((ushort)~(1 << 3)); return;
-				case (int)4: if (val) DigiStateIn |= (1 << 4); else DigiStateIn &= unchecked((ushort)~(1 << 4)); return;
-				case (int)5: if (val) DigiStateIn |= (1 << 5); else DigiStateIn &= unchecked((ushort)~(1 << 5)); return;
+				case 0: if (val) DigiStateIn |= (1 << 0); else DigiStateIn &= unchecked((ushort)~(1 << 0)); return;
+				case 1: if (val) DigiStateIn |= (1 << 1); else DigiStateIn &= unchecked((ushort)~(1 << 1)); return;
+				case 2: if (val) DigiStateIn |= (1 << 2); else DigiStateIn &= unchecked((ushort)~(1 << 2)); return;
+				case 3: if (val) DigiStateIn |= (1 << 3); else DigiStateIn &= unchecked((ushort)~(1 << 3)); return;
+				case 4: if (val) DigiStateIn |= (1 << 4); else DigiStateIn &= unchecked((ushort)~(1 << 4)); return;
+				case 5: if (val) DigiStateIn |= (1 << 5); else DigiStateIn &= unchecked((ushort)~(1 << 5)); return;
 				// A bool written to a numeric input stores 1 or 0 through the property, so it is
 				// also sent to the device.
-				case (int)6: t1_var = (val ? 1 : 0); return;
-				case (int)7: t2_var = (val ? 1 : 0); return;
-				case (int)8: prel_var = (val ? 1 : 0); return;
+				case 6: t1_var = (val ? 1 : 0); return;
+				case 7: t2_var = (val ? 1 : 0); return;
+				case 8: prel_var = (val ? 1 : 0); return;
 			}
 		}
 
@@ -981,15 +981,15 @@ namespace valleLia.Blocks
 			{
 				// Digital bits only change the local DigiStateIn word. WriteInValaue is what sends
 				// them to the device.
-				case (int)0: if (val != 0) DigiStateIn |= (1 << 0); else DigiStateIn &= unchecked((ushort)~(1 << 0)); return;
-				case (int)1: if (val != 0) DigiStateIn |= (1 << 1); else DigiStateIn &= unchecked((ushort)~(1 << 1)); return;
-				case (int)2: if (val != 0) DigiStateIn |= (1 << 2); else DigiStateIn &= unchecked((ushort)~(1 << 2)); return;
-				case (int)3: if (val != 0) DigiStateIn |= (1 << 3); else DigiStateIn &= unchecked((ushort)~(1 << 3)); return;
-				case (int)4: if (val != 0) DigiStateIn |= (1 << 4); else DigiStateIn &= unchecked((ushort)~(1 << 4)); return;
-				case (int)5: if (val != 0) DigiStateIn |= (1 << 5); else DigiStateIn &= unchecked((ushort)~(1 << 5)); return;
-				case (int)6: t1_var = val; return;
-				case (int)7: t2_var = val; return;
-				case (int)8: prel_var = val; return;
+				case 0: if (val != 0) DigiStateIn |= (1 << 0); else DigiStateIn &= unchecked((ushort)~(1 << 0)); return;
+				case 1: if (val != 0) DigiStateIn |= (1 << 1); else DigiStateIn &= unchecked((ushort)~(1 << 1)); return;
+				case 2: if (val != 0) DigiStateIn |= (1 << 2); else DigiStateIn &= unchecked((ushort)~(1 << 2)); return;
+				case 3: if (val != 0) DigiStateIn |= (1 << 3); else DigiStateIn &= unchecked((ushort)~(1 << 3)); return;
+				case 4: if (val != 0) DigiStateIn |= (1 << 4); else DigiStateIn &= unchecked((ushort)~(1 << 4)); return;
+				case 5: if (val != 0) DigiStateIn |= (1 << 5); else DigiStateIn &= unchecked((ushort)~(1 << 5)); return;
+				case 6: t1_var = val; return;
+				case 7: t2_var = val; return;
+				case 8: prel_var = val; return;
 			}
 		}
 
@@ -997,17 +997,17 @@ namespace valleLia.Blocks
 		{
 			switch (valsel)
 			{
-				case (int)0: if (val != 0) DigiStateIn |= (1 << 0); else DigiStateIn &= unchecked((ushort)~(1 << 0)); return;
-				case (int)1: if (val != 0) DigiStateIn |= (1 << 1); else DigiStateIn &= unchecked((ushort)~(1 << 1)); return;
-				case (int)2: if (val != 0) DigiStateIn |= (1 << 2); else DigiStateIn &= unchecked((ushort)~(1 << 2)); return;
-				case (int)3: if (val != 0) DigiStateIn |= (1 << 3); else DigiStateIn &= unchecked((ushort)~(1 << 3)); return;
-				case (int)4: if (val != 0) DigiStateIn |= (1 << 4); else DigiStateIn &= unchecked((ushort)~(1 << 4)); return;
-				case (int)5: if (val != 0) DigiStateIn |= (1 << 5); else DigiStateIn &= unchecked((ushort)~(1 << 5)); return;
+				case 0: if (val != 0) DigiStateIn |= (1 << 0); else DigiStateIn &= unchecked((ushort)~(1 << 0)); return;
+				case 1: if (val != 0) DigiStateIn |= (1 << 1); else DigiStateIn &= unchecked((ushort)~(1 << 1)); return;
+				case 2: if (val != 0) DigiStateIn |= (1 << 2); else DigiStateIn &= unchecked((ushort)~(1 << 2)); return;
+				case 3: if (val != 0) DigiStateIn |= (1 << 3); else DigiStateIn &= unchecked((ushort)~(1 << 3)); return;
+				case 4: if (val != 0) DigiStateIn |= (1 << 4); else DigiStateIn &= unchecked((ushort)~(1 << 4)); return;
+				case 5: if (val != 0) DigiStateIn |= (1 << 5); else DigiStateIn &= unchecked((ushort)~(1 << 5)); return;
 				// The cast drops the fraction toward zero. For example, 2.9 gives 2 and -2.9 gives
 				// -2.
-				case (int)6: t1_var = (int)val; return;
-				case (int)7: t2_var = (int)val; return;
-				case (int)8: prel_var = (int)val; return;
+				case 6: t1_var = (int)val; return;
+				case 7: t2_var = (int)val; return;
+				case 8: prel_var = (int)val; return;
 			}
 		}
 
@@ -1029,17 +1029,17 @@ namespace valleLia.Blocks
 				{
 					// All six digital inputs share one word, so each of them sends the whole
 					// DigiStateIn value to DigiStateInAddrOffset.
-					case (int)0: da = BitConverter.GetBytes(DigiStateIn); dirtMemOffset = DigiStateInAddrOffset; break;
-					case (int)1: da = BitConverter.GetBytes(DigiStateIn); dirtMemOffset = DigiStateInAddrOffset; break;
-					case (int)2: da = BitConverter.GetBytes(DigiStateIn); dirtMemOffset = DigiStateInAddrOffset; break;
-					case (int)3: da = BitConverter.GetBytes(DigiStateIn); dirtMemOffset = DigiStateInAddrOffset; break;
-					case (int)4: da = BitConverter.GetBytes(DigiStateIn); dirtMemOffset = DigiStateInAddrOffset; break;
-					case (int)5: da = BitConverter.GetBytes(DigiStateIn); dirtMemOffset = DigiStateInAddrOffset; break;
+					case 0: da = BitConverter.GetBytes(DigiStateIn); dirtMemOffset = DigiStateInAddrOffset; break;
+					case 1: da = BitConverter.GetBytes(DigiStateIn); dirtMemOffset = DigiStateInAddrOffset; break;
+					case 2: da = BitConverter.GetBytes(DigiStateIn); dirtMemOffset = DigiStateInAddrOffset; break;
+					case 3: da = BitConverter.GetBytes(DigiStateIn); dirtMemOffset = DigiStateInAddrOffset; break;
+					case 4: da = BitConverter.GetBytes(DigiStateIn); dirtMemOffset = DigiStateInAddrOffset; break;
+					case 5: da = BitConverter.GetBytes(DigiStateIn); dirtMemOffset = DigiStateInAddrOffset; break;
 					// The numeric inputs send 4 bytes to their own offset. For Id 2, t1 goes to
 					// 400 + 68 = 468.
-					case (int)6: da = BitConverter.GetBytes(t1_var); dirtMemOffset = t1_var_memaddr; break;
-					case (int)7: da = BitConverter.GetBytes(t2_var); dirtMemOffset = t2_var_memaddr; break;
-					case (int)8: da = BitConverter.GetBytes(prel_var); dirtMemOffset = prel_var_memaddr; break;
+					case 6: da = BitConverter.GetBytes(t1_var); dirtMemOffset = t1_var_memaddr; break;
+					case 7: da = BitConverter.GetBytes(t2_var); dirtMemOffset = t2_var_memaddr; break;
+					case 8: da = BitConverter.GetBytes(prel_var); dirtMemOffset = prel_var_memaddr; break;
 				}
 				// For an unknown valsel, da stays null and nothing is written.
 				if (da != null)
@@ -1060,18 +1060,18 @@ namespace valleLia.Blocks
 			switch (valsel)
 			{
 				// As a bool, Status is true for any non-zero code.
-				case (int)200: val = Status != 0; return true;
-				case (int)0: val = ((DigiStateOut & (1 << 0)) != 0); return true;
-				case (int)16: val = ((DigiStateOut & (1 << 0)) == 0); return true;
-				case (int)1: val = ((DigiStateOut & (1 << 1)) != 0); return true;
-				case (int)17: val = ((DigiStateOut & (1 << 1)) == 0); return true;
-				case (int)2: val = ((DigiStateOut & (1 << 2)) != 0); return true;
-				case (int)18: val = ((DigiStateOut & (1 << 2)) == 0); return true;
-				case (int)3: val = ((DigiStateOut & (1 << 3)) != 0); return true;
-				case (int)19: val = ((DigiStateOut & (1 << 3)) == 0); return true;
-				case (int)4: val = ((DigiStateOut & (1 << 4)) != 0); return true;
-				case (int)20: val = ((DigiStateOut & (1 << 4)) == 0); return true;
-				case (int)35: val = cnt_var != 0; return true;
+				case 200: val = Status != 0; return true;
+				case 0: val = ((DigiStateOut & (1 << 0)) != 0); return true;
+				case 16: val = ((DigiStateOut & (1 << 0)) == 0); return true;
+				case 1: val = ((DigiStateOut & (1 << 1)) != 0); return true;
+				case 17: val = ((DigiStateOut & (1 << 1)) == 0); return true;
+				case 2: val = ((DigiStateOut & (1 << 2)) != 0); return true;
+				case 18: val = ((DigiStateOut & (1 << 2)) == 0); return true;
+				case 3: val = ((DigiStateOut & (1 << 3)) != 0); return true;
+				case 19: val = ((DigiStateOut & (1 << 3)) == 0); return true;
+				case 4: val = ((DigiStateOut & (1 << 4)) != 0); return true;
+				case 20: val = ((DigiStateOut & (1 << 4)) == 0); return true;
+				case 35: val = cnt_var != 0; return true;
 			}
 			return false;
 		}
@@ -1080,18 +1080,18 @@ namespace valleLia.Blocks
 		{
 			switch (valsel)
 			{
-				case (int)200: val = Status; return true;
-				case (int)0: val = (((DigiStateOut & (1 << 0)) != 0) ? 1 : 0); return true;
-				case (int)16: val = (((DigiStateOut & (1 << 0)) == 0) ? 1 : 0); return true;
-				case (int)1: val = (((DigiStateOut & (1 << 1)) != 0) ? 1 : 0); return true;
-				case (int)17: val = (((DigiStateOut & (1 << 1)) == 0) ? 1 : 0); return true;
-				case (int)2: val = (((DigiStateOut & (1 << 2)) != 0) ? 1 : 0); return true;
-				case (int)18: val = (((DigiStateOut & (1 << 2)) == 0) ? 1 : 0); return true;
-				case (int)3: val = (((DigiStateOut & (1 << 3)) != 0) ? 1 : 0); return true;
-				case (int)19: val = (((DigiStateOut & (1 << 3)) == 0) ? 1 : 0); return true;
-				case (int)4: val = (((DigiStateOut & (1 << 4)) != 0) ? 1 : 0); return true;
-				case (int)20: val = (((DigiStateOut & (1 << 4)) == 0) ? 1 : 0); return true;
-				case (int)35: val = cnt_var; return true;
+				case 200: val = Status; return true;
+				case 0: val = (((DigiStateOut & (1 << 0)) != 0) ? 1 : 0); return true;
+				case 16: val = (((DigiStateOut & (1 << 0)) == 0) ? 1 : 0); return true;
+				case 1: val = (((DigiStateOut & (1 << 1)) != 0) ? 1 : 0); return true;
+				case 17: val = (((DigiStateOut & (1 << 1)) == 0) ? 1 : 0); return true;
+				case 2: val = (((DigiStateOut & (1 << 2)) != 0) ? 1 : 0); return true;
+				case 18: val = (((DigiStateOut & (1 << 2)) == 0) ? 1 : 0); return true;
+				case 3: val = (((DigiStateOut & (1 << 3)) != 0) ? 1 : 0); return true;
+				case 19: val = (((DigiStateOut & (1 << 3)) == 0) ? 1 : 0); return true;
+				case 4: val = (((DigiStateOut & (1 << 4)) != 0) ? 1 : 0); return true;
+				case 20: val = (((DigiStateOut & (1 << 4)) == 0) ? 1 : 0); return true;
+				case 35: val = cnt_var; return true;
 			}
 			return false;
 		}
@@ -1100,18 +1100,18 @@ namespace valleLia.Blocks
 		{
 			switch (valsel)
 			{
-				case (int)200: val = Status; return true;
-				case (int)0: val = (((DigiStateOut & (1 << 0)) != 0) ? 1 : 0); return true;
-				case (int)16: val = (((DigiStateOut & (1 << 0)) != 0) ? 0 : 1); return true;
-				case (int)1: val = (((DigiStateOut & (1 << 1)) != 0) ? 1 : 0); return true;
-				case (int)17: val = (((DigiStateOut & (1 << 1)) != 0) ? 0 : 1); return true;
-				case (int)2: val = (((DigiStateOut & (1 << 2)) != 0) ? 1 : 0); return true;
-				case (int)18: val = (((DigiStateOut & (1 << 2)) != 0) ? 0 : 1); return true;
-				case (int)3: val = (((DigiStateOut & (1 << 3)) != 0) ? 1 : 0); return true;
-				case (int)19: val = (((DigiStateOut & (1 << 3)) != 0) ? 0 : 1); return true;
-				case (int)4: val = (((DigiStateOut & (1 << 4)) != 0) ? 1 : 0); return true;
-				case (int)20: val = (((DigiStateOut & (1 << 4)) != 0) ? 0 : 1); return true;
-				case (int)35: val = cnt_var; return true;
+				case 200: val = Status; return true;
+				case 0: val = (((DigiStateOut & (1 << 0)) != 0) ? 1 : 0); return true;
+				case 16: val = (((DigiStateOut & (1 << 0)) != 0) ? 0 : 1); return true;
+				case 1: val = (((DigiStateOut & (1 << 1)) != 0) ? 1 : 0); return true;
+				case 17: val = (((DigiStateOut & (1 << 1)) != 0) ? 0 : 1); return true;
+				case 2: val = (((DigiStateOut & (1 << 2)) != 0) ? 1 : 0); return true;
+				case 18: val = (((DigiStateOut & (1 << 2)) != 0) ? 0 : 1); return true;
+				case 3: val = (((DigiStateOut & (1 << 3)) != 0) ? 1 : 0); return true;
+				case 19: val = (((DigiStateOut & (1 << 3)) != 0) ? 0 : 1); return true;
+				case 4: val = (((DigiStateOut & (1 << 4)) != 0) ? 1 : 0); return true;
+				case 20: val = (((DigiStateOut & (1 << 4)) != 0) ? 0 : 1); return true;
+				case 35: val = cnt_var; return true;
 			}
 			return false;
 		}
@@ -1123,18 +1123,18 @@ namespace valleLia.Blocks
 		{
 			switch (valsel)
 			{
-				case (int)200: return BlockConnectionDataTyp.int_type;
-				case (int)0: return BlockConnectionDataTyp.dig_type;
-				case (int)16: return BlockConnectionDataTyp.dig_type;
-				case (int)1: return BlockConnectionDataTyp.dig_type;
-				case (int)17: return BlockConnectionDataTyp.dig_type;
-				case (int)2: return BlockConnectionDataTyp.dig_type;
-				case (int)18: return BlockConnectionDataTyp.dig_type;
-				case (int)3: return BlockConnectionDataTyp.dig_type;
-				case (int)19: return BlockConnectionDataTyp.dig_type;
-				case (int)4: return BlockConnectionDataTyp.dig_type;
-				case (int)20: return BlockConnectionDataTyp.dig_type;
-				case (int)35: return BlockConnectionDataTyp.int_type;
+				case 200: return BlockConnectionDataTyp.int_type;
+				case 0: return BlockConnectionDataTyp.dig_type;
+				case 16: return BlockConnectionDataTyp.dig_type;
+				case 1: return BlockConnectionDataTyp.dig_type;
+				case 17: return BlockConnectionDataTyp.dig_type;
+				case 2: return BlockConnectionDataTyp.dig_type;
+				case 18: return BlockConnectionDataTyp.dig_type;
+				case 3: return BlockConnectionDataTyp.dig_type;
+				case 19: return BlockConnectionDataTyp.dig_type;
+				case 4: return BlockConnectionDataTyp.dig_type;
+				case 20: return BlockConnectionDataTyp.dig_type;
+				case 35: return BlockConnectionDataTyp.int_type;
 			}
 			return BlockConnectionDataTyp.No;
 		}
@@ -1147,15 +1147,15 @@ namespace valleLia.Blocks
 		{
 			switch (valsel)
 			{
-				case (int)0: return BlockConnectionDataTyp.dig_type;
-				case (int)1: return BlockConnectionDataTyp.dig_type;
-				case (int)2: return BlockConnectionDataTyp.dig_type;
-				case (int)3: return BlockConnectionDataTyp.dig_type;
-				case (int)4: return BlockConnectionDataTyp.dig_type;
-				case (int)5: return BlockConnectionDataTyp.dig_type;
-				case (int)6: return BlockConnectionDataTyp.int_type;
-				case (int)7: return BlockConnectionDataTyp.int_type;
-				case (int)8: return BlockConnectionDataTyp.int_type;
+				case 0: return BlockConnectionDataTyp.dig_type;
+				case 1: return BlockConnectionDataTyp.dig_type;
+				case 2: return BlockConnectionDataTyp.dig_type;
+				case 3: return BlockConnectionDataTyp.dig_type;
+				case 4: return BlockConnectionDataTyp.dig_type;
+				case 5: return BlockConnectionDataTyp.dig_type;
+				case 6: return BlockConnectionDataTyp.int_type;
+				case 7: return BlockConnectionDataTyp.int_type;
+				case 8: return BlockConnectionDataTyp.int_type;
 			}
 			return BlockConnectionDataTyp.No;
 		}

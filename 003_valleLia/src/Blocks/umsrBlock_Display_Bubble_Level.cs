@@ -55,8 +55,8 @@ namespace valleLia.Blocks
 			InIndex = 0,
 			IsIn = true,
 			Label = "visible",
-			conection_mem_offset_addr = (int)100,
-			var_mem_offset_addr=(int)60,
+			conection_mem_offset_addr = 100,
+			var_mem_offset_addr=60,
 			ConID =0
 		};
 
@@ -74,8 +74,8 @@ namespace valleLia.Blocks
 			InIndex = 1,
 			IsIn = true,
 			Label = "set null",
-			conection_mem_offset_addr = (int)102,
-			var_mem_offset_addr=(int)60,
+			conection_mem_offset_addr = 102,
+			var_mem_offset_addr=60,
 			ConID =1
 		};
 
@@ -93,8 +93,8 @@ namespace valleLia.Blocks
 			InIndex = 2,
 			IsIn = true,
 			Label = "x",
-			conection_mem_offset_addr = (int)104,
-			var_mem_offset_addr=(int)68,
+			conection_mem_offset_addr = 104,
+			var_mem_offset_addr=68,
 			ConID =32
 		};
 
@@ -112,8 +112,8 @@ namespace valleLia.Blocks
 			InIndex = 3,
 			IsIn = true,
 			Label = "y",
-			conection_mem_offset_addr = (int)106,
-			var_mem_offset_addr=(int)72,
+			conection_mem_offset_addr = 106,
+			var_mem_offset_addr=72,
 			ConID =33
 		};
 
@@ -131,8 +131,8 @@ namespace valleLia.Blocks
 			InIndex = 4,
 			IsIn = true,
 			Label = "axis scale",
-			conection_mem_offset_addr = (int)108,
-			var_mem_offset_addr=(int)76,
+			conection_mem_offset_addr = 108,
+			var_mem_offset_addr=76,
 			ConID =34
 		};
 
@@ -150,8 +150,8 @@ namespace valleLia.Blocks
 			InIndex = 5,
 			IsIn = true,
 			Label = "offset x",
-			conection_mem_offset_addr = (int)110,
-			var_mem_offset_addr=(int)80,
+			conection_mem_offset_addr = 110,
+			var_mem_offset_addr=80,
 			ConID =35
 		};
 
@@ -169,8 +169,8 @@ namespace valleLia.Blocks
 			InIndex = 6,
 			IsIn = true,
 			Label = "offset y ",
-			conection_mem_offset_addr = (int)112,
-			var_mem_offset_addr=(int)84,
+			conection_mem_offset_addr = 112,
+			var_mem_offset_addr=84,
 			ConID =36
 		};
 
@@ -188,8 +188,8 @@ namespace valleLia.Blocks
 			InIndex = 7,
 			IsIn = true,
 			Label = "filter",
-			conection_mem_offset_addr = (int)114,
-			var_mem_offset_addr=(int)88,
+			conection_mem_offset_addr = 114,
+			var_mem_offset_addr=88,
 			ConID =37
 		};
 
@@ -206,7 +206,7 @@ namespace valleLia.Blocks
 			InIndex = 0,
 			IsIn = false,
 			Label = "is visible",
-			var_mem_offset_addr=(int)60,
+			var_mem_offset_addr=60,
 			ConID =0
 		};
 
@@ -226,7 +226,7 @@ namespace valleLia.Blocks
 			InIndex = 16,
 			IsIn = false,
 			Label = "",
-			var_mem_offset_addr=(int)60,
+			var_mem_offset_addr=60,
 			ConID =16
 		};
 
@@ -243,7 +243,7 @@ namespace valleLia.Blocks
 			InIndex = 38,
 			IsIn = true,
 			Label = "x filter",
-			var_mem_offset_addr=(int)92,
+			var_mem_offset_addr=92,
 			ConID =38
 		};
 
@@ -261,7 +261,7 @@ namespace valleLia.Blocks
 			InIndex = 39,
 			IsIn = true,
 			Label = "y filter",
-			var_mem_offset_addr=(int)96,
+			var_mem_offset_addr=96,
 			ConID =39
 		};
 

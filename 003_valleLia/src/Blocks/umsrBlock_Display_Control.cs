@@ -462,7 +462,7 @@ namespace valleLia.Blocks
                 //write value to device
                 if (Device != null && Device.commands != null)
                 {
-                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + (int)80), 4, BitConverter.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 80), 4, BitConverter.GetBytes(value));
                 }
                 _page_nr_var = value;
                 OnPropertyChanged(new PropertyChangedEventArgs(nameof(page_nr_var)));                
@@ -487,7 +487,7 @@ namespace valleLia.Blocks
                 //write value to device
                 if (Device != null && Device.commands != null)
                 {
-                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + (int)84), 4, BitConverter.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 84), 4, BitConverter.GetBytes(value));
                 }
                 _auto_time_var = value;
                 OnPropertyChanged(new PropertyChangedEventArgs(nameof(auto_time_var)));
@@ -511,7 +511,7 @@ namespace valleLia.Blocks
                 //write value to device
                 if (Device != null && Device.commands != null)
                 {
-                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + (int)88), 4, BitConverter.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 88), 4, BitConverter.GetBytes(value));
                 }
                 _def_time_var = value;
                 OnPropertyChanged(new PropertyChangedEventArgs(nameof(def_time_var)));
@@ -536,7 +536,7 @@ namespace valleLia.Blocks
                 //write value to device
                 if (Device != null && Device.commands != null)
                 {
-                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + (int)92), 4, BitConverter.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 92), 4, BitConverter.GetBytes(value));
                 }
                 _page_cnt_var = value;
                 OnPropertyChanged(new PropertyChangedEventArgs(nameof(page_cnt_var)));
@@ -561,7 +561,7 @@ namespace valleLia.Blocks
                 //write value to device
                 if (Device != null && Device.commands != null)
                 {
-                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + (int)96), 4, BitConverter.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 96), 4, BitConverter.GetBytes(value));
                 }
                 //Uint32 var
                 _lastupdowntime_var = value;
@@ -586,7 +586,7 @@ namespace valleLia.Blocks
                 //write value to device
                 if (Device != null && Device.commands != null)
                 {
-                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + (int)100), 4, BitConverter.GetBytes(value));
+                    Device.commands.umsr_BlockSetBlockConfig((uint)(Id * 200 + 100), 4, BitConverter.GetBytes(value));
                 }
                 //Uint32 var
                 _internsettings_var = value;

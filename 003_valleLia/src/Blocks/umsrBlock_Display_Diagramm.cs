@@ -914,7 +914,7 @@ namespace valleLia.Blocks
 		{
 			switch (valsel) {
 				case 0:		// digin
-					val = ((DigiStateIn & 1)) != 0 ? (int)1 : (int)0;
+					val = ((DigiStateIn & 1)) != 0 ? 1 : 0;
 					return true;
 				case 1:		// input Float
 					val = (int)var1_var;
@@ -1009,7 +1009,7 @@ namespace valleLia.Blocks
 					var2_var = (val ? (float)1 : (float)0);
 					break;
 				case 3:		// input Int
-					updatetime_var = (val ? (int)1 : (int)0);
+					updatetime_var = (val ? 1 : 0);
 					break;
 				case 4:		// input Float
 					diagmin_var = (val ? (float)1 : (float)0);
@@ -1018,7 +1018,7 @@ namespace valleLia.Blocks
 					diagmax_var = (val ? (float)1 : (float)0);
 					break;
 				case 6:		// input Int
-					bg_color_var = (val ? (int)1 : (int)0);
+					bg_color_var = (val ? 1 : 0);
 					break;
 			}
 			}

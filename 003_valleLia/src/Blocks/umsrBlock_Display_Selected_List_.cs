@@ -1474,16 +1474,16 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 case 0: if (val) DigiStateIn |= 0x1; else DigiStateIn &= 0xFFFE; break;
-                case 1: var1_var = (val == true) ? (int)1 : (int)0; break;
-                case 2: var2_var = (val == true) ? (int)1 : (int)0; break;
-                case 3: var3_var = (val == true) ? (int)1 : (int)0; break;
-                case 4: var4_var = (val == true) ? (int)1 : (int)0; break;
-                case 5: var5_var = (val == true) ? (int)1 : (int)0; break;
-                case 6: var6_var = (val == true) ? (int)1 : (int)0; break;
-                case 7: var7_var = (val == true) ? (int)1 : (int)0; break;
-                case 8: var8_var = (val == true) ? (int)1 : (int)0; break;
-                case 9: select_var = (val == true) ? (int)1 : (int)0; break;
-                case 10: bg_color_var = (val == true) ? (int)1 : (int)0; break;
+                case 1: var1_var = (val == true) ? 1 : 0; break;
+                case 2: var2_var = (val == true) ? 1 : 0; break;
+                case 3: var3_var = (val == true) ? 1 : 0; break;
+                case 4: var4_var = (val == true) ? 1 : 0; break;
+                case 5: var5_var = (val == true) ? 1 : 0; break;
+                case 6: var6_var = (val == true) ? 1 : 0; break;
+                case 7: var7_var = (val == true) ? 1 : 0; break;
+                case 8: var8_var = (val == true) ? 1 : 0; break;
+                case 9: select_var = (val == true) ? 1 : 0; break;
+                case 10: bg_color_var = (val == true) ? 1 : 0; break;
                 default: return;
             }
         }

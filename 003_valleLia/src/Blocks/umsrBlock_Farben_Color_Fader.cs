@@ -487,10 +487,10 @@ namespace valleLia.Blocks
                 case 0:
                     // A bool maps to 1 or 0; setting the interval this way gives a 1 ms or 0 ms
                     // interval.
-                    in_color_var = val ? (int)1 : (int)0;
+                    in_color_var = val ? 1 : 0;
                     break;
                 case 1:
-                    intervall_time_ms_var = val ? (int)1 : (int)0;
+                    intervall_time_ms_var = val ? 1 : 0;
                     break;
             }
         }

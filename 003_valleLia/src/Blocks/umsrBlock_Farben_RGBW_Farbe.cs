@@ -188,8 +188,7 @@ namespace valleLia.Blocks
         {
             get
             {
-                bool o = (DigiStateIn & 1 << 0) != 0 ? true : false;
-                return o;
+                return (DigiStateIn & 1 << 0) != 0;
             }
             set
             {
@@ -201,7 +200,7 @@ namespace valleLia.Blocks
                     if (value == true)
                         DigiStateIn |= (ushort)(1 << 0);
                     else
-                        DigiStateIn &= unchecked((ushort)((int)65535 - (int)(1 << 0)));
+                        DigiStateIn &= unchecked((ushort)(65535 - (int)(1 << 0)));
                     OnPropertyChanged("digin_Enable");
                 }
             }
@@ -387,7 +386,7 @@ namespace valleLia.Blocks
                     if (val == true)
                         DigiStateIn |= (ushort)(1 << 0);
                     else
-                        DigiStateIn &= unchecked((ushort)((int)65535 - (int)(1 << 0)));
+                        DigiStateIn &= unchecked((ushort)(65535 - (int)(1 << 0)));
                     break;
                 case (1):
                     rgb_color_var = val == true ? (Int32)1 : (Int32)0;
@@ -407,7 +406,7 @@ namespace valleLia.Blocks
                     if (val != 0)
                         DigiStateIn |= (ushort)(1 << 0);
                     else
-                        DigiStateIn &= unchecked((ushort)((int)65535 - (int)(1 << 0)));
+                        DigiStateIn &= unchecked((ushort)(65535 - (int)(1 << 0)));
                     break;
                 case (1):
                     rgb_color_var = val;
@@ -425,7 +424,7 @@ namespace valleLia.Blocks
                     if (val != 0)
                         DigiStateIn |= (ushort)(1 << 0);
                     else
-                        DigiStateIn &= unchecked((ushort)((int)65535 - (int)(1 << 0)));
+                        DigiStateIn &= unchecked((ushort)(65535 - (int)(1 << 0)));
                     break;
                 case (1):
                     // The cast truncates the fractional part of the float. For example, 255.9

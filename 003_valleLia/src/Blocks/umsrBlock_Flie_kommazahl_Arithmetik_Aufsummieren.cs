@@ -577,9 +577,9 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 case 0: //"add"
-                    return (((DigiStateIn & 1) != 0 ? (double)1.0 : 0.0));
+                    return (((DigiStateIn & 1) != 0 ? 1.0 : 0.0));
                 case 1: //"reset"
-                    return (((DigiStateIn & 2) != 0 ? (double)1.0 : 0.0));
+                    return (((DigiStateIn & 2) != 0 ? 1.0 : 0.0));
                 case 2: //"x"
                     return (double)this.x_var;
 

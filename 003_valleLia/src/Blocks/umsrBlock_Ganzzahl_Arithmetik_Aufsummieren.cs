@@ -268,13 +268,13 @@ namespace valleLia.Blocks
         public override void GetBlockDetails(byte id, byte[] ba, ref int pos)
         {
             var tmp = BitConverter.GetBytes(x_var);
-            Buffer.BlockCopy(tmp, 0, ba, pos, tmp.Length); pos += (int)4;
+            Buffer.BlockCopy(tmp, 0, ba, pos, tmp.Length); pos += 4;
             tmp = BitConverter.GetBytes(y_var);
-            Buffer.BlockCopy(tmp, 0, ba, pos, tmp.Length); pos += (int)4;
+            Buffer.BlockCopy(tmp, 0, ba, pos, tmp.Length); pos += 4;
             tmp = BitConverter.GetBytes(mean_var);
-            Buffer.BlockCopy(tmp, 0, ba, pos, tmp.Length); pos += (int)4;
+            Buffer.BlockCopy(tmp, 0, ba, pos, tmp.Length); pos += 4;
             tmp = BitConverter.GetBytes(count_var);
-            Buffer.BlockCopy(tmp, 0, ba, pos, tmp.Length); pos += (int)4;
+            Buffer.BlockCopy(tmp, 0, ba, pos, tmp.Length); pos += 4;
 
             ba[pos] = Add_Connection.BlockId; pos++;
             ba[pos] = Add_Connection.ValSel; pos++;

@@ -711,16 +711,16 @@ namespace valleLia.Blocks
         {
             switch (valsel)
             {
-                case 0x00: val = (DigiStateOut & 0x01) != 0 ? (float)1.0f : (float)0f; return true;
-                case 0x10: val = (DigiStateOut & 0x01) != 0 ? (float)0.0f : (float)1f; return true;
-                case 0x01: val = (DigiStateOut & 0x02) != 0 ? (float)1.0f : (float)0f; return true;
-                case 0x11: val = (DigiStateOut & 0x02) != 0 ? (float)0.0f : (float)1f; return true;
-                case 0x02: val = (DigiStateOut & 0x04) != 0 ? (float)1.0f : (float)0f; return true;
-                case 0x12: val = (DigiStateOut & 0x04) != 0 ? (float)0.0f : (float)1f; return true;
-                case 0x03: val = (DigiStateOut & 0x08) != 0 ? (float)1.0f : (float)0f; return true;
-                case 0x13: val = (DigiStateOut & 0x08) != 0 ? (float)0.0f : (float)1f; return true;
-                case 0x04: val = (DigiStateOut & 0x10) != 0 ? (float)1.0f : (float)0f; return true;
-                case 0x14: val = (DigiStateOut & 0x10) != 0 ? (float)0.0f : (float)1f; return true;
+                case 0x00: val = (DigiStateOut & 0x01) != 0 ? 1.0f : 0f; return true;
+                case 0x10: val = (DigiStateOut & 0x01) != 0 ? 0.0f : 1f; return true;
+                case 0x01: val = (DigiStateOut & 0x02) != 0 ? 1.0f : 0f; return true;
+                case 0x11: val = (DigiStateOut & 0x02) != 0 ? 0.0f : 1f; return true;
+                case 0x02: val = (DigiStateOut & 0x04) != 0 ? 1.0f : 0f; return true;
+                case 0x12: val = (DigiStateOut & 0x04) != 0 ? 0.0f : 1f; return true;
+                case 0x03: val = (DigiStateOut & 0x08) != 0 ? 1.0f : 0f; return true;
+                case 0x13: val = (DigiStateOut & 0x08) != 0 ? 0.0f : 1f; return true;
+                case 0x04: val = (DigiStateOut & 0x10) != 0 ? 1.0f : 0f; return true;
+                case 0x14: val = (DigiStateOut & 0x10) != 0 ? 0.0f : 1f; return true;
                 case 0x22: val = delta_var; return true;
                 default: return false;
             }

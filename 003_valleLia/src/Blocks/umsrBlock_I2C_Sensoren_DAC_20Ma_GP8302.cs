@@ -117,7 +117,7 @@ namespace valleLia.Blocks
             minvalue_var = 0f; 
             maxvalue_var = 100f; 
             out_ma_var = 0f; 
-            out_dac_var = (int)0;                   
+            out_dac_var = 0;                   
 
             // Konnektions konfiguration  
             InitConnektionLists();            

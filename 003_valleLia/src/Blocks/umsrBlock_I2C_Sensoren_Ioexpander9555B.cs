@@ -326,7 +326,7 @@ namespace valleLia.Blocks
         {
             _outcode_var=BitConverter.ToInt32(ba, pos); pos+=4;
             _incode_var=BitConverter.ToInt32(ba, pos); pos+=4;
-            _addr_var=(sbyte)ba[pos]; pos+=(int)1;
+            _addr_var=(sbyte)ba[pos]; pos+=1;
             Out1_Connection.BlockId=(byte)ba[pos]; pos+=1; Out1_Connection.ValSel=(byte)ba[pos]; pos+=1;
             Out2_Connection.BlockId=(byte)ba[pos]; pos+=1; Out2_Connection.ValSel=(byte)ba[pos]; pos+=1;
             Out3_Connection.BlockId=(byte)ba[pos]; pos+=1; Out3_Connection.ValSel=(byte)ba[pos]; pos+=1;
@@ -347,7 +347,7 @@ namespace valleLia.Blocks
             sbyte tmp1=0;
             tmp0=BitConverter.ToInt32(ba, pos); pos+=4; if(_outcode_var!=tmp0) { _outcode_var=tmp0; OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs(nameof(outcode_var))); }
             tmp0=BitConverter.ToInt32(ba, pos); pos+=4; if(_incode_var!=tmp0) { _incode_var=tmp0; OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs(nameof(incode_var))); }
-            tmp1=(sbyte)ba[pos]; pos+=(int)1; if(_addr_var!=tmp1) { _addr_var=tmp1; OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs(nameof(addr_var))); }
+            tmp1=(sbyte)ba[pos]; pos+=1; if(_addr_var!=tmp1) { _addr_var=tmp1; OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs(nameof(addr_var))); }
         }
         /// <summary>
         /// Get current block configuration in byte array 
@@ -359,7 +359,7 @@ namespace valleLia.Blocks
         {
             byte[] f = BitConverter.GetBytes(outcode_var); System.Buffer.BlockCopy(f, 0, ba, pos, f.Length); pos+=4;
             f= BitConverter.GetBytes(incode_var); System.Buffer.BlockCopy(f,0,ba,pos,f.Length); pos+=4;
-            ba[pos]=(byte)addr_var; pos+=(int)1;
+            ba[pos]=(byte)addr_var; pos+=1;
             ba[pos]=Out1_Connection.BlockId; pos+=1; ba[pos]=Out1_Connection.ValSel; pos+=1;
             ba[pos]=Out2_Connection.BlockId; pos+=1; ba[pos]=Out2_Connection.ValSel; pos+=1;
             ba[pos]=Out3_Connection.BlockId; pos+=1; ba[pos]=Out3_Connection.ValSel; pos+=1;
@@ -515,14 +515,14 @@ namespace valleLia.Blocks
         public override bool GetInConValue(int valsel, ref int val)
         {
             switch(valsel) {
-                case 0: val=((DigiStateIn&(int)0x1)!=0)?(int)1:(int)0; return true;
-                case 1: val=((DigiStateIn&(int)0x2)!=0)?(int)1:(int)0; return true;
-                case 2: val=((DigiStateIn&(int)0x4)!=0)?(int)1:(int)0; return true;
-                case 3: val=((DigiStateIn&(int)0x8)!=0)?(int)1:(int)0; return true;
-                case 4: val=((DigiStateIn&(int)0x10)!=0)?(int)1:(int)0; return true;
-                case 5: val=((DigiStateIn&(int)0x20)!=0)?(int)1:(int)0; return true;
-                case 6: val=((DigiStateIn&(int)0x40)!=0)?(int)1:(int)0; return true;
-                case 7: val=((DigiStateIn&(int)0x80)!=0)?(int)1:(int)0; return true;
+                case 0: val=((DigiStateIn&(int)0x1)!=0)?1:0; return true;
+                case 1: val=((DigiStateIn&(int)0x2)!=0)?1:0; return true;
+                case 2: val=((DigiStateIn&(int)0x4)!=0)?1:0; return true;
+                case 3: val=((DigiStateIn&(int)0x8)!=0)?1:0; return true;
+                case 4: val=((DigiStateIn&(int)0x10)!=0)?1:0; return true;
+                case 5: val=((DigiStateIn&(int)0x20)!=0)?1:0; return true;
+                case 6: val=((DigiStateIn&(int)0x40)!=0)?1:0; return true;
+                case 7: val=((DigiStateIn&(int)0x80)!=0)?1:0; return true;
                 default: return false;
             }
          }
@@ -680,22 +680,22 @@ namespace valleLia.Blocks
         {
             switch(valsel) {
                 case 200: val=this.Status; return true;
-                case 0: val=((DigiStateOut&(int)0x1)!=0)?(int)1:(int)0; return true;
-                case 16: val=((DigiStateOut&(int)0x1)==0)?(int)1:(int)0; return true;
-                case 1: val=((DigiStateOut&(int)0x2)!=0)?(int)1:(int)0; return true;
-                case 17: val=((DigiStateOut&(int)0x2)==0)?(int)1:(int)0; return true;
-                case 2: val=((DigiStateOut&(int)0x4)!=0)?(int)1:(int)0; return true;
-                case 18: val=((DigiStateOut&(int)0x4)==0)?(int)1:(int)0; return true;
-                case 3: val=((DigiStateOut&(int)0x8)!=0)?(int)1:(int)0; return true;
-                case 19: val=((DigiStateOut&(int)0x8)==0)?(int)1:(int)0; return true;
-                case 4: val=((DigiStateOut&(int)0x10)!=0)?(int)1:(int)0; return true;
-                case 20: val=((DigiStateOut&(int)0x10)==0)?(int)1:(int)0; return true;
-                case 5: val=((DigiStateOut&(int)0x20)!=0)?(int)1:(int)0; return true;
-                case 21: val=((DigiStateOut&(int)0x20)==0)?(int)1:(int)0; return true;
-                case 6: val=((DigiStateOut&(int)0x40)!=0)?(int)1:(int)0; return true;
-                case 22: val=((DigiStateOut&(int)0x40)==0)?(int)1:(int)0; return true;
-                case 7: val=((DigiStateOut&(int)0x80)!=0)?(int)1:(int)0; return true;
-                case 23: val=((DigiStateOut&(int)0x80)==0)?(int)1:(int)0; return true;
+                case 0: val=((DigiStateOut&(int)0x1)!=0)?1:0; return true;
+                case 16: val=((DigiStateOut&(int)0x1)==0)?1:0; return true;
+                case 1: val=((DigiStateOut&(int)0x2)!=0)?1:0; return true;
+                case 17: val=((DigiStateOut&(int)0x2)==0)?1:0; return true;
+                case 2: val=((DigiStateOut&(int)0x4)!=0)?1:0; return true;
+                case 18: val=((DigiStateOut&(int)0x4)==0)?1:0; return true;
+                case 3: val=((DigiStateOut&(int)0x8)!=0)?1:0; return true;
+                case 19: val=((DigiStateOut&(int)0x8)==0)?1:0; return true;
+                case 4: val=((DigiStateOut&(int)0x10)!=0)?1:0; return true;
+                case 20: val=((DigiStateOut&(int)0x10)==0)?1:0; return true;
+                case 5: val=((DigiStateOut&(int)0x20)!=0)?1:0; return true;
+                case 21: val=((DigiStateOut&(int)0x20)==0)?1:0; return true;
+                case 6: val=((DigiStateOut&(int)0x40)!=0)?1:0; return true;
+                case 22: val=((DigiStateOut&(int)0x40)==0)?1:0; return true;
+                case 7: val=((DigiStateOut&(int)0x80)!=0)?1:0; return true;
+                case 23: val=((DigiStateOut&(int)0x80)==0)?1:0; return true;
                 case 35: val=this.outcode_var; return true;
                 case 36: val=this.incode_var; return true;
                 default: return false;

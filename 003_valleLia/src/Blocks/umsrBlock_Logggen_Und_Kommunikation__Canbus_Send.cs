@@ -290,13 +290,13 @@ namespace valleLia.Blocks
 
             DigiStateIn = 0;
             //-- Regenerated Param  init
-            can_id_var = (int)0;
+            can_id_var = 0;
             // Assigning through the properties sends each changed value to the device if one is
             // attached. Values equal to the current field cause no write.
-            interval_ms_var = (int)500;
-            int32_value_var = (int)0;
+            interval_ms_var = 500;
+            int32_value_var = 0;
             float_value_var = (float)0;
-            counter_var = (int)0;
+            counter_var = 0;
             //-- Regenerated Param  init  - End
 
             InitConnektionLists();

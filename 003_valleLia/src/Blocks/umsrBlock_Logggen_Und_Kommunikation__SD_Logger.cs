@@ -71,7 +71,7 @@ namespace valleLia.Blocks
         public void SetDefaults()
         {
 			// Blockdetails der dazugehörenden umsr-Hardware beschreiben
-            this.DataLength = (int)32; // Konfigurationsdatenbytes für das umsrBlock_Logggen_Und_Kommunikation__SD_Logger angeben.
+            this.DataLength = 32; // Konfigurationsdatenbytes für das umsrBlock_Logggen_Und_Kommunikation__SD_Logger angeben.
 			this.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_; // Hardware-Block Code
 			this.BlockName = "Loggen / Kommunikation "; // Hardware-Block Funktionsgruppe
 			this.BlockLabel = "dat"; // Hardware-Block Funktionsgruppe Abkürzung
@@ -412,27 +412,27 @@ namespace valleLia.Blocks
         /// <summary>
         /// Adresse im umsr-Board an der die Daten für die Variables: time gespeichert werden sollen
         /// </summary>
-        public int time_var_memaddr = (int)68;
+        public int time_var_memaddr = 68;
         /// <summary>
         /// Adresse im umsr-Board an der die Daten für die Variables: in1 gespeichert werden sollen
         /// </summary>
-        public int in1_var_memaddr = (int)72;
+        public int in1_var_memaddr = 72;
         /// <summary>
         /// Adresse im umsr-Board an der die Daten für die Variables: in2 gespeichert werden sollen
         /// </summary>
-        public int in2_var_memaddr = (int)76;
+        public int in2_var_memaddr = 76;
         /// <summary>
         /// Adresse im umsr-Board an der die Daten für die Variables: in3 gespeichert werden sollen
         /// </summary>
-        public int in3_var_memaddr = (int)80;
+        public int in3_var_memaddr = 80;
         /// <summary>
         /// Adresse im umsr-Board an der die Daten für die Variables: in4 gespeichert werden sollen
         /// </summary>
-        public int in4_var_memaddr = (int)84;
+        public int in4_var_memaddr = 84;
         /// <summary>
         /// Adresse im umsr-Board an der die Daten für die Variables: in5 gespeichert werden sollen
         /// </summary>
-        public int in5_var_memaddr = (int)88;
+        public int in5_var_memaddr = 88;
 
 
         /// <summary>

@@ -423,7 +423,7 @@ namespace valleLia.Blocks
                 case 2: return (double)line2_var; // cast of float such as an integer
                 case 3: return (double)line1_var; // cast of float such as an integer
             }
-            return (double)0.0;
+            return 0.0;
         }
 
         public override string GetOutLabel(int valsel)

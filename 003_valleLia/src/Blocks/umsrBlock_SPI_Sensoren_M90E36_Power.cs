@@ -1376,7 +1376,7 @@ public override bool IsEnableInSet { get {  return DigiStateIn_Bit0 != 0 ;}  set
         }
 		public override bool GetInConValue(int valsel, ref int val)
         {
-			if (valsel == 0) {val = ((DigiStateIn & (0x0001 << 0)) != 0)? (int)1:0; return true;}
+			if (valsel == 0) {val = ((DigiStateIn & (0x0001 << 0)) != 0)? 1:0; return true;}
 			return false;
         }
 		public override bool GetInConValue(int valsel, ref float val)

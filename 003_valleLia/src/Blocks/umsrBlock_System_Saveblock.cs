@@ -313,7 +313,7 @@ public override bool GetInConValue(int valsel, ref int val)
         {
 	switch (valsel)
             {
-                case 0: val = (((DigiStateIn & ((ushort)(0x0001))) != 0)) ? (int)1 : (int)0; return true;
+                case 0: val = (((DigiStateIn & ((ushort)(0x0001))) != 0)) ? 1 : 0; return true;
                 case 1: val = block_id_var ; return true;
                 default: return false;
           }

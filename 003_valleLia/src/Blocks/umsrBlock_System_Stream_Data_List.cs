@@ -249,8 +249,8 @@ namespace valleLia.Blocks
             ParamBitField?.AllPropertychanged();
             DigiStateIn = 0;
             DigiStateIn = 0;
-            interval_ms_var = (int) 100;
-            send_cnt_var = (int) 0;
+            interval_ms_var = 100;
+            send_cnt_var = 0;
             in0_var = (float) 0;
             in1_var = (float) 0;
             in2_var = (float) 0;

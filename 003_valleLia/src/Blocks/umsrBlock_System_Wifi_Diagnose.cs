@@ -720,7 +720,7 @@ namespace valleLia.Blocks
             this.channel_var = (Int32)0;
             this.second_channel_var = (Int32)0;
             this.phy_mode_var = (Int32)0;
-            this.tx_power_var = (float)0F;
+            this.tx_power_var = 0F;
             this.rx_rssi_var = (Int32)0;
             this.rx_noise_floor_var = (Int32)0;
             this.rx_rate_var = (Int32)0;
@@ -1628,7 +1628,7 @@ namespace valleLia.Blocks
         /// </summary>
         public override void WriteInValaue(int valsel)
         {
-            if (!System.Threading.Monitor.TryEnter(umsrBlock.DataUpdateLock, (int)1000))
+            if (!System.Threading.Monitor.TryEnter(umsrBlock.DataUpdateLock, 1000))
                 return;
             try
             {

@@ -875,11 +875,11 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 case 0:    // IN KON 1 ""        
-                    return ((this.DigiStateIn & 0x0001) != 0) ? (double)1.0 : (double)0.0;
+                    return ((this.DigiStateIn & 0x0001) != 0) ? 1.0 : 0.0;
                 case 1:    // IN KON 2 ""        
-                    return ((this.DigiStateIn & 0x0002) != 0) ? (double)1.0 : (double)0.0; 
+                    return ((this.DigiStateIn & 0x0002) != 0) ? 1.0 : 0.0; 
                 case 2:    // IN KON 3 ""        
-                    return ((this.DigiStateIn & 0x0004) != 0) ? (double)1.0 : (double)0.0;
+                    return ((this.DigiStateIn & 0x0004) != 0) ? 1.0 : 0.0;
                 case 3:    // IN KON 1 ""        
                     return this.on_t1_var;
                 case 4:    // IN KON 2 ""        

@@ -628,7 +628,7 @@ namespace valleLia.Blocks
         {
             // All blocks share one static lock with the data update path. If the lock is not free
             // within one second, the write is dropped silently and nothing is sent.
-            if (!System.Threading.Monitor.TryEnter(umsrBlock.DataUpdateLock, (int)1000)) return;
+            if (!System.Threading.Monitor.TryEnter(umsrBlock.DataUpdateLock, 1000)) return;
             try
             {
                 byte[] daba = null;
