@@ -786,7 +786,8 @@ namespace valleLia.Blocks
         /// </summary>
         public void SetDefaults()
         {
-            // 28 bytes = five 4-byte values plus four 2-byte connection entries.
+            // DataLength is the live data from record offset 60: 8 state bytes and the five
+            // 4-byte values (bytes 60..87). The connection bytes follow it.
             DataLength = 28;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_REGLER;
             BlockName = "Regler";
@@ -832,7 +833,7 @@ namespace valleLia.Blocks
         public override void InitBlockDetails(byte id, byte[] ba, ref int pos)
         {
             // Layout: four floats, then one Int32, then four BlockId/ValSel byte pairs. That is 20
-            // + 8 = 28 bytes, which matches DataLength in SetDefaults.
+            // + 8 = 28 bytes.
             _x_var = BitConverter.ToSingle(ba, pos); pos += 4;
             _y_var = BitConverter.ToSingle(ba, pos); pos += 4;
             _k_var = BitConverter.ToSingle(ba, pos); pos += 4;

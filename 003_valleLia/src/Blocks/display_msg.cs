@@ -304,7 +304,7 @@ namespace valleLia.Blocks
         public override void InitBlockDetails(byte id, byte[] ba, ref int pos)
         {
             // Field order and sizes must match the device block layout: four i32, an 80-byte text,
-            // two u32, then three 2-byte links. This gives 112 bytes, the same as DataLength.
+            // two u32, then three 2-byte links (110 bytes).
             _fg_color_var = BitConverter.ToInt32(ba, pos); /*i32 fg_color_var*/
             pos += 4;
             _bg_color_var = BitConverter.ToInt32(ba, pos); /*i32 bg_color_var*/

@@ -162,8 +162,8 @@ namespace valleLia.Blocks
         }
 
         /// <summary>
-        /// DataLength 24 matches the record layout: four floats (16 bytes) plus three
-        /// BlockId/ValSel byte pairs (6 bytes) make 22 bytes of details.
+        /// DataLength 24 is the live data from record offset 60: 8 state bytes and the four
+        /// floats (bytes 60..83). The connection bytes follow it.
         /// </summary>
         public void SetDefaults() {
 			DataLength = 24;

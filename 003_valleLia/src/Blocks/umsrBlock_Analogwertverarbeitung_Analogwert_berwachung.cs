@@ -197,8 +197,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // Size in bytes of this block's data: 12 bytes of floats plus 6 binding bytes is 18,
-            // and the remaining 2 make up the 20.
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // floats (bytes 60..79). The connection bytes follow it.
             DataLength = 20;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
             BlockName = "Analogwertverarbeitung";

@@ -68,9 +68,9 @@ public class umsrBlock_Analogwertverarbeitung_History : umsrBlock
         /// </summary>
         public void SetDefaults()
     {
-        // The fields and connection bytes that InitBlockDetails and GetBlockDetails walk add up to
-        // 24 × 4 + 4 × 2 = 104 bytes. Any new field must be added to both methods, to
-        // BlockDataDetailsUpdate and to this length together.
+        // DataLength is the live data from record offset 60: 8 state bytes and the 25 4-byte
+        // values (bytes 60..167). The connection bytes follow it. A new value must be added to
+        // InitBlockDetails, GetBlockDetails, BlockDataDetailsUpdate and this length together.
         DataLength = 108;
 
         BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;

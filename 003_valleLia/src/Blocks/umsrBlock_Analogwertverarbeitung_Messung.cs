@@ -140,9 +140,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // 16 bytes of payload: two 4-byte floats (x_var, y_var) followed by two connection
-            // pairs of BlockId and ValSel (2 + 2 bytes). This matches exactly what
-            // InitBlockDetails reads and what GetBlockDetails writes.
+            // DataLength is the live data from record offset 60: 8 state bytes and the two
+            // floats x_var and y_var (bytes 60..75). The connection bytes follow it.
             DataLength = 16; //Laenge der Nutzdaten im Funktionruf
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
             BlockName = @"Analogwertverarbeitung";

@@ -150,9 +150,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // 20 bytes: three 4-byte floats (12) plus three connection pairs of BlockId and ValSel
-            // (6) makes 18. The length set here is 20, two bytes more than InitBlockDetails reads
-            // and GetBlockDetails writes.
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // floats (bytes 60..79). The connection bytes follow it.
             DataLength = 20; //Laenge der Nutzdaten im Funktionruf
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
             BlockName = @"Analogwertverarbeitung";

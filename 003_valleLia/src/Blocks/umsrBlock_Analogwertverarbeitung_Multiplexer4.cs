@@ -81,8 +81,8 @@ namespace valleLia.Blocks
 		
 				public void SetDefaults()
 		{
-			// DataLength stays 28 while the detail layout written below spans 32 bytes from pos,
-			// so DataLength does not equal that span.
+			// DataLength is the live data from record offset 60: 8 state bytes and the five
+			// floats (bytes 60..87). The connection bytes follow it.
 			DataLength = 28;
 			BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
 			BlockName = "Analogwertverarbeitung";

@@ -180,8 +180,8 @@ namespace valleLia.Blocks
 
 		public void SetDefaults()
 		{
-			// DataLength of 24 matches the detail layout: four floats of 4 bytes each plus three
-			// connections of 2 bytes each, so 16 + 6 = 24.
+			// DataLength is the live data from record offset 60: 8 state bytes and the four
+			// floats (bytes 60..83). The connection bytes follow it.
 			base.DataLength = 24;
 			base.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
 			base.BlockName = "Analogwertverarbeitung";

@@ -177,8 +177,8 @@ namespace valleLia.Blocks
         /// </summary>
         public override void SetDefaults()
         {
-            // The layout written by GetBlockDetails uses 34 bytes: seven 4-byte values (28 bytes)
-            // followed by three pairs of link bytes (6 bytes).
+            // DataLength is the live data from record offset 60: 8 state bytes and the seven
+            // 4-byte values (bytes 60..95). The connection bytes follow it.
             DataLength = 36;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
             BlockName = API_Strings.BFGroup__analogwertverarbeitung__Name;

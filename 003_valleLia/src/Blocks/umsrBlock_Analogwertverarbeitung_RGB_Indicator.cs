@@ -101,8 +101,8 @@ namespace valleLia.Blocks {
 		}
 
 		public override void SetDefaults() {
-			// The value section written by GetBlockDetails is 32 bytes. Together with the wiring
-			// pairs it comes to 50.
+			// DataLength is the live data from record offset 60: 8 state bytes and the eight
+			// 4-byte values (bytes 60..99). The connection bytes follow it.
 			DataLength = 40;
 
 			BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;

@@ -131,8 +131,8 @@ namespace valleLia.Blocks
         /// </summary>
         public void SetDefaults()
         {
-            // 20 bytes of floats plus 8 connection bytes, as in InitBlockDetails and
-            // GetBlockDetails.
+            // DataLength is the live data from record offset 60: 8 state bytes and the five
+            // floats (bytes 60..87). The connection bytes follow it.
             DataLength = 28;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
             BlockName = "Analogwertverarbeitung";
@@ -172,8 +172,7 @@ namespace valleLia.Blocks
         {
 			// Block data layout, in this order: five 4-byte floats (signal, a0, a1, out, a2) and
 			// then four pairs of BlockId/ValSel bytes for the inputs. That is 5*4 + 4*2 = 28
-			// bytes, which matches DataLength in SetDefaults. Any change here must be mirrored in
-			// GetBlockDetails and in DataLength.
+			// bytes. Any change here must be mirrored in GetBlockDetails and in DataLength.
 			_signal_var = BitConverter.ToSingle(ba, pos); pos += 4;
 			_a0_var = BitConverter.ToSingle(ba, pos); pos += 4;
 			_a1_var = BitConverter.ToSingle(ba, pos); pos += 4;

@@ -60,8 +60,8 @@ namespace valleLia.Blocks {
         //Defaultwerte 
 
         public void SetDefaults() {
-            // Size in bytes of the per-block data; it differs from the 16 bytes written by
-            // GetBlockDetails.
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // floats (bytes 60..79). The connection bytes follow it.
             DataLength = 20;
             
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG; 

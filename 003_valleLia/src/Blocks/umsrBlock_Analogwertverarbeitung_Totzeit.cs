@@ -131,7 +131,7 @@ namespace valleLia.Blocks
         public int t20_var_memaddr = 92 + 8 * 8;
 
         /// <summary>
-        /// 96 + 64 = 160, the last 4-byte slot; together with the 8-byte header DataLength is 8 +
+        /// 96 + 64 = 160, the last 4-byte slot; together with the 8 state bytes DataLength is 8 +
         /// 96 = 104 bytes.
         /// </summary>
         public int ptr_var_memaddr = 96 + 8 * 8;
@@ -184,7 +184,7 @@ namespace valleLia.Blocks
         /// </summary>
         public void SetDefaults()
         {
-            // The 8 header bytes plus 24 values of 4 bytes each give 8 + 96 = 104.
+            // The 8 state bytes plus 24 values of 4 bytes each give 8 + 96 = 104.
             DataLength = 8 + 96;
 
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;

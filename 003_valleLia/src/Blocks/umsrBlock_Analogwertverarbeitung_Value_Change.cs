@@ -276,8 +276,8 @@ namespace valleLia.Blocks
         /// </summary>
         public override void SetDefaults()
         {
-            // This is the block's own data length as the base class uses it. It is separate from
-            // the byte span walked in InitBlockDetails.
+            // DataLength is the live data from record offset 60: 8 state bytes and the seven
+            // 4-byte values (bytes 60..95). The connection bytes follow it.
             this.DataLength = 36;
             this.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
             this.BlockName = _Resource.BFGroup__analogwertverarbeitung__Name;

@@ -54,7 +54,8 @@ namespace valleLia.Blocks
     }
     public void SetDefaults()
     {
-      // 16 bytes of float/int values plus 4 inputs times 2 bytes for the BlockId/ValSel pairs.
+      // DataLength is the live data from record offset 60: 8 state bytes and the four 4-byte
+      // values (bytes 60..83). The connection bytes follow it.
       DataLength = 24;
       //Required Fields
       BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ANALOGWERTVERARBEITUNG;
@@ -109,8 +110,7 @@ namespace valleLia.Blocks
       this._y_var = BitConverter.ToSingle(ba, pos); pos += 4;
       this._param_var = BitConverter.ToInt32(ba, pos); pos += 4;
       this._time_var = BitConverter.ToInt32(ba, pos); pos += 4;
-      // Only the four inputs carry a source pair here, eight bytes in all. With the 16 value bytes
-      // that makes the 24 set as DataLength in SetDefaults.
+      // Only the four inputs carry a source pair here, eight bytes in all.
       this.Reset_Connection.BlockId = ba[pos]; pos += 1;
       this.Reset_Connection.ValSel = ba[pos]; pos += 1;
       this.X_Connection.BlockId = ba[pos]; pos += 1;

@@ -188,8 +188,8 @@ namespace valleLia.Blocks
         /// </summary>
         public override void SetDefaults()
         {
-            // 80 bytes of detail data. The fields below use 60 bytes and the nine connection pairs
-            // use 18, which is 78 bytes in total.
+            // DataLength is the live data from record offset 60 up to the connection bytes at 140:
+            // 8 state bytes, 12 GPIO bytes and the values (80..139).
             DataLength = 80;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIN;
             BlockName = API_Strings.BFGroup__din__Name;

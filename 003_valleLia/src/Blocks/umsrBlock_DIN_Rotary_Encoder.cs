@@ -717,8 +717,8 @@ namespace valleLia.Blocks
         //-----------------------------------------------------------------------------
         public override void SetDefaults()
         {
-            // This is the byte count the block reports for its data record. It is kept as a number
-            // of its own and is not computed from the fields read in InitBlockDetails.
+            // DataLength is the live data from record offset 60 up to the connection bytes at 155:
+            // 8 state bytes, 12 GPIO bytes and the values (80..154).
             DataLength = 95;    //num bytes
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIN;
             BlockName = API_Strings.BFGroup__din__Name;

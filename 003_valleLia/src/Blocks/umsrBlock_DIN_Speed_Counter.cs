@@ -199,8 +199,8 @@ namespace valleLia.Blocks
             GPIOPinDesc = "GPIO-Nr für  den Impulse-Eingang";
 
           
-            // Size of this block's data area, not counting the 34 bytes serialized by
-            // GetBlockDetails.
+            // DataLength is the live data from record offset 60 up to the connection bytes at 108:
+            // 8 state bytes, 12 GPIO bytes and the values (80..107).
             DataLength = 48;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIN;
             BlockName = Resources.API_Strings.BFGroup__din__Name;

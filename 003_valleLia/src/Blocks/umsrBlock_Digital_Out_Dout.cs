@@ -113,8 +113,8 @@ namespace valleLia.Blocks
         /// </summary>
         public void SetDefaults()
         {
-            // Block size in the device's configuration memory. WriteInValaue addresses blocks in
-            // 200-byte steps, so this value stays below that stride.
+            // DataLength is the live data from record offset 60: 8 state bytes and 12 GPIO bytes
+            // (bytes 60..79). The connection bytes follow it.
             DataLength = 20;        // gesamt Datenlänge dieses Block
 
             UseGPIOPin = true;

@@ -84,7 +84,8 @@ namespace valleLia.Blocks
         /// </summary>
         public void SetDefaults()
         {
-            // Must stay within the 200-byte block stride that WriteInValaue uses for addressing.
+            // DataLength is the live data from record offset 60: 8 state bytes and 12 GPIO bytes
+            // (bytes 60..79). The connection bytes follow it.
             DataLength = 20;        // gesamt Datenlänge dieses Block
 
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITAL_OUT;

@@ -70,7 +70,8 @@ namespace valleLia
             /// </summary>
             public void SetDefaults()
             {
-                // Block size; it must fit inside the 200-byte address stride per block id.
+                // DataLength is the live data from record offset 60: 8 state bytes and 12 GPIO
+                // bytes (bytes 60..79). The connection bytes follow it.
                 DataLength = 20;        // gesamt Datenlänge dieses Block
 
                 BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITAL_OUT;

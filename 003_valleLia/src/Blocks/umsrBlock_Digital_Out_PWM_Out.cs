@@ -61,8 +61,8 @@ namespace valleLia
             /// </summary>
             public void SetDefaults()
             {
-                // Block size; it must stay within the 200-byte per-id address stride used for
-                // writes.
+                // DataLength is the live data from record offset 60: 8 state bytes and 12 GPIO
+                // bytes (bytes 60..79). The connection bytes follow it.
                 DataLength = 20;        // gesamt Datenlänge dieses Block
 
                 BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITAL_OUT;

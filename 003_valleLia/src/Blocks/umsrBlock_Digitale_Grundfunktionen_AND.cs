@@ -163,8 +163,7 @@ namespace valleLia.Blocks
         public override void InitBlockDetails(byte id, byte[] ba, ref int pos)
         {
             // Layout after pos: 4-byte bin_var, then a (BlockId, ValSel) byte pair for each input
-            // A to D, 12 bytes in all, which matches DataLength. GetBlockDetails writes the same
-            // order; keep both in step.
+            // A to D, 12 bytes in all. GetBlockDetails writes the same order; keep both in step.
             _bin_var = BitConverter.ToInt32(ba, pos);
             pos += 4;
 

@@ -131,8 +131,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // Size of the detail area: three 4-byte ints would be 12, but here it is two ints (8)
-            // plus four link bytes (4), giving 12. DataLength is 16 as given.
+            // DataLength is the live data from record offset 60: 8 state bytes and the two
+            // Int32 values (bytes 60..75). The connection bytes follow it.
             DataLength = 16;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
             BlockName = "Digitale Grundfunktionen";

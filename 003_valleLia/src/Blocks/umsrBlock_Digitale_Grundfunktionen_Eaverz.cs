@@ -142,8 +142,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // The detail area holds three 4-byte ints (12) plus six link bytes (6). DataLength is
-            // 20 as given.
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // Int32 values (bytes 60..79). The connection bytes follow it.
             DataLength = 20;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
             BlockName = "Digitale Grundfunktionen";

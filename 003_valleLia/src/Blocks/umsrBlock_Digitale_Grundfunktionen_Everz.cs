@@ -133,8 +133,8 @@ namespace valleLia.Blocks
         }
 
         /// <summary>
-        /// DataLength 0x10 is 16 bytes: two Int32 values (8) and four connection bytes (4) make 12.
-        /// This is the size InitBlockDetails and GetBlockDetails walk through.
+        /// DataLength 0x10 is the live data from record offset 60: 8 state bytes and the two
+        /// Int32 values (bytes 60..75). The connection bytes follow it.
         /// </summary>
         public void SetDefaults()
         {

@@ -107,8 +107,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // DataLength is 8 bytes, while InitBlockDetails and GetBlockDetails use 6 of them,
-            // three connection pairs.
+            // DataLength is the 8 state bytes from record offset 60; the three connection pairs
+            // follow them.
             DataLength = 0x08;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
             BlockName = "Digitale Grundfunktionen";

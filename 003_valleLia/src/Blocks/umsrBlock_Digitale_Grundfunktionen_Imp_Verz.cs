@@ -211,8 +211,8 @@ namespace valleLia.Blocks
         /// </summary>
         public override void SetDefaults()
         {
-            // The detail layout is 8 bytes of times plus 8 connection bytes, which gives this
-            // fixed size of 16.
+            // DataLength is the live data from record offset 60: 8 state bytes and the two
+            // Int32 times (bytes 60..75). The connection bytes follow it.
             DataLength = 16; // use fix variable block size
 
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;

@@ -174,7 +174,8 @@ namespace valleLia.Blocks
         /// </summary>
         public void SetDefaults()
         {
-            // The detail section is 12 bytes: 4 bytes for bin_var plus four 2-byte input bindings.
+            // DataLength is the live data from record offset 60: 8 state bytes and the 4-byte
+            // bin_var (bytes 60..71). The connection bytes follow it.
             DataLength = 12;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
             BlockName = "Digitale Grundfunktionen";
@@ -214,9 +215,8 @@ namespace valleLia.Blocks
         public override void InitBlockDetails(byte id, byte[] ba, ref int pos)
         {
             // Layout of this block's detail section is fixed: 4 bytes bin_var, then one
-            // BlockId/ValSel byte pair each for IN_A to IN_D, 12 bytes in all, which is the
-            // DataLength set in SetDefaults. GetBlockDetails must write the same fields in the
-            // same order.
+            // BlockId/ValSel byte pair each for IN_A to IN_D, 12 bytes in all. GetBlockDetails
+            // must write the same fields in the same order.
             _bin_var = BitConverter.ToInt32(ba, pos);
             pos += 4;
 

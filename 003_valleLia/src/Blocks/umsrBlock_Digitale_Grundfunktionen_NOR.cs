@@ -174,8 +174,8 @@ namespace valleLia.Blocks
 
         /// <summary>
         /// Reads the detail section in a fixed order: bin_var as a little-endian Int32, then the
-        /// BlockId and ValSel pairs for A, B, C and D. This order must match GetBlockDetails and
-        /// the 12 bytes set in DataLength, or every later field is read from the wrong offset.
+        /// BlockId and ValSel pairs for A, B, C and D. This order must match GetBlockDetails, or
+        /// every later field is read from the wrong offset.
         /// </summary>
         public override void InitBlockDetails(byte id, byte[] ba, ref int pos)
         {

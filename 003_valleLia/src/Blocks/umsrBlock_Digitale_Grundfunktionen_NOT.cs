@@ -80,8 +80,8 @@ namespace valleLia.Blocks
         //set defaults
         public void SetDefaults()
         {
-            // DataLength is 8 even though the shown detail section holds only 2 bytes, so the
-            // remaining length is left to the base layout.
+            // DataLength is the 8 state bytes from record offset 60; the connection pair follows
+            // them.
             DataLength = 8;
 
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;

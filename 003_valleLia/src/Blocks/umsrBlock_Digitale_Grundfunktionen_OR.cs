@@ -718,7 +718,8 @@ namespace valleLia.Blocks
 
     public void SetDefaults()
     {
-      // RS detail layout is four bytes: BlockId and ValSel for set, then for reset.
+      // DataLength is the 8 state bytes from record offset 60; the set and reset connection
+      // pairs follow them.
       DataLength = 8;
       // Übernimmt den Wert für BlockName und BlockLabel
       BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;

@@ -65,9 +65,8 @@ namespace valleLia.Blocks {
     }
 
     public void SetDefaults() {
-      // 16 bytes of payload: two Int32 values (8 bytes) plus three link pairs of BlockId and
-      // ValSel (6 bytes). This count must match what InitBlockDetails reads and GetBlockDetails
-      // writes.
+      // DataLength is the live data from record offset 60: 8 state bytes and the two Int32
+      // values (bytes 60..75). The connection bytes follow it.
       DataLength = 16;
       BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
       BlockName = "Digitale Grundfunktionen";

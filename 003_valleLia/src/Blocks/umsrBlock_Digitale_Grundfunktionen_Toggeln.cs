@@ -76,8 +76,8 @@ namespace valleLia.Blocks
 
         public override void SetDefaults()
         {
-            // The declared record length for this block. The block-specific part read and written
-            // here is only the two bytes of the input binding.
+            // DataLength is the 8 state bytes from record offset 60; the input connection pair
+            // follows them.
             this.DataLength = 8;
             this.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
             this.BlockName = API_Strings.BFGroup__digitale_grundfunktionen__Name;

@@ -58,8 +58,8 @@ namespace valleLia.Blocks {
     }
 
     public void SetDefaults() {
-      // 12 bytes: time_var (4 bytes) and two link pairs (4 bytes) account for only 8 of them.
-      // InitBlockDetails and GetBlockDetails move pos by 8.
+      // DataLength is the live data from record offset 60: 8 state bytes and the 4-byte time_var
+      // (bytes 60..71). The connection bytes follow it.
       DataLength = 12;
       BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DIGITALE_GRUNDFUNKTIONEN;
       BlockName = "Digitale Grundfunktionen";

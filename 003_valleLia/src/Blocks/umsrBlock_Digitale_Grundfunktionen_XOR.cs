@@ -196,8 +196,8 @@ namespace valleLia.Blocks {
 
         /// <summary>
         /// Reads the block detail layout: bin_var as 4 bytes in BitConverter byte order, then one
-        /// BlockId byte and one ValSel byte for each input A to D. That is 12 bytes in all,
-        /// matching DataLength. The order must stay the same as in GetBlockDetails.
+        /// BlockId byte and one ValSel byte for each input A to D. That is 12 bytes in all. The
+        /// order must stay the same as in GetBlockDetails.
         /// </summary>
         public override void InitBlockDetails(byte id, byte[] ba, ref int pos)
         {

@@ -88,7 +88,8 @@ namespace valleLia.Blocks {
         }
 
         /// <summary>
-        /// DataLength stays at 12, though InitBlockDetails and GetBlockDetails use only 8 bytes.
+        /// DataLength is the live data from record offset 60: 8 state bytes and the 4-byte count
+        /// (bytes 60..71). The connection bytes follow it.
         /// </summary>
         public void SetDefaults()
         {

@@ -106,8 +106,8 @@ namespace valleLia.Blocks
         /// </summary>
         public override void SetDefaults()
         {
-            // Block payload size in bytes. The detail record below uses 42 of them: six 4-byte
-            // values (24) plus nine 2-byte input links (18).
+            // DataLength is the live data from record offset 60 up to the connection bytes at 104:
+            // 8 state bytes, 12 GPIO bytes and the six 4-byte values (80..103).
             DataLength = 44;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
             BlockName = Resources.API_Strings.BFGroup__display__Name;

@@ -447,8 +447,8 @@ namespace valleLia.Blocks
 
 		public override void SetDefaults()
 		{
-			// DataLength is 16 bytes, which differs from the 20-byte detail record read by
-			// InitBlockDetails.
+			// DataLength is the live data from record offset 60: 8 state bytes and the two
+			// Int32 values (bytes 60..75). The connection bytes follow it.
 			DataLength = 16;
 			BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
 			BlockName = valleLia.Resources.API_Strings.BFGroup__display__Name;

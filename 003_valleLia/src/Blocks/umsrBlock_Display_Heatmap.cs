@@ -189,9 +189,8 @@ namespace valleLia.Blocks
         /// </summary>
         public override void SetDefaults()
         {
-            // DataLength 88 matches the stream read by InitBlockDetails: 20 four-byte values make
-            // 80 bytes, but the 15 input connections add 30 more bytes, so a reader must not
-            // assume the two agree.
+            // DataLength is the live data from record offset 60: 8 state bytes and the 20
+            // four-byte values (bytes 60..147). The connection bytes follow it.
             DataLength = 88;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
             BlockName = valleLia.Resources.API_Strings.BFGroup__display__Name;

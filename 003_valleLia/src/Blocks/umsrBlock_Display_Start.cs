@@ -108,8 +108,8 @@ namespace valleLia.Blocks
 
         public override void SetDefaults()
         {
-            // Length of this block's detail data; the detail methods move 4 + 4 + 1 + 1 + 1 + 1 =
-            // 12 bytes.
+            // DataLength is the live data from record offset 60: 8 state bytes and the two
+            // Int32 colours (bytes 60..75). The connection bytes follow it.
             this.DataLength = 16;
             this.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_DISPLAY;
             this.BlockName = (string)API_Strings.BFGroup__display__Name;

@@ -83,8 +83,8 @@ namespace valleLia.Blocks
 
         public override void SetDefaults()
         {
-            // 20 bytes equals the three 4-byte values read in InitBlockDetails plus three
-            // BlockId/ValSel pairs: 12 + 6.
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // 4-byte values (bytes 60..79). The connection bytes follow it.
             this.DataLength = 20;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FARBEN;
             BlockName = API_Strings.BFGroup__farben__Name;

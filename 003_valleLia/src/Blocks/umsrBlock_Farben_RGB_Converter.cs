@@ -75,8 +75,8 @@ namespace valleLia.Blocks
 
         public override void SetDefaults()
         {
-            // 17 bytes = two 4-byte colours, the one-byte rgbswap, and one BlockId/ValSel pair: 8
-            // + 1 + 2.
+            // DataLength is the live data from record offset 60: 8 state bytes, the two 4-byte
+            // colours and the one-byte rgbswap (bytes 60..76). The connection bytes follow it.
             this.DataLength = 17;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FARBEN;
             BlockName = API_Strings.BFGroup__farben__Name;

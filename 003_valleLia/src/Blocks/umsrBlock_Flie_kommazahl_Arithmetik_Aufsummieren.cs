@@ -175,8 +175,8 @@ namespace valleLia.Blocks
 
 		public override void SetDefaults()
 		{
-			// 24 bytes covers the 22 bytes of variables and pointers handled by InitBlockDetails
-			// and GetBlockDetails.
+			// DataLength is the live data from record offset 60: 8 state bytes and the four
+			// 4-byte values (bytes 60..83). The connection bytes follow it.
 			DataLength = 24;
 			BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FLIESSKOMMAZAHL_ARITHMETIK;
 			BlockName = valleLia.Resources.API_Strings.BFGroup__fliesskommazahl_arithmetik__Name;

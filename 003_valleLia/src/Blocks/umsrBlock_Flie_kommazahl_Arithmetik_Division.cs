@@ -93,8 +93,8 @@ namespace valleLia.Blocks
         }
         public  void SetDefaults()
         {
-            // Payload size in bytes: three 4-byte floats plus four connection bytes make 16, yet 8
-            // + 2 * 6 gives 20, so the value is kept as it stands.
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // floats (bytes 60..79). The connection bytes follow it.
             DataLength = 8 + 2 * 6;
 
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FLIESSKOMMAZAHL_ARITHMETIK;

@@ -247,8 +247,8 @@ namespace valleLia.Blocks
         }
         public void SetDefaults()
         {
-            // Payload is 4 + 2 * 6 = 16 bytes declared, while the read and write paths use 10: two
-            // floats and two connection bytes.
+            // DataLength is the live data from record offset 60: 8 state bytes and the two
+            // floats (bytes 60..75). The connection bytes follow it.
             DataLength = 4 + 2 * 6;
 
 

@@ -76,7 +76,8 @@ public class umsrBlock_Fließkommazahl_Arithmetik_Mean : umsrBlock
 
     public void SetDefaults()
     {
-        // Matches the offset span: 28 bytes run from offset 68 to the end of min_var at 88.
+        // DataLength is the live data from record offset 60: 8 state bytes and the five floats
+        // (bytes 60..87, min_var last). The connection bytes follow it.
         DataLength = 28;
 
         BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FLIESSKOMMAZAHL_ARITHMETIK;

@@ -105,8 +105,8 @@ namespace valleLia.Blocks
         }
         public void SetDefaults()
         {
-            // DataLength 20 covers at least the 14 bytes written by InitBlockDetails and
-            // GetBlockDetails (three floats plus two link byte pairs).
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // floats (bytes 60..79). The connection bytes follow it.
             DataLength = 20; //init from block code
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FLIESSKOMMAZAHL_ARITHMETIK; // init from block code
             BlockName = "Fließkommazahl Arithmetik"; // init from block code

@@ -84,7 +84,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // Byte size of this block's data record in the device image.
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // floats (bytes 60..79). The connection bytes follow it.
             DataLength = 20; //aus branotro - umsrBlock - UMSR_BLOCK_DATA_LENGTH 
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FLIESSKOMMAZAHL_ARITHMETIK; //aus branotro - umsrSystem.h - UMSR_BLOCKCODE 
             BlockName = "Fließkommazahl Arithmetik"; //aus branotro - umsrBlock - UMSRBLOCK_NAME 

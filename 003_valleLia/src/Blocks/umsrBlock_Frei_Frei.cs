@@ -43,7 +43,7 @@ namespace valleLia.Blocks
 
         public override void SetDefaults()
         {
-            // Record size for this block type in the device image.
+            // DataLength is the 8 state bytes from record offset 60.
             DataLength = 8; //aus branotro - umsrBlock - UMSR_BLOCK_DATA_LENGTH 
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_FREI; //aus branotro - umsrSystem.h - UMSR_BLOCKCODE 
             BlockName = "Frei"; //aus branotro - umsrBlock - UMSRBLOCK_NAME 

@@ -99,8 +99,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // Twelve bytes of values plus four wiring bytes make sixteen of the twenty declared
-            // bytes; DataLength must match what the device expects for this block.
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // 4-byte values (bytes 60..79). The connection bytes follow it.
             DataLength = 20;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_GANZZAHL_ARITHMETIK;
             BlockName = "Ganzzahl Arithmetik";

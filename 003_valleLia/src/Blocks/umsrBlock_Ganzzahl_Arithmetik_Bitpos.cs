@@ -78,7 +78,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // Two int32 values and two wiring bytes fill ten of the sixteen declared bytes.
+            // DataLength is the live data from record offset 60: 8 state bytes and the two Int32
+            // values (bytes 60..75). The connection bytes follow it.
             DataLength = 16;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_GANZZAHL_ARITHMETIK;
             BlockName = "Ganzzahl Arithmetik";

@@ -131,8 +131,8 @@ namespace valleLia.Blocks
         /// </summary>
         public void SetDefaults()
         {
-            // Ten bytes are read and written by the detail methods, so any extra length lies
-            // outside what this class parses.
+            // DataLength is the live data from record offset 60: 8 state bytes and the two Int32
+            // values (bytes 60..75). The connection bytes follow it.
             DataLength = 16;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_GANZZAHL_ARITHMETIK;  // Ganzzahl Arithmetik
             BlockName = "Ganzzahl Arithmetik";

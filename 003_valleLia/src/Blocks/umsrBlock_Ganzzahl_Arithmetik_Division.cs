@@ -68,9 +68,8 @@ namespace valleLia.Blocks
         /// </summary>
         public void SetDefaults()
         {
-            // Payload size for this function: three Int32 values (12 bytes) plus four connection
-            // bytes give 16, so the expression 4*4+4 = 20 reserves 4 more bytes than
-            // InitBlockDetails reads.
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // Int32 values (bytes 60..79). The connection bytes follow it.
             DataLength = (byte)(sizeof(Int32) * 4 + 4);
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_GANZZAHL_ARITHMETIK;
             BlockName = "Ganzzahl Arithmetik";

@@ -55,8 +55,8 @@ namespace valleLia.Blocks
         /// </summary>
         public void SetDefaults()
         {
-            // Payload size: four Int32 values (16 bytes) plus six connection bytes give 22, while
-            // 4*4+8 = 24 reserves two more bytes than InitBlockDetails reads.
+            // DataLength is the live data from record offset 60: 8 state bytes and the four
+            // Int32 values (bytes 60..83). The connection bytes follow it.
             DataLength = (byte)(sizeof(Int32) * 4 + 8);
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_GANZZAHL_ARITHMETIK;
             BlockName = "Ganzzahl Arithmetik";

@@ -118,8 +118,9 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // The payload excludes the 3 leading bytes: id, blockinfo and fktblockinfo.
-            DataLength = 20; // length of BlockInit Data without the first 3 bytes (id, blockinfo, fktblockinfo)
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // Int32 values (bytes 60..79). The connection bytes follow it.
+            DataLength = 20;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_GANZZAHL_ARITHMETIK;
             BlockName = "Ganzzahl Arithmetik"; // Blockname like Dashboard page header, ...
             BlockLabel = "N"; // short Label 1 ... 2 letters for small blocks

@@ -66,9 +66,8 @@ namespace valleLia.Blocks
             InitByExtCode();
         }
         /// <summary>
-        /// Fixed identity and layout of the block. DataLength 20 equals the three 4-byte values
-        /// plus four wiring bytes that InitBlockDetails and GetBlockDetails use: 12 + 4 = 16, with
-        /// the rest of the 20 not touched here.
+        /// Fixed identity and layout of the block. DataLength 20 is the live data from record
+        /// offset 60: 8 state bytes and the three Int32 values (bytes 60..79).
         /// </summary>
         public void SetDefaults()
         {

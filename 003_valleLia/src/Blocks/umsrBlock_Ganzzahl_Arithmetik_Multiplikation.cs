@@ -62,8 +62,8 @@ namespace valleLia.Blocks
             InitByExtCode();
         }
         /// <summary>
-        /// Fixed identity and layout. DataLength 20 covers the 12 bytes of values and 4 wiring
-        /// bytes that the read and write methods use.
+        /// Fixed identity and layout. DataLength 20 is the live data from record offset 60: 8
+        /// state bytes and the three Int32 values (bytes 60..79).
         /// </summary>
         public void SetDefaults()
         {

@@ -108,8 +108,8 @@ namespace valleLia.Blocks
 
 		public void SetDefaults()
 		{
-			// 24 bytes = four int32 values (16) plus a BlockId/ValSel byte pair for each of the
-			// two inputs (4), as read by InitBlockDetails; the remaining 4 are not read there.
+			// DataLength is the live data from record offset 60: 8 state bytes and the four
+			// Int32 values (bytes 60..83). The connection bytes follow it.
 			DataLength = 24;
 			BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_GANZZAHL_ARITHMETIK;
 			BlockName  = "Ganzzahl Arithmetik";

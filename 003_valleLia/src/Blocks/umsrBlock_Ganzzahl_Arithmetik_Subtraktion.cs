@@ -73,8 +73,8 @@ namespace valleLia.Blocks
 
 		public void SetDefaults()
 		{
-			// 20 bytes = three int32 values (12) plus a BlockId/ValSel byte pair for each of the
-			// two inputs (4), as read by InitBlockDetails; the remaining 4 are not read there.
+			// DataLength is the live data from record offset 60: 8 state bytes and the three
+			// Int32 values (bytes 60..79). The connection bytes follow it.
 			DataLength = 20;
 			BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_GANZZAHL_ARITHMETIK;
 			BlockName  = "Ganzzahl Arithmetik";

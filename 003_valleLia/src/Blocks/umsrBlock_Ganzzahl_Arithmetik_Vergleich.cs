@@ -256,8 +256,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // Config size reported for this block. The detail layout read and written below takes
-            // 16 bytes of it.
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // Int32 values (bytes 60..79). The connection bytes follow it.
             DataLength = 20;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_GANZZAHL_ARITHMETIK;
             BlockName = "Ganzzahl Arithmetik";

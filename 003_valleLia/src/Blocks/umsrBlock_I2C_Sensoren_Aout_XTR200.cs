@@ -337,8 +337,8 @@ namespace valleLia.Blocks
             {
             HasDoc = true;
             DocFileName = "AOut_XTR200";
-            // DataLength 60 matches var_mem_offset_addr 60, where DigiStateIn and DigiStateOut are
-            // bound. The block's numeric variables begin after this, at offset 80.
+            // DataLength is the live data from record offset 60 up to the connection bytes at 120:
+            // 8 state bytes, 12 GPIO bytes and the values (80..119).
             DataLength = 60;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
             BlockName = Resources.API_Strings.BFGroup__i2c_sensoren__Name;

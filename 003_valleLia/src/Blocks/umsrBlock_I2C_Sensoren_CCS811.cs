@@ -85,8 +85,8 @@ namespace valleLia.Blocks
         public override void SetDefaults()
         {
 
-            // This must equal the bytes handled by InitBlockDetails and GetBlockDetails: 6×4 value
-            // bytes plus 2 connection bytes make 26 of these 44.
+            // DataLength is the live data from record offset 60 up to the connection bytes at 104:
+            // 8 state bytes, 12 GPIO bytes and the six 4-byte values (80..103).
             this.DataLength = 44;
 
             this.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;

@@ -117,8 +117,10 @@ namespace valleLia.Blocks {
 		}
 
 		/// <summary>
-		/// DataLength, BlockCode and FunctionCode identify this block type to the device, so they
-		/// must match what the device expects for this function.
+		/// BlockCode and FunctionCode identify this block type to the device, so they must match
+		/// what the device expects for this function. DataLength is the live data from record
+		/// offset 60 up to the connection bytes at 117: 8 state bytes, 12 GPIO bytes and the
+		/// values (80..116).
 		/// </summary>
 		public override void SetDefaults() {
 			this.DataLength = 57;

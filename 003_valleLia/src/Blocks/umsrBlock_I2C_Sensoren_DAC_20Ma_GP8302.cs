@@ -70,8 +70,8 @@ namespace valleLia.Blocks
         
         public override void SetDefaults()
         {
-            // Twenty bytes of values plus ten bytes of connections are serialized in the details
-            // methods below.
+            // DataLength is the live data from record offset 60 up to the connection bytes at 100:
+            // 8 state bytes, 12 GPIO bytes and the five 4-byte values (80..99).
             DataLength = 40;
             BlockCode =   UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
             BlockName =   Resources.API_Strings.BFGroup__i2c_sensoren__Name;

@@ -784,8 +784,8 @@ namespace valleLia.Blocks
         /// </summary>
         override public void SetDefaults()
         {
-            // DataLength counts the stored block details; InitBlockDetails and GetBlockDetails
-            // move through 4 + 4 + 1 + 8 * 2 = 25 of these bytes.
+            // DataLength is the live data from record offset 60 up to the connection bytes at 89:
+            // 8 state bytes, 12 GPIO bytes and the values (80..88).
             DataLength = 29;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN;
             BlockName = global::valleLia.Resources.API_Strings.BFGroup__i2c_sensoren__Name;

@@ -88,8 +88,8 @@ namespace valleLia.Blocks {
         
         public override void SetDefaults()
         {
-            // 36 is the length of the data this block uses, and it must match the layout read and
-            // written by InitBlockDetails and GetBlockDetails.
+            // DataLength is the live data from record offset 60 up to the connection bytes at 96:
+            // 8 state bytes, 12 GPIO bytes and the values (80..95).
             this.DataLength = 36;
             this.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_I2C_SENSOREN; // blockcode
             this.BlockName = API_Strings.BFGroup__i2c_sensoren__Name;

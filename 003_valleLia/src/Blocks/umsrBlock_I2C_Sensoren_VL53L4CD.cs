@@ -57,9 +57,10 @@ namespace valleLia.Blocks
         //---- define/setup Interface --------------------------------
         public void SetDefaults()
         {
-            // 52 bytes is the size of this block's detail record: 8 ints of 4 bytes (32) plus 10
-            // connections of 2 bytes (20). It must change whenever a variable or a connection is
-            // added to InitBlockDetails, BlockDataDetailsUpdate and GetBlockDetails.
+            // DataLength is the live data from record offset 60: 8 state bytes, 12 GPIO bytes and
+            // the eight 4-byte ints (80..111). The connection bytes follow it. It must change
+            // whenever a variable is added to InitBlockDetails, BlockDataDetailsUpdate and
+            // GetBlockDetails.
             this.DataLength = 52;
 
             // Blockbeschreibung

@@ -102,7 +102,8 @@ namespace valleLia.Blocks
         //-----------------
         public void SetDefaults()
         {
-            // DataLength 16 is larger than the 10 bytes this block reads and writes itself.
+            // DataLength is the live data from record offset 60: 8 state bytes and the two
+            // Int32 values (bytes 60..75). The connection bytes follow it.
             DataLength = 16; 
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_GANZZAHL_ARITHMETIK;
             BlockName = "Ganzzahl Arithmetik";
@@ -557,7 +558,8 @@ namespace valleLia.Blocks
         //-----------------
         public void SetDefaults()
         {
-            // DataLength 20 is larger than the 14 bytes this block reads and writes itself.
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // Int32 values (bytes 60..79). The connection bytes follow it.
             DataLength = 20;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_GANZZAHL_ARITHMETIK;
             BlockName = "Ganzzahl Arithmetik";

@@ -255,8 +255,9 @@ namespace valleLia.Blocks
 		
 		public override void SetDefaults()
 		{
-			// 68 equals the fifteen 4-byte values (60) plus the four 2-byte connection entries
-			// (8). The six labels, at offsets 136 to 195, are not counted in it.
+			// DataLength is the live data from record offset 60: 8 state bytes and the fifteen
+			// 4-byte values (bytes 60..127). The connection bytes follow it; the six labels, at
+			// offsets 136 to 195, are not counted in it.
 			DataLength = 68;
 
 			BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;

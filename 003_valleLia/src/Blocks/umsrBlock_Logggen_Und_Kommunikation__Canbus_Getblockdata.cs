@@ -350,8 +350,8 @@ namespace valleLia.Blocks
         {
             HasDoc = true;
             DocFileName = "CANGetBlockData";
-            // DataLength is kept as this constant value; it is not derived from the byte layout
-            // that GetBlockDetails writes.
+            // DataLength is the live data from record offset 60 up to the connection bytes at 96:
+            // 8 state bytes and the values (68..95).
             DataLength = 36;
             BlockCode = (UMSR_BLOCKCODE)UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
             BlockName = API_Strings.BFGroup__logggen_und_kommunikation___Name;

@@ -47,9 +47,9 @@ namespace valleLia.Blocks
         /// </summary>
         public override void SetDefaults()
         {
-            // DataLength 100 covers the 12 value bytes, the 80 label bytes and the 22 link bytes
-            // only if the base header is counted separately. Keep it in step with the layout in
-            // GetBlockDetails.
+            // DataLength is the live data from record offset 60: 8 state bytes, the 12 value bytes
+            // and the 80 label bytes (bytes 60..159). The connection bytes follow it. Keep it in
+            // step with the layout in GetBlockDetails.
             DataLength = 100;
 
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;

@@ -97,7 +97,8 @@ namespace valleLia.Blocks
         #region internals
         public void SetDefaults()
         {
-            // DataLength is 32, while InitBlockDetails consumes 28 bytes.
+            // DataLength is the live data from record offset 60: 8 state bytes and the six
+            // 4-byte values (bytes 60..91). The connection bytes follow it.
             DataLength = 32;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
             BlockName = "Loggen / Kommunikation ";

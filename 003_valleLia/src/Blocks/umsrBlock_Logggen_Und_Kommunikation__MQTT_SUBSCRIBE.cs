@@ -63,8 +63,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // DataLength covers the 20 value bytes here; the 10 link bytes in the diagram are not
-            // counted.
+            // DataLength is the live data from record offset 60: 8 state bytes and the five
+            // floats (bytes 60..87). The connection bytes follow it.
             DataLength = 28;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
             BlockName = "Loggen / Kommunikation ";

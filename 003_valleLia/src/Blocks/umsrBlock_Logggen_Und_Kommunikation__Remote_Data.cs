@@ -184,8 +184,8 @@ namespace valleLia.Blocks
             HasDoc = true;
             DocFileName = "netcom";
 
-            // Fixed data length of this block type, kept next to BlockCode and FunctionCode. It
-            // appears to identify the block together with them.
+            // DataLength is the live data from record offset 60: 8 state bytes and the fourteen
+            // 4-byte values (bytes 60..123). The connection bytes follow it.
             DataLength = 64;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
             BlockName = API_Strings.BFGroup__logggen_und_kommunikation___Name;

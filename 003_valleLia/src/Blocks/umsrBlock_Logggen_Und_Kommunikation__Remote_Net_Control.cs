@@ -821,8 +821,8 @@ namespace valleLia.Blocks
         {
             HasDoc = true;
             DocFileName = "netcom";
-            // DataLength is separate from the size of the serialised detail record, which is 17 *
-            // 4 + 16 * 2 = 100 bytes.
+            // DataLength is the live data from record offset 60: 8 state bytes and the seventeen
+            // 4-byte values (bytes 60..135). The connection bytes follow it.
             DataLength = 76;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
             BlockName = API_Strings.BFGroup__logggen_und_kommunikation___Name;

@@ -66,7 +66,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // DataLength is 32, while the detail layout read and written here uses 28 bytes.
+            // DataLength is the live data from record offset 60: 8 state bytes and the six
+            // 4-byte values (bytes 60..91). The connection bytes follow it.
             DataLength = 32;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
             BlockName = "Loggen / Kommunikation ";

@@ -99,8 +99,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // 28 bytes: five 4-byte floats (20) plus five BlockId/ValSel byte pairs (10) is 30.
-            // Check this against whatever the base class counts before changing the layout.
+            // DataLength is the live data from record offset 60: 8 state bytes and the five
+            // floats (bytes 60..87). The connection bytes follow it.
             DataLength				= 28;
             BlockCode				= UMSR_BLOCKCODE.UMSR_BLOCKCODE_LOGGGEN_UND_KOMMUNIKATION_;
             BlockName				= "Loggen / Kommunikation ";

@@ -78,8 +78,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // 12 bytes of block data: the 4-byte int plus one BlockId/ValSel pair comes to 6
-            // bytes.
+            // DataLength is the live data from record offset 60: 8 state bytes and the 4-byte int
+            // (bytes 60..71). The connection bytes follow it.
             DataLength				= 12;
             BlockCode				= UMSR_BLOCKCODE.UMSR_BLOCKCODE_MERKER_UND_DATENLISTEN;
             BlockName				= "Merker und Datenlisten";

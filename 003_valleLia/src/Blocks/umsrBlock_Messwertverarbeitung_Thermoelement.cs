@@ -214,8 +214,8 @@ namespace valleLia.Blocks
 			this.T_Ref_C_Connection.BlockId = ba[pos]; pos += 1;
 			this.T_Ref_C_Connection.ValSel = ba[pos]; pos += 1;
 			this.Min_C_Connection.BlockId = ba[pos]; pos += 1;
-			// The five floats take 20 bytes and the four connection pairs 8 more, which matches
-			// DataLength = 28; reordering here must match GetBlockDetails and the device layout.
+			// The five floats take 20 bytes and the four connection pairs 8 more; reordering here
+			// must match GetBlockDetails and the device layout.
 			this.Min_C_Connection.ValSel = ba[pos]; pos += 1;
 			this.Max_C_Connection.BlockId = ba[pos]; pos += 1;
 			this.Max_C_Connection.ValSel = ba[pos]; pos += 1;

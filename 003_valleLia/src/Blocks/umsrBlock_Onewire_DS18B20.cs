@@ -197,9 +197,9 @@ namespace valleLia.Blocks
         }
         public override void SetDefaults()
         {
-            // Size of this block's data area in the device; the variable offsets must stay inside
-            // it.
-            DataLength = 40; //4 Byte Param, 32 Byte Data, 4 Byte Status
+            // DataLength is the live data from record offset 60 up to the connection bytes at 100:
+            // 8 state bytes, 12 GPIO bytes and the values (80..99).
+            DataLength = 40;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ONEWIRE;  // keine Änderung
             BlockName = API_Strings.BFGroup__onewire__Name;    // Sprachabhängiger Wert
             BlockLabel = "One";                                 // Sprachabhängiger Wert

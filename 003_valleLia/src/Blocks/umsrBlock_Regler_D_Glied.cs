@@ -54,8 +54,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // 28 bytes is five 4-byte values plus three pairs of BlockId and ValSel bytes: 5 * 4 +
-            // 3 * 2 = 28.
+            // DataLength is the live data from record offset 60: 8 state bytes and the five
+            // 4-byte values (bytes 60..87). The connection bytes follow it.
             DataLength = 28;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_REGLER;
             BlockName = "Regler";

@@ -203,7 +203,8 @@ namespace valleLia.Blocks
         }
         public void SetDefaults()
         {
-            // The byte count is kept as given; it is not derived from the field sizes here.
+            // DataLength is the live data from record offset 60: 8 state bytes and the seventeen
+            // 4-byte values (bytes 60..135). The connection bytes follow it.
             DataLength = 76; /* Regler_Ext_PID_Regler*/
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_REGLER;
             BlockName = "Regler";

@@ -145,8 +145,8 @@ namespace valleLia.Blocks
         }
         public void SetDefaults()
         {
-            // 24 bytes = 4 values of 4 bytes plus 4 connection pairs of 2 bytes, matching
-            // InitBlockDetails and GetBlockDetails.
+            // DataLength is the live data from record offset 60: 8 state bytes and the four
+            // 4-byte values (bytes 60..83). The connection bytes follow it.
             DataLength = 24;  // Default belegung der Variablen gem. dem *.doc conform
 
             #region Meta-Infos zum Block übergeben
@@ -196,8 +196,7 @@ namespace valleLia.Blocks
         {
             // Device record layout read here, 16 value bytes then 8 connection bytes: K (float), T
             // (int), x (float), y (float), then a BlockId/ValSel pair each for reset, K, T and x.
-            // This totals the 24 bytes set as DataLength; GetBlockDetails must write the same
-            // order.
+            // This totals 24 bytes; GetBlockDetails must write the same order.
             _k_var = BitConverter.ToSingle(ba, pos);
             pos += 4;
             _t_var = BitConverter.ToInt32(ba, pos);

@@ -64,8 +64,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // DataLength 20 covers the detail layout of three 4-byte floats followed by four
-            // connection bytes (12 + 4 = 16).
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // floats (bytes 60..79). The connection bytes follow it.
             DataLength = 20;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_REGLER;
             BlockName = "Regler";

@@ -438,8 +438,9 @@ namespace valleLia.Blocks
 		/// </summary>
 		public void SetDefaults()
 		{
-			// DataLength, BlockCode and FunctionCode identify this block type when it is exchanged
-			// with the device.
+			// BlockCode and FunctionCode identify this block type when it is exchanged with the
+			// device. DataLength is the live data from record offset 60: 8 state bytes and the
+			// eight 4-byte values (bytes 60..99). The connection bytes follow it.
 			DataLength = 40;
 			BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_REGLER;
 			BlockName = "Regler";

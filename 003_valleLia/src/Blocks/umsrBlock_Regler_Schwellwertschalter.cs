@@ -73,7 +73,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // DataLength 20 holds three 4-byte floats plus six connection bytes (18).
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // floats (bytes 60..79). The connection bytes follow it.
             DataLength = 20;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_REGLER;
             BlockName = "Regler";

@@ -177,7 +177,8 @@ namespace valleLia.Blocks
         public void SetDefaults()
         {
             
-            // 24 bytes, matching what InitBlockDetails and GetBlockDetails read and write.
+            // DataLength is the live data from record offset 60: 8 state bytes and the four
+            // floats (bytes 60..83). The connection bytes follow it.
             DataLength = 24;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_REGLER;
             BlockName = "Regler";
@@ -209,8 +210,8 @@ namespace valleLia.Blocks
         }
 
         /// <summary>
-        /// Reads the 24 bytes given by DataLength: four 4-byte floats (time, wert, x, y), then a
-        /// BlockId/ValSel byte pair for each input in the order exe, time, Wert, x. The order must
+        /// Reads 24 bytes: four 4-byte floats (time, wert, x, y), then a BlockId/ValSel byte pair
+        /// for each input in the order exe, time, Wert, x. The order must
         /// match GetBlockDetails exactly. The caller must provide at least 24 bytes from pos, and
         /// pos ends 24 further on.
         /// </summary>

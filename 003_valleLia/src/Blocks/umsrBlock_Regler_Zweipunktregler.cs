@@ -82,7 +82,8 @@ namespace valleLia.Blocks
         // set defaults för a new block
         public void SetDefaults()
         {
-            // 28 bytes = five floats (20) plus four inputs times two bytes (8).
+            // DataLength is the live data from record offset 60: 8 state bytes and the five
+            // floats (bytes 60..87). The connection bytes follow it.
             DataLength = 28;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_REGLER;
             BlockName = "Regler";
@@ -196,7 +197,7 @@ namespace valleLia.Blocks
         {
             // Layout written here must match InitBlockDetails byte for byte: five 4-byte floats
             // (in, line2, line1, mean, diff) followed by four BlockId/ValSel pairs, 28 bytes in
-            // total, which is the DataLength set in SetDefaults.
+            // total.
             byte[] t = BitConverter.GetBytes(in_var);
             Buffer.BlockCopy(t, 0, ba, pos, t.Length);
             pos += 4;

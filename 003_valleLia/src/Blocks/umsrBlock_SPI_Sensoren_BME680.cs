@@ -260,8 +260,8 @@ namespace valleLia.Blocks
             #region MetaInfo defaults
             UseGPIOPin = true;
             GPIOPinDesc = "GPIO-Nr. an dem das CS-Signal des Sensors angeschlossen ist.";
-            // This is the block's declared data length. It is set separately and is not computed
-            // from the record layout read and written below.
+            // DataLength is the live data from record offset 60 up to the connection bytes at 129:
+            // 8 state bytes, 12 GPIO bytes and the values (80..128).
             DataLength = 69;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_SPI_SENSOREN;
             BlockName = valleLia.Resources.API_Strings.BFGroup__spi_sensoren__Name;

@@ -855,8 +855,8 @@ namespace valleLia.Blocks
             UseGPIOPin = true;
             GPIOPinDesc = "GPIO-Nr. an dem das CS-Signal des Sensors angeschlossen ist.";
 
-            // Block payload length in bytes used by the base class. It is kept independent of the
-            // 113 bytes that InitBlockDetails and GetBlockDetails move.
+            // DataLength is the live data from record offset 60 up to the connection bytes at 189:
+            // 8 state bytes, 12 GPIO bytes and the values (80..188).
             DataLength = 129;
 
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_SPI_SENSOREN;

@@ -157,8 +157,8 @@ namespace valleLia.Blocks
         {
             UseGPIOPin = true;
             GPIOPinDesc = "GPIO-Nr. an dem das CS-Signal des Sensors angeschlossen ist.";
-            // 48 bytes cover the 38-byte detail layout read and written below, plus room the base
-            // class may use.
+            // DataLength is the live data from record offset 60 up to the connection bytes at 108:
+            // 8 state bytes, 12 GPIO bytes and the values (80..107).
             DataLength = 48;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_SPI_SENSOREN;
             BlockName = API_Strings.BFGroup__spi_sensoren__Name;

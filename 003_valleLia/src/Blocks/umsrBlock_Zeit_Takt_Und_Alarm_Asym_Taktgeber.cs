@@ -218,8 +218,8 @@ namespace valleLia.Blocks
         // call this function when the block is instantiated to initialize all internal block infos
         public void SetDefaults()
         {
-            // 20 bytes: three Int32 values plus four BlockId/ValSel pairs, as laid out in
-            // InitBlockDetails.
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // Int32 values (bytes 60..79). The connection bytes follow it.
             this.DataLength = 20;
             //umsrBlockDefBase
             this.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;

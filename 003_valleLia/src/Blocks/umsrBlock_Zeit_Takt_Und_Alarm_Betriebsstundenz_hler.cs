@@ -46,8 +46,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // Must match the byte count of the detail layout below: five 4-byte ints plus four
-            // connection bytes = 24, so 28 leaves room beyond that.
+            // DataLength is the live data from record offset 60: 8 state bytes and the five
+            // Int32 values (bytes 60..87). The connection bytes follow it.
             DataLength = 28;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
             BlockName = "Zeit-, Takt- und Alarmfunktionen";

@@ -327,8 +327,8 @@ namespace valleLia.Blocks
 
         public override void SetDefaults()
         {
-            // 24 is the value the device expects for this function; it is not the 30 bytes of the
-            // detail record.
+            // DataLength is the live data from record offset 60: 8 state bytes and the four
+            // Int32 values (bytes 60..83). The connection bytes follow it.
             DataLength = 24;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
             BlockName = API_Strings.BFGroup__zeit_takt_und_alarm__Name;

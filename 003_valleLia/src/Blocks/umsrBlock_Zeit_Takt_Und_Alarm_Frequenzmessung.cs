@@ -38,8 +38,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // 12 bytes: the 4-byte float plus 2 connection bytes are 6, so part of the length is
-            // not covered by the fields shown.
+            // DataLength is the live data from record offset 60: 8 state bytes and the 4-byte
+            // float (bytes 60..71). The connection bytes follow it.
             DataLength = 12;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
             BlockName = "Zeit-, Takt- und Alarmfunktionen";

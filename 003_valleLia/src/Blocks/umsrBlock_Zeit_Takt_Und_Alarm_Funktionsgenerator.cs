@@ -63,9 +63,8 @@ namespace valleLia.Blocks
 
 		public void SetDefaults()
 		{
-			// 24 bytes is four 4-byte floats (T, A, offset, sig) plus four pairs of link bytes
-			// (BlockId, ValSel), which is exactly what InitBlockDetails reads and GetBlockDetails
-			// writes.
+			// DataLength is the live data from record offset 60: 8 state bytes and the four
+			// floats (bytes 60..83). The connection bytes follow it.
 			DataLength = 24;
 			BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
 			BlockName = ("Zeit-, Takt- und Alarmfunktionen");

@@ -56,8 +56,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // This must equal the byte count written by GetBlockDetails and read by
-            // InitBlockDetails: 3*4 + 4*2 = 20.
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // Int32 values (bytes 60..79). The connection bytes follow it.
             DataLength = 20;
 
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
@@ -114,8 +114,7 @@ namespace valleLia.Blocks
         public override void InitBlockDetails(byte id, byte[] ba, ref int pos)
         {
             // The read order here, three int32 values followed by four BlockId/ValSel byte pairs,
-            // must match GetBlockDetails exactly. Together they are 12 + 8 = 20 bytes, which is
-            // the DataLength set in SetDefaults.
+            // must match GetBlockDetails exactly. Together they are 12 + 8 = 20 bytes.
             _time_var = BitConverter.ToInt32(ba, pos); pos += 4;                 // ToInt32 converts bytes of a byte array into an Int32
             _comp_var = BitConverter.ToInt32(ba, pos); pos += 4;                 // ToInt32 converts bytes of a byte array into an Int32
             _pre_time_var = BitConverter.ToInt32(ba, pos); pos += 4;                 // ToInt32 converts bytes of a byte array into an Int32

@@ -306,10 +306,10 @@ namespace valleLia.Blocks
         }
 
         /// <summary>
-        /// Reads exactly DataLength bytes (40) starting at pos: eight little-endian Int32 values
-        /// (32 bytes), then four BlockId/ValSel byte pairs (8 bytes). The order must match
-        /// GetBlockDetails byte for byte. This method assigns the backing fields directly, so it
-        /// sends nothing to the device and raises no PropertyChanged.
+        /// Reads 40 bytes starting at pos: eight little-endian Int32 values (32 bytes), then four
+        /// BlockId/ValSel byte pairs (8 bytes). The order must match GetBlockDetails byte for
+        /// byte. This method assigns the backing fields directly, so it sends nothing to the
+        /// device and raises no PropertyChanged.
         /// </summary>
         public override void InitBlockDetails(byte id, byte[] ba, ref int pos)
         {

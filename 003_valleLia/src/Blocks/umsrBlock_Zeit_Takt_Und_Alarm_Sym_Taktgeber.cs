@@ -169,8 +169,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // DataLength is the block's data size in bytes. The detail fields handled in this
-            // class take 14 of it.
+            // DataLength is the live data from record offset 60: 8 state bytes and the two
+            // Int32 values (bytes 60..75). The connection bytes follow it.
             DataLength = 16;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
             BlockName = "Zeit-, Takt- und Alarmfunktionen";

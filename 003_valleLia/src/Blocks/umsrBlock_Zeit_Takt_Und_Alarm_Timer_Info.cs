@@ -258,8 +258,8 @@ namespace valleLia.Blocks
 
         public override void SetDefaults()
         {
-            // DataLength must agree with the number of bytes the detail read and write methods
-            // handle for this block.
+            // DataLength is the live data from record offset 60: 8 state bytes and the six
+            // Int32 values (bytes 60..91). The connection bytes follow it.
             DataLength = 32;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
             BlockName = valleLia.Resources.API_Strings.BFGroup__zeit_takt_und_alarm__Name;

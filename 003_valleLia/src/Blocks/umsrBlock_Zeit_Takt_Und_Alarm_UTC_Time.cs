@@ -109,8 +109,8 @@ namespace valleLia.Blocks
 		public override void SetDefaults()
 		{
 
-			// Matches the 16 bytes of live data: the two 4-byte timecode ints plus the remaining
-			// block data.
+			// DataLength is the live data from record offset 60: 8 state bytes and the two 4-byte
+			// timecode ints (bytes 60..75). The connection bytes follow it.
 			DataLength = 16;
 			BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
 			BlockName = Resources.API_Strings.BFGroup__zeit_takt_und_alarm__Name;

@@ -79,8 +79,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // DataLength must cover the layout here: four bytes of count plus two connection pairs
-            // (4 bytes) make 8, and the rest of the 12 is presumably handled by the base class.
+            // DataLength is the live data from record offset 60: 8 state bytes and the 4-byte count
+            // (bytes 60..71). The connection bytes follow it.
             this.DataLength = 12;
             this.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
             this.BlockName = "Zeit-, Takt- und Alarmfunktionen";

@@ -81,8 +81,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // Several related values live in the block's data: the two 4-byte times plus six link
-            // bytes make 14 of these 16 bytes.
+            // DataLength is the live data from record offset 60: 8 state bytes and the two 4-byte
+            // times (bytes 60..75). The connection bytes follow it.
             DataLength = 16;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
             BlockName = "Zeit-, Takt- und Alarmfunktionen";

@@ -127,9 +127,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // DataLength must match the bytes handled by InitBlockDetails and GetBlockDetails:
-            // five Int32 values (20 bytes) plus two connection bytes make 22, and the rest of the
-            // 28 is presumably consumed by the base class.
+            // DataLength is the live data from record offset 60: 8 state bytes and the five
+            // Int32 values (bytes 60..87). The connection bytes follow it.
             this.DataLength = 28;
             this.BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZEIT_TAKT_UND_ALARM;
             this.BlockName = "Zeit-, Takt- und Alarmfunktionen";

@@ -283,8 +283,8 @@ namespace valleLia.Blocks
         }
         public override void SetDefaults()
         {
-            // Block detail bytes are 3 ints (12) plus 3 link pairs (6), which gives the 18 bytes
-            // read by InitBlockDetails.
+            // DataLength is the live data from record offset 60: 8 state bytes and the three
+            // Int32 values (bytes 60..79). The connection bytes follow it.
             DataLength = 20;
 
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZUSTANDSAUTOMAT;

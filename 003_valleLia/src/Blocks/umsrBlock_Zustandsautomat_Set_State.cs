@@ -57,8 +57,8 @@ namespace valleLia.Blocks
 
         public void SetDefaults()
         {
-            // This must equal the bytes read and written by InitBlockDetails and GetBlockDetails:
-            // 4 + 4 + 8 single bytes.
+            // DataLength is the live data from record offset 60: 8 state bytes and the two Int32
+            // values (bytes 60..75). The connection bytes follow it.
             DataLength = 16;
             // Block-Grundeinstellungen
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZUSTANDSAUTOMAT;
@@ -106,8 +106,7 @@ namespace valleLia.Blocks
         public override void InitBlockDetails(byte id, byte[] ba, ref int pos)
         {
             // The byte layout must match GetBlockDetails exactly: two little 4-byte ints, then
-            // BlockId and ValSel for set, and, stateVar and setStateNr. That is 8 + 8 = 16 bytes,
-            // matching DataLength.
+            // BlockId and ValSel for set, and, stateVar and setStateNr. That is 8 + 8 = 16 bytes.
             _statevar_var = BitConverter.ToInt32(ba, pos);
             pos += 4;
             _setstatenr_var = BitConverter.ToInt32(ba, pos);

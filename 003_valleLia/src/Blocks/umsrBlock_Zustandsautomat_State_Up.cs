@@ -89,8 +89,8 @@ namespace valleLia.Blocks
         /// </summary>
         public void SetDefaults()
         {
-            // DataLength 16 covers the block-specific detail bytes: two Int32 values (8 bytes) and
-            // three connections of two bytes each (6 bytes), so 14 of 16 are used.
+            // DataLength is the live data from record offset 60: 8 state bytes and the two Int32
+            // values (bytes 60..75). The connection bytes follow it.
             DataLength = 16;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZUSTANDSAUTOMAT;
             BlockName = "Zustandsautomaten";

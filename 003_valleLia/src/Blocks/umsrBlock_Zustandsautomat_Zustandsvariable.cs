@@ -118,8 +118,8 @@ namespace valleLia.Blocks
         }
         public void SetDefaults()
         {
-            // Number of data bytes this block uses. It is not derived from the config layout
-            // below.
+            // DataLength is the live data from record offset 60: 8 state bytes and the seven
+            // Int32 values (bytes 60..95). The connection bytes follow it.
             DataLength = 36;
             BlockCode = UMSR_BLOCKCODE.UMSR_BLOCKCODE_ZUSTANDSAUTOMAT;
             BlockName = "Zustandsautomaten";
