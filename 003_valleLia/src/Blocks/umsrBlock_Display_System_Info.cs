@@ -115,7 +115,7 @@ case 0xF6: return API_Strings.BF_display__SYSTEM_INFO__Status_PLATFORM_NOT_SUPPO
             MetaInfo.SizeY = 100;
             MetaInfo.Unit = "";
             // All 16 low setting bits are set by default.
-            MetaInfo.Setting = (int)0xFFFF;
+            MetaInfo.Setting = 0xFFFF;
             this.Param = 0;
             ParamBitField?.AllPropertychanged();
             DigiStateIn = 0;

@@ -389,7 +389,7 @@ namespace valleLia.Blocks
                         DigiStateIn &= unchecked((ushort)(65535 - (int)(1 << 0)));
                     break;
                 case (1):
-                    rgb_color_var = val == true ? (Int32)1 : (Int32)0;
+                    rgb_color_var = val == true ? 1 : 0;
                     break;
                 case (2):
                     // A bool is stored as 1 or 0. Each of these calls goes through the setter,

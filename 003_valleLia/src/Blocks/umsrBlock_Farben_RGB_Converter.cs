@@ -286,7 +286,7 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 case (0):
-                    x_color_var = val == true ? (Int32)1 : (Int32)0;
+                    x_color_var = val == true ? 1 : 0;
                     break;
             }
         }

@@ -101,7 +101,7 @@ public class umsrBlock_Fließkommazahl_Arithmetik_Mean : umsrBlock
         MetaInfo.Category = "";
         MetaInfo.Unit = "";
         // 0xFFFF is cast to int, giving 65535.
-        MetaInfo.Setting=(int)0xFFFF;
+        MetaInfo.Setting=0xFFFF;
         Param = 0;
 
         InitConnektionLists();

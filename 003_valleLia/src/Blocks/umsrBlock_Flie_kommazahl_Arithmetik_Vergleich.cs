@@ -450,16 +450,16 @@ namespace valleLia.Blocks
                 // Selectors 0 to 4 map to bits 0x01, 0x02, 0x04, 0x08 and 0x10 of DigiStateOut.
                 // Selectors 16 to 20 give the negation of the same bits. For example, DigiStateOut
                 // = 0x06 gives "kl gleich" and "gleich" true, and "!kleiner" true.
-                case 0: val = (((this.DigiStateOut & (int)0x0001) != 0) ? 1 : 0) != 0 ? true : false; return true;
-                case 16: val = !((((this.DigiStateOut & (int)0x0001) != 0) ? 1 : 0) != 0 ? true : false); return true;
-                case 1: val = (((this.DigiStateOut & (int)0x0002) != 0) ? 1 : 0) != 0 ? true : false; return true;
-                case 17: val = !((((this.DigiStateOut & (int)0x0002) != 0) ? 1 : 0) != 0 ? true : false); return true;
-                case 2: val = (((this.DigiStateOut & (int)0x0004) != 0) ? 1 : 0) != 0 ? true : false; return true;
-                case 18: val = !((((this.DigiStateOut & (int)0x0004) != 0) ? 1 : 0) != 0 ? true : false); return true;
-                case 3: val = (((this.DigiStateOut & (int)0x0008) != 0) ? 1 : 0) != 0 ? true : false; return true;
-                case 19: val = !((((this.DigiStateOut & (int)0x0008) != 0) ? 1 : 0) != 0 ? true : false); return true;
-                case 4: val = (((this.DigiStateOut & (int)0x0010) != 0) ? 1 : 0) != 0 ? true : false; return true;
-                case 20: val = !((((this.DigiStateOut & (int)0x0010) != 0) ? 1 : 0) != 0 ? true : false); return true;
+                case 0: val = (((this.DigiStateOut & 0x0001) != 0) ? 1 : 0) != 0 ? true : false; return true;
+                case 16: val = !((((this.DigiStateOut & 0x0001) != 0) ? 1 : 0) != 0 ? true : false); return true;
+                case 1: val = (((this.DigiStateOut & 0x0002) != 0) ? 1 : 0) != 0 ? true : false; return true;
+                case 17: val = !((((this.DigiStateOut & 0x0002) != 0) ? 1 : 0) != 0 ? true : false); return true;
+                case 2: val = (((this.DigiStateOut & 0x0004) != 0) ? 1 : 0) != 0 ? true : false; return true;
+                case 18: val = !((((this.DigiStateOut & 0x0004) != 0) ? 1 : 0) != 0 ? true : false); return true;
+                case 3: val = (((this.DigiStateOut & 0x0008) != 0) ? 1 : 0) != 0 ? true : false; return true;
+                case 19: val = !((((this.DigiStateOut & 0x0008) != 0) ? 1 : 0) != 0 ? true : false); return true;
+                case 4: val = (((this.DigiStateOut & 0x0010) != 0) ? 1 : 0) != 0 ? true : false; return true;
+                case 20: val = !((((this.DigiStateOut & 0x0010) != 0) ? 1 : 0) != 0 ? true : false); return true;
                 // The difference as a boolean: any value other than 0 gives true.
                 case 34: val = ((float)this.delta_var) != 0 ? true : false; return true;
             }
@@ -470,16 +470,16 @@ namespace valleLia.Blocks
         {
             switch (valsel)
             {
-                case 0: val = (((this.DigiStateOut & (int)0x0001) != 0) ? 1 : 0); return true;
-                case 16: val = (((this.DigiStateOut & (int)0x0001) != 0) ? 0 : 1); return true;
-                case 1: val = (((this.DigiStateOut & (int)0x0002) != 0) ? 1 : 0); return true;
-                case 17: val = (((this.DigiStateOut & (int)0x0002) != 0) ? 0 : 1); return true;
-                case 2: val = (((this.DigiStateOut & (int)0x0004) != 0) ? 1 : 0); return true;
-                case 18: val = (((this.DigiStateOut & (int)0x0004) != 0) ? 0 : 1); return true;
-                case 3: val = (((this.DigiStateOut & (int)0x0008) != 0) ? 1 : 0); return true;
-                case 19: val = (((this.DigiStateOut & (int)0x0008) != 0) ? 0 : 1); return true;
-                case 4: val = (((this.DigiStateOut & (int)0x0010) != 0) ? 1 : 0); return true;
-                case 20: val = (((this.DigiStateOut & (int)0x0010) != 0) ? 0 : 1); return true;
+                case 0: val = (((this.DigiStateOut & 0x0001) != 0) ? 1 : 0); return true;
+                case 16: val = (((this.DigiStateOut & 0x0001) != 0) ? 0 : 1); return true;
+                case 1: val = (((this.DigiStateOut & 0x0002) != 0) ? 1 : 0); return true;
+                case 17: val = (((this.DigiStateOut & 0x0002) != 0) ? 0 : 1); return true;
+                case 2: val = (((this.DigiStateOut & 0x0004) != 0) ? 1 : 0); return true;
+                case 18: val = (((this.DigiStateOut & 0x0004) != 0) ? 0 : 1); return true;
+                case 3: val = (((this.DigiStateOut & 0x0008) != 0) ? 1 : 0); return true;
+                case 19: val = (((this.DigiStateOut & 0x0008) != 0) ? 0 : 1); return true;
+                case 4: val = (((this.DigiStateOut & 0x0010) != 0) ? 1 : 0); return true;
+                case 20: val = (((this.DigiStateOut & 0x0010) != 0) ? 0 : 1); return true;
                 // Truncates toward zero: a difference of -0.7 gives 0.
                 case 34: val = (int)this.delta_var; return true;
             }

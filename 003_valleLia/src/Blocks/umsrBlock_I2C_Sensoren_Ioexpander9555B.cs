@@ -370,37 +370,37 @@ namespace valleLia.Blocks
             ba[pos]=Out8_Connection.BlockId; pos+=1; ba[pos]=Out8_Connection.ValSel; pos+=1;
         }
         /// <summary>Getter for single connection of variable digin_Out1</summary>
-        public bool digin_Out1 { get => ((DigiStateIn & (int)0x1)!=0); set { bool prev = ((DigiStateIn & (int)0x1)!=0); if(value!=prev) { if(value) { DigiStateIn |= (int)0x1; } else { DigiStateIn &= (int)0xFFFE; } OnPropertyChanged(@"digin_Out1"); } } }
+        public bool digin_Out1 { get => ((DigiStateIn & 0x1)!=0); set { bool prev = ((DigiStateIn & 0x1)!=0); if(value!=prev) { if(value) { DigiStateIn |= 0x1; } else { DigiStateIn &= 0xFFFE; } OnPropertyChanged(@"digin_Out1"); } } }
         /// <summary>Getter for single connection of variable digin_Out2</summary>
-        public bool digin_Out2 { get => ((DigiStateIn & (int)0x2)!=0); set { bool prev = ((DigiStateIn & (int)0x2)!=0); if(value!=prev) { if(value) { DigiStateIn |= (int)0x2; } else { DigiStateIn &= (int)0xFFFD; } OnPropertyChanged(@"digin_Out2"); } } }
+        public bool digin_Out2 { get => ((DigiStateIn & 0x2)!=0); set { bool prev = ((DigiStateIn & 0x2)!=0); if(value!=prev) { if(value) { DigiStateIn |= 0x2; } else { DigiStateIn &= 0xFFFD; } OnPropertyChanged(@"digin_Out2"); } } }
         /// <summary>Getter for single connection of variable digin_Out3</summary>
-        public bool digin_Out3 { get => ((DigiStateIn & (int)0x4)!=0); set { bool prev = ((DigiStateIn & (int)0x4)!=0); if(value!=prev) { if(value) { DigiStateIn |= (int)0x4; } else { DigiStateIn &= (int)0xFFFB; } OnPropertyChanged(@"digin_Out3"); } } }
+        public bool digin_Out3 { get => ((DigiStateIn & 0x4)!=0); set { bool prev = ((DigiStateIn & 0x4)!=0); if(value!=prev) { if(value) { DigiStateIn |= 0x4; } else { DigiStateIn &= 0xFFFB; } OnPropertyChanged(@"digin_Out3"); } } }
         /// <summary>Getter for single connection of variable digin_Out4</summary>
-        public bool digin_Out4 { get => ((DigiStateIn & (int)0x8)!=0); set { bool prev = ((DigiStateIn & (int)0x8)!=0); if(value!=prev) { if(value) { DigiStateIn |= (int)0x8; } else { DigiStateIn &= (int)0xFFF7; } OnPropertyChanged(@"digin_Out4"); } } }
+        public bool digin_Out4 { get => ((DigiStateIn & 0x8)!=0); set { bool prev = ((DigiStateIn & 0x8)!=0); if(value!=prev) { if(value) { DigiStateIn |= 0x8; } else { DigiStateIn &= 0xFFF7; } OnPropertyChanged(@"digin_Out4"); } } }
         /// <summary>Getter for single connection of variable digin_Out5</summary>
-        public bool digin_Out5 { get => ((DigiStateIn & (int)0x10)!=0); set { bool prev = ((DigiStateIn & (int)0x10)!=0); if(value!=prev) { if(value) { DigiStateIn |= (int)0x10; } else { DigiStateIn &= (int)0xFFEF; } OnPropertyChanged(@"digin_Out5"); } } }
+        public bool digin_Out5 { get => ((DigiStateIn & 0x10)!=0); set { bool prev = ((DigiStateIn & 0x10)!=0); if(value!=prev) { if(value) { DigiStateIn |= 0x10; } else { DigiStateIn &= 0xFFEF; } OnPropertyChanged(@"digin_Out5"); } } }
         /// <summary>Getter for single connection of variable digin_Out6</summary>
-        public bool digin_Out6 { get => ((DigiStateIn & (int)0x20)!=0); set { bool prev = ((DigiStateIn & (int)0x20)!=0); if(value!=prev) { if(value) { DigiStateIn |= (int)0x20; } else { DigiStateIn &= (int)0xFFDF; } OnPropertyChanged(@"digin_Out6"); } } }
+        public bool digin_Out6 { get => ((DigiStateIn & 0x20)!=0); set { bool prev = ((DigiStateIn & 0x20)!=0); if(value!=prev) { if(value) { DigiStateIn |= 0x20; } else { DigiStateIn &= 0xFFDF; } OnPropertyChanged(@"digin_Out6"); } } }
         /// <summary>Getter for single connection of variable digin_Out7</summary>
-        public bool digin_Out7 { get => ((DigiStateIn & (int)0x40)!=0); set { bool prev = ((DigiStateIn & (int)0x40)!=0); if(value!=prev) { if(value) { DigiStateIn |= (int)0x40; } else { DigiStateIn &= (int)0xFFBF; } OnPropertyChanged(@"digin_Out7"); } } }
+        public bool digin_Out7 { get => ((DigiStateIn & 0x40)!=0); set { bool prev = ((DigiStateIn & 0x40)!=0); if(value!=prev) { if(value) { DigiStateIn |= 0x40; } else { DigiStateIn &= 0xFFBF; } OnPropertyChanged(@"digin_Out7"); } } }
         /// <summary>Getter for single connection of variable digin_Out8</summary>
-        public bool digin_Out8 { get => ((DigiStateIn & (int)0x80)!=0); set { bool prev = ((DigiStateIn & (int)0x80)!=0); if(value!=prev) { if(value) { DigiStateIn |= (int)0x80; } else { DigiStateIn &= (int)0xFF7F; } OnPropertyChanged(@"digin_Out8"); } } }
+        public bool digin_Out8 { get => ((DigiStateIn & 0x80)!=0); set { bool prev = ((DigiStateIn & 0x80)!=0); if(value!=prev) { if(value) { DigiStateIn |= 0x80; } else { DigiStateIn &= 0xFF7F; } OnPropertyChanged(@"digin_Out8"); } } }
         /// <summary>Getter for single connection of variable digout_In1</summary>
-        public bool digout_In1 { get => ((DigiStateOut & (int)0x1)!=0); }
+        public bool digout_In1 { get => ((DigiStateOut & 0x1)!=0); }
         /// <summary>Getter for single connection of variable digout_In2</summary>
-        public bool digout_In2 { get => ((DigiStateOut & (int)0x2)!=0); }
+        public bool digout_In2 { get => ((DigiStateOut & 0x2)!=0); }
         /// <summary>Getter for single connection of variable digout_In3</summary>
-        public bool digout_In3 { get => ((DigiStateOut & (int)0x4)!=0); }
+        public bool digout_In3 { get => ((DigiStateOut & 0x4)!=0); }
         /// <summary>Getter for single connection of variable digout_In4</summary>
-        public bool digout_In4 { get => ((DigiStateOut & (int)0x8)!=0); }
+        public bool digout_In4 { get => ((DigiStateOut & 0x8)!=0); }
         /// <summary>Getter for single connection of variable digout_In5</summary>
-        public bool digout_In5 { get => ((DigiStateOut & (int)0x10)!=0); }
+        public bool digout_In5 { get => ((DigiStateOut & 0x10)!=0); }
         /// <summary>Getter for single connection of variable digout_In6</summary>
-        public bool digout_In6 { get => ((DigiStateOut & (int)0x20)!=0); }
+        public bool digout_In6 { get => ((DigiStateOut & 0x20)!=0); }
         /// <summary>Getter for single connection of variable digout_In7</summary>
-        public bool digout_In7 { get => ((DigiStateOut & (int)0x40)!=0); }
+        public bool digout_In7 { get => ((DigiStateOut & 0x40)!=0); }
         /// <summary>Getter for single connection of variable digout_In8</summary>
-        public bool digout_In8 { get => ((DigiStateOut & (int)0x80)!=0); }
+        public bool digout_In8 { get => ((DigiStateOut & 0x80)!=0); }
         /// <summary>
         /// Getter for out-connection variable outcode_var
         /// </summary>
@@ -495,14 +495,14 @@ namespace valleLia.Blocks
         public override bool GetInConValue(int valsel, ref bool val)
         {
             switch(valsel) {
-                case 0: val=((DigiStateIn&(int)0x1)!=0); return true;
-                case 1: val=((DigiStateIn&(int)0x2)!=0); return true;
-                case 2: val=((DigiStateIn&(int)0x4)!=0); return true;
-                case 3: val=((DigiStateIn&(int)0x8)!=0); return true;
-                case 4: val=((DigiStateIn&(int)0x10)!=0); return true;
-                case 5: val=((DigiStateIn&(int)0x20)!=0); return true;
-                case 6: val=((DigiStateIn&(int)0x40)!=0); return true;
-                case 7: val=((DigiStateIn&(int)0x80)!=0); return true;
+                case 0: val=((DigiStateIn&0x1)!=0); return true;
+                case 1: val=((DigiStateIn&0x2)!=0); return true;
+                case 2: val=((DigiStateIn&0x4)!=0); return true;
+                case 3: val=((DigiStateIn&0x8)!=0); return true;
+                case 4: val=((DigiStateIn&0x10)!=0); return true;
+                case 5: val=((DigiStateIn&0x20)!=0); return true;
+                case 6: val=((DigiStateIn&0x40)!=0); return true;
+                case 7: val=((DigiStateIn&0x80)!=0); return true;
                 default: return false;
             }
          }
@@ -515,14 +515,14 @@ namespace valleLia.Blocks
         public override bool GetInConValue(int valsel, ref int val)
         {
             switch(valsel) {
-                case 0: val=((DigiStateIn&(int)0x1)!=0)?1:0; return true;
-                case 1: val=((DigiStateIn&(int)0x2)!=0)?1:0; return true;
-                case 2: val=((DigiStateIn&(int)0x4)!=0)?1:0; return true;
-                case 3: val=((DigiStateIn&(int)0x8)!=0)?1:0; return true;
-                case 4: val=((DigiStateIn&(int)0x10)!=0)?1:0; return true;
-                case 5: val=((DigiStateIn&(int)0x20)!=0)?1:0; return true;
-                case 6: val=((DigiStateIn&(int)0x40)!=0)?1:0; return true;
-                case 7: val=((DigiStateIn&(int)0x80)!=0)?1:0; return true;
+                case 0: val=((DigiStateIn&0x1)!=0)?1:0; return true;
+                case 1: val=((DigiStateIn&0x2)!=0)?1:0; return true;
+                case 2: val=((DigiStateIn&0x4)!=0)?1:0; return true;
+                case 3: val=((DigiStateIn&0x8)!=0)?1:0; return true;
+                case 4: val=((DigiStateIn&0x10)!=0)?1:0; return true;
+                case 5: val=((DigiStateIn&0x20)!=0)?1:0; return true;
+                case 6: val=((DigiStateIn&0x40)!=0)?1:0; return true;
+                case 7: val=((DigiStateIn&0x80)!=0)?1:0; return true;
                 default: return false;
             }
          }
@@ -535,14 +535,14 @@ namespace valleLia.Blocks
         public override bool GetInConValue(int valsel, ref float val)
         {
             switch(valsel) {
-                case 0: val=((DigiStateIn&(int)0x1)!=0)?1f:0f; return true;
-                case 1: val=((DigiStateIn&(int)0x2)!=0)?1f:0f; return true;
-                case 2: val=((DigiStateIn&(int)0x4)!=0)?1f:0f; return true;
-                case 3: val=((DigiStateIn&(int)0x8)!=0)?1f:0f; return true;
-                case 4: val=((DigiStateIn&(int)0x10)!=0)?1f:0f; return true;
-                case 5: val=((DigiStateIn&(int)0x20)!=0)?1f:0f; return true;
-                case 6: val=((DigiStateIn&(int)0x40)!=0)?1f:0f; return true;
-                case 7: val=((DigiStateIn&(int)0x80)!=0)?1f:0f; return true;
+                case 0: val=((DigiStateIn&0x1)!=0)?1f:0f; return true;
+                case 1: val=((DigiStateIn&0x2)!=0)?1f:0f; return true;
+                case 2: val=((DigiStateIn&0x4)!=0)?1f:0f; return true;
+                case 3: val=((DigiStateIn&0x8)!=0)?1f:0f; return true;
+                case 4: val=((DigiStateIn&0x10)!=0)?1f:0f; return true;
+                case 5: val=((DigiStateIn&0x20)!=0)?1f:0f; return true;
+                case 6: val=((DigiStateIn&0x40)!=0)?1f:0f; return true;
+                case 7: val=((DigiStateIn&0x80)!=0)?1f:0f; return true;
                 default: return false;
             }
          }
@@ -568,14 +568,14 @@ namespace valleLia.Blocks
         public override void SetInConValue(int valsel, bool val)
         {
             switch(valsel) {
-                case 0: if(val) { DigiStateIn|=(int)0x1; } else { DigiStateIn&=(int)0xFFFE; } break;
-                case 1: if(val) { DigiStateIn|=(int)0x2; } else { DigiStateIn&=(int)0xFFFD; } break;
-                case 2: if(val) { DigiStateIn|=(int)0x4; } else { DigiStateIn&=(int)0xFFFB; } break;
-                case 3: if(val) { DigiStateIn|=(int)0x8; } else { DigiStateIn&=(int)0xFFF7; } break;
-                case 4: if(val) { DigiStateIn|=(int)0x10; } else { DigiStateIn&=(int)0xFFEF; } break;
-                case 5: if(val) { DigiStateIn|=(int)0x20; } else { DigiStateIn&=(int)0xFFDF; } break;
-                case 6: if(val) { DigiStateIn|=(int)0x40; } else { DigiStateIn&=(int)0xFFBF; } break;
-                case 7: if(val) { DigiStateIn|=(int)0x80; } else { DigiStateIn&=(int)0xFF7F; } break;
+                case 0: if(val) { DigiStateIn|=0x1; } else { DigiStateIn&=0xFFFE; } break;
+                case 1: if(val) { DigiStateIn|=0x2; } else { DigiStateIn&=0xFFFD; } break;
+                case 2: if(val) { DigiStateIn|=0x4; } else { DigiStateIn&=0xFFFB; } break;
+                case 3: if(val) { DigiStateIn|=0x8; } else { DigiStateIn&=0xFFF7; } break;
+                case 4: if(val) { DigiStateIn|=0x10; } else { DigiStateIn&=0xFFEF; } break;
+                case 5: if(val) { DigiStateIn|=0x20; } else { DigiStateIn&=0xFFDF; } break;
+                case 6: if(val) { DigiStateIn|=0x40; } else { DigiStateIn&=0xFFBF; } break;
+                case 7: if(val) { DigiStateIn|=0x80; } else { DigiStateIn&=0xFF7F; } break;
             }
         }
         /// <summary>
@@ -586,14 +586,14 @@ namespace valleLia.Blocks
         public override void SetInConValue(int valsel, int val)
         {
             switch(valsel) {
-                case 0: if(val!=0) { DigiStateIn|=(int)0x1; } else { DigiStateIn&=(int)0xFFFE; } break;
-                case 1: if(val!=0) { DigiStateIn|=(int)0x2; } else { DigiStateIn&=(int)0xFFFD; } break;
-                case 2: if(val!=0) { DigiStateIn|=(int)0x4; } else { DigiStateIn&=(int)0xFFFB; } break;
-                case 3: if(val!=0) { DigiStateIn|=(int)0x8; } else { DigiStateIn&=(int)0xFFF7; } break;
-                case 4: if(val!=0) { DigiStateIn|=(int)0x10; } else { DigiStateIn&=(int)0xFFEF; } break;
-                case 5: if(val!=0) { DigiStateIn|=(int)0x20; } else { DigiStateIn&=(int)0xFFDF; } break;
-                case 6: if(val!=0) { DigiStateIn|=(int)0x40; } else { DigiStateIn&=(int)0xFFBF; } break;
-                case 7: if(val!=0) { DigiStateIn|=(int)0x80; } else { DigiStateIn&=(int)0xFF7F; } break;
+                case 0: if(val!=0) { DigiStateIn|=0x1; } else { DigiStateIn&=0xFFFE; } break;
+                case 1: if(val!=0) { DigiStateIn|=0x2; } else { DigiStateIn&=0xFFFD; } break;
+                case 2: if(val!=0) { DigiStateIn|=0x4; } else { DigiStateIn&=0xFFFB; } break;
+                case 3: if(val!=0) { DigiStateIn|=0x8; } else { DigiStateIn&=0xFFF7; } break;
+                case 4: if(val!=0) { DigiStateIn|=0x10; } else { DigiStateIn&=0xFFEF; } break;
+                case 5: if(val!=0) { DigiStateIn|=0x20; } else { DigiStateIn&=0xFFDF; } break;
+                case 6: if(val!=0) { DigiStateIn|=0x40; } else { DigiStateIn&=0xFFBF; } break;
+                case 7: if(val!=0) { DigiStateIn|=0x80; } else { DigiStateIn&=0xFF7F; } break;
             }
         }
         /// <summary>
@@ -604,14 +604,14 @@ namespace valleLia.Blocks
         public override void SetInConValue(int valsel, float val)
         {
             switch(valsel) {
-                case 0: if(val!=0.0f) { DigiStateIn|=(int)0x1; } else { DigiStateIn&=(int)0xFFFE; } break;
-                case 1: if(val!=0.0f) { DigiStateIn|=(int)0x2; } else { DigiStateIn&=(int)0xFFFD; } break;
-                case 2: if(val!=0.0f) { DigiStateIn|=(int)0x4; } else { DigiStateIn&=(int)0xFFFB; } break;
-                case 3: if(val!=0.0f) { DigiStateIn|=(int)0x8; } else { DigiStateIn&=(int)0xFFF7; } break;
-                case 4: if(val!=0.0f) { DigiStateIn|=(int)0x10; } else { DigiStateIn&=(int)0xFFEF; } break;
-                case 5: if(val!=0.0f) { DigiStateIn|=(int)0x20; } else { DigiStateIn&=(int)0xFFDF; } break;
-                case 6: if(val!=0.0f) { DigiStateIn|=(int)0x40; } else { DigiStateIn&=(int)0xFFBF; } break;
-                case 7: if(val!=0.0f) { DigiStateIn|=(int)0x80; } else { DigiStateIn&=(int)0xFF7F; } break;
+                case 0: if(val!=0.0f) { DigiStateIn|=0x1; } else { DigiStateIn&=0xFFFE; } break;
+                case 1: if(val!=0.0f) { DigiStateIn|=0x2; } else { DigiStateIn&=0xFFFD; } break;
+                case 2: if(val!=0.0f) { DigiStateIn|=0x4; } else { DigiStateIn&=0xFFFB; } break;
+                case 3: if(val!=0.0f) { DigiStateIn|=0x8; } else { DigiStateIn&=0xFFF7; } break;
+                case 4: if(val!=0.0f) { DigiStateIn|=0x10; } else { DigiStateIn&=0xFFEF; } break;
+                case 5: if(val!=0.0f) { DigiStateIn|=0x20; } else { DigiStateIn&=0xFFDF; } break;
+                case 6: if(val!=0.0f) { DigiStateIn|=0x40; } else { DigiStateIn&=0xFFBF; } break;
+                case 7: if(val!=0.0f) { DigiStateIn|=0x80; } else { DigiStateIn&=0xFF7F; } break;
             }
         }
         /// <summary>
@@ -649,22 +649,22 @@ namespace valleLia.Blocks
         {
             switch(valsel) {
                 case 200: val=this.Status!=0; return true;
-                case 0: val=((DigiStateOut&(int)0x1)!=0); return true;
-                case 16: val=((DigiStateOut&(int)0x1)==0); return true;
-                case 1: val=((DigiStateOut&(int)0x2)!=0); return true;
-                case 17: val=((DigiStateOut&(int)0x2)==0); return true;
-                case 2: val=((DigiStateOut&(int)0x4)!=0); return true;
-                case 18: val=((DigiStateOut&(int)0x4)==0); return true;
-                case 3: val=((DigiStateOut&(int)0x8)!=0); return true;
-                case 19: val=((DigiStateOut&(int)0x8)==0); return true;
-                case 4: val=((DigiStateOut&(int)0x10)!=0); return true;
-                case 20: val=((DigiStateOut&(int)0x10)==0); return true;
-                case 5: val=((DigiStateOut&(int)0x20)!=0); return true;
-                case 21: val=((DigiStateOut&(int)0x20)==0); return true;
-                case 6: val=((DigiStateOut&(int)0x40)!=0); return true;
-                case 22: val=((DigiStateOut&(int)0x40)==0); return true;
-                case 7: val=((DigiStateOut&(int)0x80)!=0); return true;
-                case 23: val=((DigiStateOut&(int)0x80)==0); return true;
+                case 0: val=((DigiStateOut&0x1)!=0); return true;
+                case 16: val=((DigiStateOut&0x1)==0); return true;
+                case 1: val=((DigiStateOut&0x2)!=0); return true;
+                case 17: val=((DigiStateOut&0x2)==0); return true;
+                case 2: val=((DigiStateOut&0x4)!=0); return true;
+                case 18: val=((DigiStateOut&0x4)==0); return true;
+                case 3: val=((DigiStateOut&0x8)!=0); return true;
+                case 19: val=((DigiStateOut&0x8)==0); return true;
+                case 4: val=((DigiStateOut&0x10)!=0); return true;
+                case 20: val=((DigiStateOut&0x10)==0); return true;
+                case 5: val=((DigiStateOut&0x20)!=0); return true;
+                case 21: val=((DigiStateOut&0x20)==0); return true;
+                case 6: val=((DigiStateOut&0x40)!=0); return true;
+                case 22: val=((DigiStateOut&0x40)==0); return true;
+                case 7: val=((DigiStateOut&0x80)!=0); return true;
+                case 23: val=((DigiStateOut&0x80)==0); return true;
                 case 35: val=this.outcode_var!=0; return true;
                 case 36: val=this.incode_var!=0; return true;
                 default: return false;
@@ -680,22 +680,22 @@ namespace valleLia.Blocks
         {
             switch(valsel) {
                 case 200: val=this.Status; return true;
-                case 0: val=((DigiStateOut&(int)0x1)!=0)?1:0; return true;
-                case 16: val=((DigiStateOut&(int)0x1)==0)?1:0; return true;
-                case 1: val=((DigiStateOut&(int)0x2)!=0)?1:0; return true;
-                case 17: val=((DigiStateOut&(int)0x2)==0)?1:0; return true;
-                case 2: val=((DigiStateOut&(int)0x4)!=0)?1:0; return true;
-                case 18: val=((DigiStateOut&(int)0x4)==0)?1:0; return true;
-                case 3: val=((DigiStateOut&(int)0x8)!=0)?1:0; return true;
-                case 19: val=((DigiStateOut&(int)0x8)==0)?1:0; return true;
-                case 4: val=((DigiStateOut&(int)0x10)!=0)?1:0; return true;
-                case 20: val=((DigiStateOut&(int)0x10)==0)?1:0; return true;
-                case 5: val=((DigiStateOut&(int)0x20)!=0)?1:0; return true;
-                case 21: val=((DigiStateOut&(int)0x20)==0)?1:0; return true;
-                case 6: val=((DigiStateOut&(int)0x40)!=0)?1:0; return true;
-                case 22: val=((DigiStateOut&(int)0x40)==0)?1:0; return true;
-                case 7: val=((DigiStateOut&(int)0x80)!=0)?1:0; return true;
-                case 23: val=((DigiStateOut&(int)0x80)==0)?1:0; return true;
+                case 0: val=((DigiStateOut&0x1)!=0)?1:0; return true;
+                case 16: val=((DigiStateOut&0x1)==0)?1:0; return true;
+                case 1: val=((DigiStateOut&0x2)!=0)?1:0; return true;
+                case 17: val=((DigiStateOut&0x2)==0)?1:0; return true;
+                case 2: val=((DigiStateOut&0x4)!=0)?1:0; return true;
+                case 18: val=((DigiStateOut&0x4)==0)?1:0; return true;
+                case 3: val=((DigiStateOut&0x8)!=0)?1:0; return true;
+                case 19: val=((DigiStateOut&0x8)==0)?1:0; return true;
+                case 4: val=((DigiStateOut&0x10)!=0)?1:0; return true;
+                case 20: val=((DigiStateOut&0x10)==0)?1:0; return true;
+                case 5: val=((DigiStateOut&0x20)!=0)?1:0; return true;
+                case 21: val=((DigiStateOut&0x20)==0)?1:0; return true;
+                case 6: val=((DigiStateOut&0x40)!=0)?1:0; return true;
+                case 22: val=((DigiStateOut&0x40)==0)?1:0; return true;
+                case 7: val=((DigiStateOut&0x80)!=0)?1:0; return true;
+                case 23: val=((DigiStateOut&0x80)==0)?1:0; return true;
                 case 35: val=this.outcode_var; return true;
                 case 36: val=this.incode_var; return true;
                 default: return false;
@@ -711,22 +711,22 @@ namespace valleLia.Blocks
         {
             switch(valsel) {
                 case 200: val=this.Status; return true;
-                case 0: val=((DigiStateOut&(int)0x1)!=0)?1f:0f; return true;
-                case 16: val=((DigiStateOut&(int)0x1)!=0)?0f:1f; return true;
-                case 1: val=((DigiStateOut&(int)0x2)!=0)?1f:0f; return true;
-                case 17: val=((DigiStateOut&(int)0x2)!=0)?0f:1f; return true;
-                case 2: val=((DigiStateOut&(int)0x4)!=0)?1f:0f; return true;
-                case 18: val=((DigiStateOut&(int)0x4)!=0)?0f:1f; return true;
-                case 3: val=((DigiStateOut&(int)0x8)!=0)?1f:0f; return true;
-                case 19: val=((DigiStateOut&(int)0x8)!=0)?0f:1f; return true;
-                case 4: val=((DigiStateOut&(int)0x10)!=0)?1f:0f; return true;
-                case 20: val=((DigiStateOut&(int)0x10)!=0)?0f:1f; return true;
-                case 5: val=((DigiStateOut&(int)0x20)!=0)?1f:0f; return true;
-                case 21: val=((DigiStateOut&(int)0x20)!=0)?0f:1f; return true;
-                case 6: val=((DigiStateOut&(int)0x40)!=0)?1f:0f; return true;
-                case 22: val=((DigiStateOut&(int)0x40)!=0)?0f:1f; return true;
-                case 7: val=((DigiStateOut&(int)0x80)!=0)?1f:0f; return true;
-                case 23: val=((DigiStateOut&(int)0x80)!=0)?0f:1f; return true;
+                case 0: val=((DigiStateOut&0x1)!=0)?1f:0f; return true;
+                case 16: val=((DigiStateOut&0x1)!=0)?0f:1f; return true;
+                case 1: val=((DigiStateOut&0x2)!=0)?1f:0f; return true;
+                case 17: val=((DigiStateOut&0x2)!=0)?0f:1f; return true;
+                case 2: val=((DigiStateOut&0x4)!=0)?1f:0f; return true;
+                case 18: val=((DigiStateOut&0x4)!=0)?0f:1f; return true;
+                case 3: val=((DigiStateOut&0x8)!=0)?1f:0f; return true;
+                case 19: val=((DigiStateOut&0x8)!=0)?0f:1f; return true;
+                case 4: val=((DigiStateOut&0x10)!=0)?1f:0f; return true;
+                case 20: val=((DigiStateOut&0x10)!=0)?0f:1f; return true;
+                case 5: val=((DigiStateOut&0x20)!=0)?1f:0f; return true;
+                case 21: val=((DigiStateOut&0x20)!=0)?0f:1f; return true;
+                case 6: val=((DigiStateOut&0x40)!=0)?1f:0f; return true;
+                case 22: val=((DigiStateOut&0x40)!=0)?0f:1f; return true;
+                case 7: val=((DigiStateOut&0x80)!=0)?1f:0f; return true;
+                case 23: val=((DigiStateOut&0x80)!=0)?0f:1f; return true;
                 case 35: val=this.outcode_var; return true;
                 case 36: val=this.incode_var; return true;
                 default: return false;

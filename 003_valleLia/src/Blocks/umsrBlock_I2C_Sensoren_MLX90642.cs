@@ -3226,15 +3226,15 @@ namespace valleLia.Blocks
                     break;
 
                 case 5: //→ Area_1_Connection
-                    area_1_var = val == true ? (Int32)1 : (Int32)0;
+                    area_1_var = val == true ? 1 : 0;
                     break;
 
                 case 6: //→ Area_2_Connection
-                    area_2_var = val == true ? (Int32)1 : (Int32)0;
+                    area_2_var = val == true ? 1 : 0;
                     break;
 
                 case 7: //→ Area_3_Connection
-                    area_3_var = val == true ? (Int32)1 : (Int32)0;
+                    area_3_var = val == true ? 1 : 0;
                     break;
 
                     //Connection: end generated code section, <←←←←←←← no changes above

@@ -74,16 +74,16 @@ namespace valleLia.Blocks
             MetaInfo.Unit = "";
             MetaInfo.Setting = 0xffff;
 
-            Param = (int)0x00;
+            Param = 0x00;
             ParamBitField?.AllPropertychanged();
             DigiStateIn = 0x0;
             DigiStateIn = 0x0;
 
             // These go through the property setters. When a Device is attached, each assignment is
             // also written to the device.
-            can_id_var = (int)0x00;
-            interval_ms_var = (int)0x1f4;
-            counter_var = (int)0x00;
+            can_id_var = 0x00;
+            interval_ms_var = 0x1f4;
+            counter_var = 0x00;
             com1_name_var = "Com1 Name";
             com2_name_var = "Com2 Name";
             com3_name_var = "Com3 Name";

@@ -479,7 +479,7 @@ namespace valleLia.Blocks
             MetaInfo.ImgAlt = 0;
             MetaInfo.SizeY = 100;
             MetaInfo.Unit = "";
-            MetaInfo.Setting = (int)0xffff;
+            MetaInfo.Setting = 0xffff;
             Param = 0x0000;
             ParamBitField?.AllPropertychanged();
 			DigiStateIn = 0;// nButtonState

@@ -716,24 +716,24 @@ namespace valleLia.Blocks
             this.ParamBitField?.AllPropertychanged();
             this.DigiStateIn = (UInt16)0;
             this.DigiStateIn = (UInt16)0;
-            this.rssi_var = (Int32)0;
-            this.channel_var = (Int32)0;
-            this.second_channel_var = (Int32)0;
-            this.phy_mode_var = (Int32)0;
+            this.rssi_var = 0;
+            this.channel_var = 0;
+            this.second_channel_var = 0;
+            this.phy_mode_var = 0;
             this.tx_power_var = 0F;
-            this.rx_rssi_var = (Int32)0;
-            this.rx_noise_floor_var = (Int32)0;
-            this.rx_rate_var = (Int32)0;
-            this.rx_mcs_var = (Int32)0;
-            this.rx_ampdu_count_var = (Int32)0;
-            this.rx_state_var = (Int32)0;
-            this.rx_antenna_var = (Int32)0;
-            this.rx_length_var = (Int32)0;
-            this.rx_sig_mode_var = (Int32)0;
-            this.disconnect_count_var = (Int32)0;
-            this.reconnect_count_var = (Int32)0;
-            this.disconnect_reason_var = (Int32)0;
-            this.disconnect_rssi_var = (Int32)0;
+            this.rx_rssi_var = 0;
+            this.rx_noise_floor_var = 0;
+            this.rx_rate_var = 0;
+            this.rx_mcs_var = 0;
+            this.rx_ampdu_count_var = 0;
+            this.rx_state_var = 0;
+            this.rx_antenna_var = 0;
+            this.rx_length_var = 0;
+            this.rx_sig_mode_var = 0;
+            this.disconnect_count_var = 0;
+            this.reconnect_count_var = 0;
+            this.disconnect_reason_var = 0;
+            this.disconnect_rssi_var = 0;
 
             // Rebuilds the connection arrays and resets both input links. Any BlockId/ValSel set
             // before this call is lost.
@@ -1504,11 +1504,11 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 case 0:
-                    val = ((DigiStateIn & ((UInt16)1 << 0)) != 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateIn & ((UInt16)1 << 0)) != 0) ? 1 : 0;
                     return true;
 
                 case 1:
-                    val = ((DigiStateIn & ((UInt16)1 << 1)) != 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateIn & ((UInt16)1 << 1)) != 0) ? 1 : 0;
                     return true;
 
             }
@@ -1815,59 +1815,59 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 case 0:
-                    val = ((DigiStateOut & ((UInt16)1 << 0)) != 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateOut & ((UInt16)1 << 0)) != 0) ? 1 : 0;
                     return true;
 
                 case 16:
-                    val = ((DigiStateOut & ((UInt16)1 << 0)) == 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateOut & ((UInt16)1 << 0)) == 0) ? 1 : 0;
                     return true;
 
                 case 1:
-                    val = ((DigiStateOut & ((UInt16)1 << 1)) != 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateOut & ((UInt16)1 << 1)) != 0) ? 1 : 0;
                     return true;
 
                 case 17:
-                    val = ((DigiStateOut & ((UInt16)1 << 1)) == 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateOut & ((UInt16)1 << 1)) == 0) ? 1 : 0;
                     return true;
 
                 case 2:
-                    val = ((DigiStateOut & ((UInt16)1 << 2)) != 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateOut & ((UInt16)1 << 2)) != 0) ? 1 : 0;
                     return true;
 
                 case 18:
-                    val = ((DigiStateOut & ((UInt16)1 << 2)) == 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateOut & ((UInt16)1 << 2)) == 0) ? 1 : 0;
                     return true;
 
                 case 3:
-                    val = ((DigiStateOut & ((UInt16)1 << 3)) != 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateOut & ((UInt16)1 << 3)) != 0) ? 1 : 0;
                     return true;
 
                 case 19:
-                    val = ((DigiStateOut & ((UInt16)1 << 3)) == 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateOut & ((UInt16)1 << 3)) == 0) ? 1 : 0;
                     return true;
 
                 case 4:
-                    val = ((DigiStateOut & ((UInt16)1 << 4)) != 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateOut & ((UInt16)1 << 4)) != 0) ? 1 : 0;
                     return true;
 
                 case 20:
-                    val = ((DigiStateOut & ((UInt16)1 << 4)) == 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateOut & ((UInt16)1 << 4)) == 0) ? 1 : 0;
                     return true;
 
                 case 5:
-                    val = ((DigiStateOut & ((UInt16)1 << 5)) != 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateOut & ((UInt16)1 << 5)) != 0) ? 1 : 0;
                     return true;
 
                 case 21:
-                    val = ((DigiStateOut & ((UInt16)1 << 5)) == 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateOut & ((UInt16)1 << 5)) == 0) ? 1 : 0;
                     return true;
 
                 case 6:
-                    val = ((DigiStateOut & ((UInt16)1 << 6)) != 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateOut & ((UInt16)1 << 6)) != 0) ? 1 : 0;
                     return true;
 
                 case 22:
-                    val = ((DigiStateOut & ((UInt16)1 << 6)) == 0) ? (Int32)1 : (Int32)0;
+                    val = ((DigiStateOut & ((UInt16)1 << 6)) == 0) ? 1 : 0;
                     return true;
 
                 case 35:

@@ -306,7 +306,7 @@ namespace valleLia.Blocks
             DigiStateIn = 0;
 
             DigiStateIn = 0;
-            DigiStateIn |= ((int)0x0002); // DigiStateIn Bit1 -> default Value
+            DigiStateIn |= 0x0002; // DigiStateIn Bit1 -> default Value
 
             target_state_var = 0;
             active_statemask_var = 0;

@@ -2415,31 +2415,31 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 case 0:
-                    val = (DigiStateIn & 0x0001) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateIn & 0x0001) != 0 ? 1 : 0;
                     return true;
                 case 1:
-                    val = (DigiStateIn & 0x0002) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateIn & 0x0002) != 0 ? 1 : 0;
                     return true;
                 case 2:
-                    val = (DigiStateIn & 0x0004) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateIn & 0x0004) != 0 ? 1 : 0;
                     return true;
                 case 3:
-                    val = (DigiStateIn & 0x0008) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateIn & 0x0008) != 0 ? 1 : 0;
                     return true;
                 case 4:
-                    val = (DigiStateIn & 0x0010) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateIn & 0x0010) != 0 ? 1 : 0;
                     return true;
                 case 5:
-                    val = (DigiStateIn & 0x0020) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateIn & 0x0020) != 0 ? 1 : 0;
                     return true;
                 case 6:
-                    val = (DigiStateIn & 0x0040) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateIn & 0x0040) != 0 ? 1 : 0;
                     return true;
                 case 7:
-                    val = (DigiStateIn & 0x0080) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateIn & 0x0080) != 0 ? 1 : 0;
                     return true;
                 case 8:
-                    val = (DigiStateIn & 0x0100) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateIn & 0x0100) != 0 ? 1 : 0;
                     return true;
                 case 9:
                     val = this.setstate_var;
@@ -3011,58 +3011,58 @@ namespace valleLia.Blocks
             switch (valsel)
             {
                 case 0:
-                    val = (DigiStateOut & 0x0001) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0001) != 0 ? 1 : 0;
                     return true;
                 case 16:
-                    val = (DigiStateOut & 0x0001) == 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0001) == 0 ? 1 : 0;
                     return true;
                 case 1:
-                    val = (DigiStateOut & 0x0002) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0002) != 0 ? 1 : 0;
                     return true;
                 case 17:
-                    val = (DigiStateOut & 0x0002) == 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0002) == 0 ? 1 : 0;
                     return true;
                 case 2:
-                    val = (DigiStateOut & 0x0004) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0004) != 0 ? 1 : 0;
                     return true;
                 case 18:
-                    val = (DigiStateOut & 0x0004) == 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0004) == 0 ? 1 : 0;
                     return true;
                 case 3:
-                    val = (DigiStateOut & 0x0008) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0008) != 0 ? 1 : 0;
                     return true;
                 case 19:
-                    val = (DigiStateOut & 0x0008) == 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0008) == 0 ? 1 : 0;
                     return true;
                 case 4:
-                    val = (DigiStateOut & 0x0010) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0010) != 0 ? 1 : 0;
                     return true;
                 case 20:
-                    val = (DigiStateOut & 0x0010) == 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0010) == 0 ? 1 : 0;
                     return true;
                 case 5:
-                    val = (DigiStateOut & 0x0020) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0020) != 0 ? 1 : 0;
                     return true;
                 case 21:
-                    val = (DigiStateOut & 0x0020) == 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0020) == 0 ? 1 : 0;
                     return true;
                 case 6:
-                    val = (DigiStateOut & 0x0040) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0040) != 0 ? 1 : 0;
                     return true;
                 case 22:
-                    val = (DigiStateOut & 0x0040) == 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0040) == 0 ? 1 : 0;
                     return true;
                 case 7:
-                    val = (DigiStateOut & 0x0080) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0080) != 0 ? 1 : 0;
                     return true;
                 case 23:
-                    val = (DigiStateOut & 0x0080) == 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0080) == 0 ? 1 : 0;
                     return true;
                 case 8:
-                    val = (DigiStateOut & 0x0100) != 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0100) != 0 ? 1 : 0;
                     return true;
                 case 24:
-                    val = (DigiStateOut & 0x0100) == 0 ? (Int32)1 : (Int32)0;
+                    val = (DigiStateOut & 0x0100) == 0 ? 1 : 0;
                     return true;
 
                 case 33:
