@@ -42,8 +42,9 @@ public class TileActionTests : AppTestBase
     {
         ShowOnDevice(DesignerItemType.DocNote, 255);
         var (app, page, tile) = OpenTile(DesignerItemType.Switch);
+        var before = DeviceInt(And, 60) & 2; // the AND block's inputs start high
         app.Run(() => Touch(tile, 200, 60));
-        app.WaitFor(() => (DeviceInt(And, 60) & 2) != 0, what: "the switch's input on the device");
+        app.WaitFor(() => (DeviceInt(And, 60) & 2) != before, what: "the switch's input on the device");
 
         var note = app.Run(() => Find<CLDocumentationView>(page).Single());
         Assert.False(app.Run(() => Find<Label>(note).Single().IsVisible));
