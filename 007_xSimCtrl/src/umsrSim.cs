@@ -345,6 +345,7 @@ namespace xSimCtrl
                 tcpServer.StopListening();
                 tcpServer = null;
             }
+            if (s != null) s.Close();
         }
 
         private static void OnConnected(Object sender, TcpServerEventArgs e)
